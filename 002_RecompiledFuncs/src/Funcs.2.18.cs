@@ -1,0 +1,12 @@
+using AGBModern;
+using LibRecomp;
+
+namespace RecompiledFuncs;
+
+public static partial class Funcs
+{
+    public static partial class Original
+    {
+
+    }
+}

@@ -1,0 +1,48 @@
+using AGBModern;
+using LibRecomp;
+
+namespace RecompiledFuncs;
+
+public static partial class Funcs {
+    public static partial class Original {
+        // RockPartItemAction
+        public static void RockPartItemAction(RecompContext ctx) {
+            // Logs one fixed message. R0 reaches the log call unchanged from the caller, and R1 is
+            // the message word read from 135267332. Only R14 is pushed because no other register
+            // needs keeping.
+            uint __target = ctx.R14 & ~1u;
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 2, 0);
+            if (Scheduler.Cycles >= Scheduler.NextEvent) {
+                Recomp.HandleEvents(ctx);
+            }
+            {
+                uint temp_r13 = ctx.R13;
+                Memory.Write32(temp_r13 - 4u, ctx.R14);
+                ctx.R13 = temp_r13 - 4u;
+            }
+            ctx.R1 = 135267332u;
+            ctx.R1 = Loads.Word(ctx.R1, 4193122797u);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+            ctx.R14 = 134516431u;
+            Funcs.LogMessageByIdWithPopupCheckUser_Async(ctx);
+            if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134516430u)) {
+                return;
+            }
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
+            {
+                uint temp_r13 = ctx.R13;
+                ctx.R0 = Memory.Read32(temp_r13 + 0u, 0u);
+                ctx.R13 = temp_r13 + 4u;
+            }
+            Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, (ctx.R0 & 1u) != 0u);
+            if ((ctx.R0 & ~1u) != __target) {
+                // A return into [134516422, 134516440) throws. Any other address that differs from
+                // the entry return address goes through IndirectJump.
+                if ((ctx.R0 & ~1u) - 134516422u < 18u) {
+                    throw Recomp.JumpError("RockPartItemAction", 134516432u, ctx.R0);
+                }
+                Recomp.IndirectJump(ctx, ctx.R0);
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using AGBModern;
+using LibRecomp;
+namespace RecompiledFuncs;
+public static partial class Funcs
+{
+}

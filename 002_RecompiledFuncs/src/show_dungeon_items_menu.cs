@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.Intrinsics;
+using static AGBModern.Memory;
+using static LibRecomp.Recomp;
