@@ -1,6 +1,6 @@
 namespace RecompiledFuncs;
 public static class Cache {
-    public static class Original {
+    public static partial class Original {
         /// <summary>
         /// Registers nothing. The memory and the jump table are left unchanged.
         /// </summary>

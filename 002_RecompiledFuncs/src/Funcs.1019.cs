@@ -7,7 +7,7 @@ using static LibRecomp.Loads;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         public static void MuzzleTarget(RecompContext ctx) {
             // The return address with the Thumb bit cleared. The final `bx` compares its target
             // against it, and a match simply returns from this method.

@@ -7,14 +7,14 @@ using static AGBModern.Scheduler;
 using static AGBModern.Memory;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
+    public static partial class Funcs {
         /// <summary>
         /// Each method runs one Thumb routine on the emulated registers in ctx. Arguments arrive in
         /// R0 to R3, and R4 to R6 are saved on the emulated stack and restored on exit. R14 is
         /// pushed and later popped as the return address, and cycle costs are added as each step
         /// runs.
         /// </summary>
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// This does nothing unless EntityIsValid passes. Otherwise it substitutes string tags,
             /// logs the message chosen by the status byte, clears that byte, refreshes the icons,

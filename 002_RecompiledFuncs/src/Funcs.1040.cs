@@ -6,8 +6,8 @@ using LibRecomp;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         public static void AIMovement(RecompContext ctx) {
             // Clearing bit 0 drops the Thumb flag, so return addresses compare equal whether or
             // not bit 0 is set.

@@ -5,18 +5,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.Arm;
 using System.Runtime.Intrinsics.X86;
-using static AGBModern.Graphics;
-using static AGBModern.Interpreter;
 using static AGBModern.Memory;
-using static AGBModern.Ppu;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
-using static LibRecomp.RegisterQueue;
-using static LibRecomp.RegisterQueueInit;
-using static LibRecomp.RMWHelpers;
-using static RecompFuncsContextExt;
 
 namespace RecompiledFuncs;
 

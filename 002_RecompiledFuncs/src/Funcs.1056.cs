@@ -2,7 +2,6 @@ namespace RecompiledFuncs;
 
 using System;
 
-using static LibRecomp.Ins;
 using static LibRecomp.Loads;
 using static AGBModern.Memory;
 using static LibRecomp.Stores;

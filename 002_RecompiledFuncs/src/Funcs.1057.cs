@@ -3,7 +3,6 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using LibRecomp;
 using static LibRecomp.Recomp;
-using static AGBModern.AGBModern;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
 

@@ -6,13 +6,9 @@ using System.Numerics;
 using LibRecomp;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
-using static LibRecomp.LibCalls;
 using static LibRecomp.CPUTiming;
 using AGBModern;
-using static AGBModern.Events;
-using static AGBModern.IO;
 using static AGBModern.Memory;
-using static AGBModern.Cart;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;

@@ -1,4 +1,3 @@
-using static LibRecomp.Ops;
 using static LibRecomp.Loads;
 using static LibRecomp.Shifter;
 using static LibRecomp.CPUTiming;

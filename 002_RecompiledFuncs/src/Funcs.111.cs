@@ -1,9 +1,7 @@
 using LibRecomp;
 using static AGBModern.Scheduler;
 using static LibRecomp.Loads;
-using static LibRecomp.Memory;
 using static LibRecomp.Recomp;
-using static LibRecomp.Saturation;
 using static LibRecomp.Shifter;
 using static AGBModern.Memory;
 using System.Numerics;

@@ -2,12 +2,8 @@ using System;
 using System.Runtime.CompilerServices;
 using AGBModern;
 using static AGBModern.Memory;
-using static AGBModern.ARM;
-using static AGBModern.Extern;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
-using static LibRecomp.BinaryOps;
-using static LibRecomp.Constants;
 using static LibRecomp.CPUTiming;
 
 namespace RecompiledFuncs

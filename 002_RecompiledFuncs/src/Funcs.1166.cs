@@ -6,7 +6,7 @@ namespace RecompiledFuncs;
 
 public unsafe static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         public static void sub_808875C(RecompContext ctx) {
             // Bit 0 of LR marks Thumb state, so it is cleared before the final comparison. That

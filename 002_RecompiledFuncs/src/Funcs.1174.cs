@@ -1,14 +1,11 @@
 using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using static LibRecomp.Helpers;
-using static LibRecomp.RecompAccess;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.Graphics;
 using static RecompiledFuncs.Funcs;
 
 namespace RecompiledFuncs

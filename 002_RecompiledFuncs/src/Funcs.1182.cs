@@ -9,8 +9,8 @@ namespace RecompiledFuncs;
 /// Each routine takes the whole emulated CPU state in ctx and passes arguments and results through
 /// its registers.
 /// </summary>
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         /// <summary>
         /// Plays the first-meeting cutscene. It saves R4, R5 and the return address, then runs the
         /// dialogue, waits, flashes, HP setup and camera move in a fixed order. It then restores

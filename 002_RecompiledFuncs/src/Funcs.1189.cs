@@ -3,18 +3,8 @@ using System.Runtime.Intrinsics.X86;
 using System.Runtime.CompilerServices;
 using AGBModern;
 using LibRecomp;
-using static AGBModern.Common;
-using static AGBModern.Graphics;
-using static AGBModern.Audio;
-using static AGBModern.DMA;
-using static AGBModern.Flash;
-using static AGBModern.IO;
-using static AGBModern.Interrupts;
 using static AGBModern.Memory;
-using static AGBModern.Save;
 using static AGBModern.Scheduler;
-using static AGBModern.SIO;
-using static AGBModern.Timer;
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 

@@ -1,6 +1,5 @@
 using System;
 using LibRecomp;
-using static LibRecomp.Memory;
 using static LibRecomp.Recomp;
 using static RecompiledFuncs.Funcs;
 using static AGBModern.Scheduler;

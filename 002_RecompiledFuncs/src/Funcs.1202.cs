@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 namespace RecompiledFuncs;
 
 using LibRecomp;
-using LibRecomp.Attributes;
 using AGBModern;
 
 public static partial class Funcs {

@@ -23,7 +23,7 @@ namespace RecompiledFuncs;
 
 public unsafe static partial class Funcs
 {
-	public static class Original
+	public static partial class Original
 	{
 		public static void sub_808D6E8(RecompContext ctx)
 		{

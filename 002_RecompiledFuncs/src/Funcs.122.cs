@@ -1,6 +1,5 @@
 using LibRecomp;
 using static AGBModern.Memory;
-using static LibRecomp.SSE;
 using static LibRecomp.Loads;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;

@@ -5,7 +5,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         // 0x0800E52C
         public static void sub_800E52C(RecompContext ctx)

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using AGBModern;
 using LibRecomp;
 using static LibRecomp.Recomp;
-using LibRecomp.Attributes;
 
 namespace RecompiledFuncs;
 public static partial class Funcs {

@@ -1,6 +1,5 @@
 using System;
 using LibRecomp;
-using LibRecomp.Runtime;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
 

@@ -7,8 +7,8 @@ using AGBModern;
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void ChooseKecleonWareInventory(RecompContext ctx) {
         // The Thumb bit is cleared so the return check compares aligned addresses.
         uint __savedLR = ctx.R14 & ~1u;

@@ -3,7 +3,6 @@ using LibRecomp;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.Redirects;
 using static LibRecomp.Recomp;
 
 namespace RecompiledFuncs;

@@ -10,9 +10,9 @@ using static AGBModern.IWRAM;
 using static AGBModern.Scheduler;
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Removes the entry at index R1 from the list of eight 8-byte entries at R0, along

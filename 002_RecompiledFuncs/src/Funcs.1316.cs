@@ -1,12 +1,7 @@
 using AGBModern;
 using LibRecomp;
 using static AGBModern.Memory;
-using static AGBModern.OpenRendererTypes;
-using static AGBModern.OpenRenderer;
-using static AGBModern.Platform;
-using static AGBModern.RomInfo;
 using static AGBModern.Scheduler;
-using static AGBModern.Sound;
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 

@@ -8,9 +8,9 @@ using static LibRecomp.CPUTiming;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Clears the slot chosen by the low byte of R0 (0 to 255; no bound is checked). The slot

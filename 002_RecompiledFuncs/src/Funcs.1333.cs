@@ -1,23 +1,7 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
 using AGBModern;
-using static LibRecomp.Bits;
 using static AGBModern.Memory;
-using static AGBModern.Bits;
-using static AGBModern.Arithmetic;
-using static AGBModern.Rotation;
-using static AGBModern.Halfword;
-using static AGBModern.Loads;
-using static AGBModern.Stores;
-using static AGBModern.Multiply;
-using static AGBModern.BitOps;
-using static AGBModern.Flags;
-using static AGBModern.Swap;
-using static AGBModern.Extension;
-using static AGBModern.FixedPoint;
-using static AGBModern.BlockMemory;
-using static AGBModern.Intrinsics;
-using static AGBModern.ARM9;
 
 namespace RecompiledFuncs;
 

@@ -3,55 +3,10 @@ using System;
 using static LibRecomp.Recomp;
 using LibRecomp;
 using AGBModern;
-using static AGBModern.Run;
-using static AGBModern.AgbMain;
-using static AGBModern.AgbCallback;
-using static AGBModern.Asm;
-using static AGBModern.AudioCgb;
-using static AGBModern.AudioCgb2;
-using static AGBModern.AudioCgb3;
-using static AGBModern.AudioDma;
-using static AGBModern.AudioDmg;
-using static AGBModern.AudioDirectSoundChannels;
-using static AGBModern.AudioDirectSoundControl;
-using static AGBModern.AudioExternal;
-using static AGBModern.AudioInterrupts;
-using static AGBModern.AudioManager;
-using static AGBModern.AudioMPlay;
-using static AGBModern.AudioMusic;
-using static AGBModern.AudioSound;
-using static AGBModern.AudioSpecialArt;
-using static AGBModern.AudioSpecialCommands;
-using static AGBModern.BgAffine;
-using static AGBModern.Cpu;
-using static AGBModern.Decompress;
-using static AGBModern.Dma;
-using static AGBModern.Gpu;
-using static AGBModern.Intr;
-using static AGBModern.Main;
-using static AGBModern.Malloc;
 using static AGBModern.Memory;
-using static AGBModern.MultiBoot;
-using static AGBModern.MultiBootHelper;
-using static AGBModern.Reset;
-using static AGBModern.Save;
-using static AGBModern.Sprite;
-using static AGBModern.Sram;
-using static AGBModern.Syscall;
-using static AGBModern.Sio;
-using static AGBModern.SioMulti;
-using static AGBModern.Siirtc;
-using static AGBModern.Siirtc2;
-using static AGBModern.SiirtcInfrared;
-using static AGBModern.Stubs;
-using static AGBModern.TaskFunc;
-using static AGBModern.TaskMain;
-using static AGBModern.Text;
-using static AGBModern.TransMacros;
-using static AGBModern.Window;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         /// <summary>
         /// Returns 1 for IDs 0 through 128 and 0 for anything above; the compare is unsigned, so no
         /// ID counts as negative.

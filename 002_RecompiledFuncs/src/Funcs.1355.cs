@@ -1,27 +1,19 @@
 using System;
 using AGBModern;
-using AGBModern.GBA;
-using AGBModern.V9;
 using LibRecomp;
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.Loads;
-using static AGBModern.Addresses;
-using static LibRecomp.Hardware;
-using static LibRecomp.Libm;
-using static LibRecomp.Snippets;
 using static LibRecomp.Stores;
-using static LibRecomp.Vm;
-using static LibRecomp.Wasm;
 
 using System.Runtime.CompilerServices;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         /// <summary>
         /// Inputs are the slot index in the low 16 bits of R0, a signed byte in R1 and an unsigned
         /// byte in R2. R4 to R6 are preserved through the stack, and R0 returns 0 or 1.

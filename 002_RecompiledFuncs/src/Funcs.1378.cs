@@ -8,7 +8,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         public static void GroundScript_Unlock(RecompContext ctx)
         {

@@ -1,20 +1,12 @@
 using System.Runtime;
-using InstructionSet;
 
 using LibRecomp;
-using static LibRecomp.Flags;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Ops;
-using static LibRecomp.Helpers;
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
-using Main;
-using static Main.Save;
-using static Main.Load;
 using AGBModern;
-using static Main.InInit;
 
 namespace RecompiledFuncs;
 

@@ -5,8 +5,8 @@ using static LibRecomp.Loads;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         /// <summary>
         /// Copies the camera coordinate pair for layer R1 of the structure at R0 into the two words
         /// at R2.

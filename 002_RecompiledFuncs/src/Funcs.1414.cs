@@ -6,7 +6,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Returns 1 in R0 when the position at R1 falls inside the screen bounds after the offset

@@ -4,7 +4,6 @@ using LibRecomp;
 using static LibRecomp.Recomp;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.AGB;
 
 namespace RecompiledFuncs
 {

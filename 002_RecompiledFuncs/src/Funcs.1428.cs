@@ -5,8 +5,8 @@ using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             /// <summary>
             /// Returns in R0 the index (0 to 23) of the first record whose halfword at offset 2 is
             /// not -1 and whose halfword at offset 316 equals the sign-extended low 16 bits of R0,

@@ -11,7 +11,7 @@ public static partial class Funcs
     /// halfword output. It stores a chosen value at r1 and returns in r0 either -1 or the 16-bit
     /// status from sub_80A7B94. When nothing fits, it writes -1 over the id at r0.
     /// </summary>
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// rom function 0x80A7DDC

@@ -3,13 +3,10 @@ using System.Runtime.Intrinsics.X86;
 using LibRecomp;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
-using static LibRecomp.Alu;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Overflow;
 using static LibRecomp.Recomp;
-using FloatMath = LibRecomp.FloatMath;
 
 namespace RecompiledFuncs;
 

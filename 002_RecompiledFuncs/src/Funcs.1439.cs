@@ -3,9 +3,7 @@ using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static LibRecomp.Macros;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.CPUState;
 
 namespace RecompiledFuncs;
 

@@ -5,7 +5,7 @@ using AGBModern;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {
-        public static class Original {
+        public static partial class Original {
             public static void GroundLives_Action(RecompContext ctx) {
                 // The entry R14 is kept with the Thumb bit cleared, for the return-address
                 // comparison at the end.

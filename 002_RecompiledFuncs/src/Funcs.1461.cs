@@ -6,9 +6,9 @@ using static LibRecomp.Loads;
 
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Returns in R0 the index of the first table entry that passes every test, or -1 if

@@ -12,7 +12,7 @@ using AGBModern;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// Builds the map screen's sub-area list. It scans eight area slots and keeps the ones
             /// IsFriendAreaShownOnMap accepts in a packed byte list. It then sets up the menu and

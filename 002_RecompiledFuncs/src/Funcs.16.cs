@@ -1,6 +1,4 @@
 using LibRecomp;
-using RT = LibRecomp.Runtime;
-using G = AGBModern.GBA.Game;
 
 namespace RecompiledFuncs;
 

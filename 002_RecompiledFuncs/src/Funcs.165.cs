@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using static AGBModern.Memory;
-using static AGBModern.Debug;
-using static AGBModern.Sound;
-using static AGBModern.Video;
 using static AGBModern.Scheduler;
 using LibRecomp;
 using static LibRecomp.Loads;

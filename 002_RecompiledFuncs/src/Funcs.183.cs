@@ -3,20 +3,14 @@
 namespace RecompiledFuncs;
 
 using LibRecomp;
-using static LibRecomp.Operation;
-using static LibRecomp.Condition;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Translate;
-using static LibRecomp.Multiplication;
-using static LibRecomp.Saturation;
 using AGBModern;
 using M = AGBModern.Memory;
-using static Syscalls;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         // priority=8964 size=38
         public static void sub_8014490(RecompContext ctx)

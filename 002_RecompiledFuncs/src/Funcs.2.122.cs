@@ -1,5 +1,4 @@
 using static LibRecomp.Recomp;
-using static LibRecomp.Inputs;
 using static LibRecomp.Loads;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;

@@ -4,15 +4,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.Arm;
 using System.Runtime.Intrinsics.X86;
-using static AGBModern.ARM7TDMI;
-using static AGBModern.MBModern;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.SIMD;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
-using static RecompiledFuncs.Common;
 
 namespace RecompiledFuncs;
 

@@ -3,14 +3,7 @@ using LibRecomp;
 using AGBModern;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.MMIO;
-using static LibRecomp.Helpers;
-using static LibRecomp.SystemLibrary;
 using static LibRecomp.Recomp;
-using static AGBModern.Registers;
-using static AGBModern.Flags;
-using static AGBModern.Helpers;
-using static AGBModern.MMIO;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;

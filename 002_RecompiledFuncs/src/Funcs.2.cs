@@ -1,7 +1,6 @@
 using LibRecomp;
 using System.Numerics;
 using System.Runtime.CompilerServices;
-using static LibRecomp.Runtime;
 namespace RecompiledFuncs;
 public static partial class Funcs
 {

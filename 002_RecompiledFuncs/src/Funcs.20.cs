@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Mods;
 
 namespace RecompiledFuncs;
 

@@ -10,7 +10,7 @@ namespace RecompiledFuncs;
 /// member of the same name. Adding a routine therefore needs a matching member on Patches, or the
 /// file will not compile.
 /// </summary>
-public static class Funcs
+public static partial class Funcs
 {
     /// <summary>
     /// Patches is an alias declared at the top of the file, outside the namespace, so the Funcs in

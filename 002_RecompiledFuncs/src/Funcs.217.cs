@@ -9,7 +9,7 @@ using LibRecomp;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// Runs one step of the storage menu. It pushes R4–R7 and LR, reserves one stack word,
             /// and asks sub_801CA08 (R0 = 1) for a selector. Selector 1 goes to sub_801AD34, 2

@@ -1,7 +1,7 @@
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         /// <summary>
         /// Returns in R0 the low byte of (halfword +0x1E × halfword +0x1C + byte +0x18), read from
         /// the struct whose address is stored at 0x203B21C. Both halfwords are signed. For example,

@@ -1,10 +1,6 @@
 namespace RecompiledFuncs;
 using LibRecomp;
-using LibRecomp.Attributes;
-using static RecompiledFuncs.Globals;
 using static RecompiledFuncs.Funcs;
-using static RecompData;
-using static LibRecomp.RuntimeHelpers;
 
 public static partial class Funcs {
     // Each forwards the RecompContext to the corresponding function in Funcs.Patches.

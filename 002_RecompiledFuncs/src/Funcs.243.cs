@@ -1,10 +1,6 @@
 using LibRecomp;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Comparison;
-using static LibRecomp.Arithmetic;
-using static LibRecomp.Bitwise;
-using static LibRecomp.Rotation;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 

@@ -4,9 +4,9 @@ using LibRecomp;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         public static void DoFree(RecompContext ctx)
         {

@@ -1,12 +1,8 @@
 using LibRecomp;
 using AGBModern;
-using static LibRecomp.Cop0;
 using static LibRecomp.Recomp;
 using static LibRecomp.RecompContext;
 using static LibRecomp.Loads;
-using static LibRecomp.RecompFlags;
-using static AGBModern.ARM7;
-using static AGBModern.INT;
 using static AGBModern.Memory;
 using System.Runtime.CompilerServices;
 using static RecompiledFuncs.Funcs;

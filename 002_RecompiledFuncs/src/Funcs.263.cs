@@ -13,8 +13,8 @@ namespace RecompiledFuncs {
     using static AGBModern.Memory;
     using static AGBModern.Scheduler;
 
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void sub_801B874(RecompContext ctx) {
                 // The caller's return address with bit 0 cleared is kept so L24 can recognise a
                 // normal return.

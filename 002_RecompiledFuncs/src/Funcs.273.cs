@@ -1,8 +1,8 @@
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void sub_801C8C4(LibRecomp.RecompContext ctx) {
                 // This is the caller's return address with the Thumb bit cleared. The popped
                 // address is checked against it at the end.

@@ -1,23 +1,4 @@
 using AGBModern;
-using AGBModern.AI;
-using AGBModern.ARM;
-using AGBModern.Data;
-using AGBModern.Debug;
-using AGBModern.File;
-using AGBModern.Graphics;
-using AGBModern.Input;
-using AGBModern.KecleonShop;
-using AGBModern.MenuHand;
-using AGBModern.MiscGame;
-using AGBModern.MonsterHouse;
-using AGBModern.Overworld;
-using AGBModern.RecruitedMenus;
-using AGBModern.Scripting;
-using AGBModern.Scripting.Frontier;
-using AGBModern.Scripting.Scripts;
-using AGBModern.Scripting.Scripts.Frontier;
-using AGBModern.Scripting.Sprite;
-using AGBModern.Time;
 using LibRecomp;
 
 namespace RecompiledFuncs;

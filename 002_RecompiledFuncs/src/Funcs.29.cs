@@ -7,9 +7,9 @@ using LibRecomp;
 
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Recompilation of func_272A8C

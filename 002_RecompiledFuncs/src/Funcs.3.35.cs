@@ -1,7 +1,6 @@
 using LibRecomp;
 using System.Runtime.CompilerServices;
 using AGBModern;
-using static AGBModern.Global;
 namespace RecompiledFuncs;
 public static partial class Funcs
 {

@@ -5,8 +5,8 @@ using static AGBModern.Scheduler;
 using static AGBModern.Memory;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void sub_8000228(RecompContext ctx) {
                 uint r13;
                 // Bit 0 is cleared so the return check at the end compares addresses without the

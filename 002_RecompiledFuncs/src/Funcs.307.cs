@@ -5,8 +5,8 @@ using LibRecomp;
 
 namespace RecompiledFuncs {
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         public static unsafe void CreateGulpinLinkMenu(RecompContext ctx) {
             uint lr = ctx.R14 & ~1U; // Original link register
             Scheduler.Cycles += 2 + CPUTiming.ROMFetch(5, 2, 2, 1, 1);

@@ -9,7 +9,7 @@ namespace RecompiledFuncs;
 #nullable disable
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         public static void MainLoops_RunFrameActions(RecompContext ctx) {
             // Bit 0 of the link register marks Thumb state. It is masked off so the value can be
             // compared with the address popped at the end.

@@ -2,8 +2,8 @@ using AGBModern;
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void ReadTeamBasicInfo(RecompContext ctx) {
                 uint returnAddress = ctx.R14 & ~1u;
                 // Pending events are handled once, on entry, after the entry cycles are charged.

@@ -8,9 +8,6 @@ using static LibRecomp.Stores;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
-using static AGBModern.Hw;
-using static AGBModern.Registers;
-using static AGBModern.SWI;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

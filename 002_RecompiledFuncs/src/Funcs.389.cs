@@ -1,10 +1,8 @@
 using LibRecomp;
 using static AGBModern.Memory;
-using static AGBModern.Support;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Floats;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Scheduler;
 

@@ -4,7 +4,6 @@ using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Divider;
 
 #pragma warning disable CS0162, CS0168
 

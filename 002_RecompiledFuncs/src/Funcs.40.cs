@@ -6,7 +6,6 @@ using static AGBModern.Memory;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
-using static LibRecomp.Registers;
 
 public static partial class Funcs {
     public static partial class Original {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using static LibRecomp.RecompUtils;
 using static RecompiledFuncs.Funcs;
 using LibRecomp;
 using AGBModern;

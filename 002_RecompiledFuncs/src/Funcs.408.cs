@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
 using AGBModern;
-using AGBModern.Graphics;
 using RecompiledFuncs;
 
 namespace RecompiledFuncs;

@@ -3,19 +3,13 @@ using System.Numerics;
 using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
-using LibRecomp.Attributes;
 using LibRecomp;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
-using static LibRecomp.SPU;
 using static LibRecomp.Recomp;
-using static LibRecomp.Multiplication;
 using static LibRecomp.Stores;
-using static LibRecomp.Funcs;
-using static LibRecomp.Division;
-using static LibRecomp.RegWrapper;
 
 namespace RecompiledFuncs  {
     /// <summary>
@@ -23,8 +17,8 @@ namespace RecompiledFuncs  {
     /// charges its cycles up front, and ends by returning or by dispatching the address it returns
     /// to.
     /// </summary>
-    public static class Funcs {
-            public static class Original {
+    public static partial class Funcs {
+            public static partial class Original {
                 // InitInput
                 public static void InitInput(RecompContext ctx) {
                     // Taken before the body runs, so the final jump can tell a plain return

@@ -6,9 +6,9 @@ using static LibRecomp.Recomp;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         public static void UpdateInput(RecompContext ctx)
         {

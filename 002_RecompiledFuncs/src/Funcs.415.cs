@@ -1,14 +1,7 @@
 using LibRecomp;
-using static AGBModern.CPU;
 using static AGBModern.Memory;
-using static AGBModern.PPU;
 using static AGBModern.Scheduler;
-using static AGBModern.Audio;
-using static AGBModern.IO;
-using static AGBModern.Interrupts;
-using static AGBModern.Mem;
 using System.Numerics;
-using static AGBModern.Logger;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
 

@@ -1,19 +1,15 @@
 using System.Runtime.CompilerServices;
 using AGBModern;
 using LibRecomp;
-using LibRecomp.Entries;
-using LibRecomp.Overlays;
 using static AGBModern.Memory;
-using static LibRecomp.Comparisons;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static RecompiledFuncs.Stubs;
 namespace RecompiledFuncs
 {
     public static unsafe partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>Recompiled from 0802C1E4</summary>
             public static void sub_802C1E4(RecompContext ctx)

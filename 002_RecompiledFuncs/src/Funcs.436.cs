@@ -4,10 +4,8 @@ using System.Collections.Immutable;
 using System.Runtime.CompilerServices;
 using AGBModern;
 using LibRecomp;
-using LibRecomp.Bss;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.Intrinsics;
-using static LibRecomp.RecompUtils;
 #pragma warning disable CS1591
 #pragma warning disable CS0414 // suppress warning about things unused
 #pragma warning disable CS0162 // suppress warning about unreachable code

@@ -1,12 +1,6 @@
 using System.Numerics;
 using LibRecomp;
-using LibRecomp.Helpers;
 using static AGBModern.Memory;
-using static AGBModern.Rom;
-using static AGBModern.RomInfo;
-using static AGBModern.Graphics;
-using static AGBModern.Renderer;
-using static AGBModern.Window;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;

@@ -7,8 +7,8 @@ using System.Runtime.CompilerServices;
 using AGBModern;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void sub_8030E48(RecompContext ctx) {
                 // Keep the caller's return address without the Thumb bit; the epilogue compares
                 // the popped return target against it to decide between a plain return and an

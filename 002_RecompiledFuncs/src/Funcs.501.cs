@@ -5,7 +5,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         // recomp
         public static void sub_8034EF0(RecompContext ctx)

@@ -5,8 +5,8 @@ using System;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-	public static class Original {
+public static partial class Funcs {
+	public static partial class Original {
 		/// <summary>
 		/// Opens the menu requested in the word after the current one, then copies the request into
 		/// the current slot. If the two already match, nothing runs and nothing is written.

@@ -2,9 +2,9 @@ using static LibRecomp.Loads;
 
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             public static void sub_80365AC(LibRecomp.RecompContext ctx)
             {

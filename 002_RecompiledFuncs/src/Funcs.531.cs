@@ -3,10 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Numerics;
 using LibRecomp;
-using static AGBModern.Trampolines;
-using static AGBModern.VTable;
 using AGBModern;
-using VertexArray = AGBModern.Renderer.VertexArray;
 using Buffer = System.Buffer;
 using RecompiledFuncs;
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
 using AGBModern;
-using static LibRecomp.Helpers;
 namespace RecompiledFuncs;
 
 using static Funcs;

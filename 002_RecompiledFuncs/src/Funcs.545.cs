@@ -4,9 +4,9 @@ using LibRecomp;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Entry point for one state of the mail main menu. It reads a state byte through the

@@ -7,9 +7,9 @@ using static LibRecomp.CPUTiming;
 
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Maps the sign of the word at R0 (x) and the word at R0+4 (y) to an index in R0. For

@@ -1,11 +1,8 @@
 using LibRecomp;
 using static AGBModern.Scheduler;
 using static LibRecomp.Recomp;
-using static LibRecomp.Bxx;
 using static LibRecomp.Loads;
-using static LibRecomp.Saves;
 using static LibRecomp.CPUTiming;
-using static AGBModern.Emulator;
 using static AGBModern.Memory;
 
 namespace RecompiledFuncs;

@@ -4,9 +4,9 @@ using static LibRecomp.Loads;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-	public static class Original
+	public static partial class Original
 	{
 #region ShowDungeonNameBanner_Async
 public static void ShowDungeonNameBanner_Async(LibRecomp.RecompContext ctx)

@@ -1,6 +1,5 @@
 using AGBModern;
 using LibRecomp;
-using LibRecomp.Attributes;
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 

@@ -1,10 +1,8 @@
 namespace RecompiledFuncs;
 
-using Page = LibRecomp.Page;
 using LibRecomp;
 using AGBModern;
 using static AGBModern.Memory;
-using static AGBModern.HardwareMap;
 using static LibRecomp.Loads;
 
 /// <summary>

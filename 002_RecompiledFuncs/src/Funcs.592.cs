@@ -4,8 +4,8 @@ using AGBModern;
 using static AGBModern.Memory;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             /// <summary>
             /// Records the target passed in R0 (zero clears it) and sets a flag byte from the
             /// target's data. It then refreshes the camera and calls sub_803F38C, and calls

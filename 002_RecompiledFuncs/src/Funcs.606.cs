@@ -6,9 +6,6 @@ using static LibRecomp.Recomp;
 using static AGBModern.Scheduler;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.INTOps;
-using static LibRecomp.FPUOps;
-using static LibRecomp.CPUState;
 using static LibRecomp.CPUTiming;
 
 namespace RecompiledFuncs;

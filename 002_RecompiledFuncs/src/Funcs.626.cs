@@ -4,9 +4,9 @@ using LibRecomp;
 using AGBModern;
 
 namespace RecompiledFuncs;
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original //Original Code
+    public static partial class Original //Original Code
     {
         // 0x08042CC0(Func)
         public static void sub_8042CC0(RecompContext ctx)

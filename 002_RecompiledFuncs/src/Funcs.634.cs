@@ -4,9 +4,6 @@ using System.Runtime;
 using System.Runtime.CompilerServices;
 using System.Reflection.Emit;
 using LibRecomp;
-using LibRecomp.FunctionTable;
-using LibRecomp.Mods;
-using LibRecomp.Types;
 using AGBModern;
 public static unsafe partial class Funcs {
 	public static partial class Original {

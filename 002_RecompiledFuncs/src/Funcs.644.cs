@@ -6,7 +6,7 @@ namespace RecompiledFuncs
 {
     public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             public static void CanSeeTarget(RecompContext ctx) {
 	// Clearing the low (Thumb) bit lets the exit compare the popped return address to this value

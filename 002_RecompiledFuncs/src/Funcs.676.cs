@@ -2,8 +2,8 @@ using LibRecomp;
 using static AGBModern.Memory;
 using AGBModern;
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void PutWindowRightBorderTilemap(RecompContext ctx) {
                 // The caller's return address with the Thumb bit cleared. The final bx compares
                 // against it to tell a plain return from any other jump.

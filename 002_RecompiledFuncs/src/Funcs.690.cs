@@ -1,9 +1,6 @@
 using LibRecomp;
 using System;
 
-using ByteArray = AGBModern.ByteArray;
-using HalfwordArray = AGBModern.HalfwordArray;
-using WordArray = AGBModern.WordArray;
 using Memory = AGBModern.Memory;
 using Scheduler = AGBModern.Scheduler;
 using Loads = LibRecomp.Loads;

@@ -5,7 +5,6 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.Intrinsics.Arm;
 using LibRecomp;
-using static LibRecomp.MMIO;
 using static LibRecomp.Loads;
 using AGBModern;
 namespace RecompiledFuncs;

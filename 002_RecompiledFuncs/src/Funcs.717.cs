@@ -2,7 +2,6 @@ using AGBModern;
 using LibRecomp;
 using System.Buffers.Binary;
 using System.Diagnostics.CodeAnalysis;
-using static AGBModern.Helpers;
 
 namespace RecompiledFuncs;
 

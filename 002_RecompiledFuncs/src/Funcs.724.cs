@@ -5,7 +5,7 @@ using LibRecomp;
 
 unsafe static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Scans a 56 by 32 grid into a stack list of (x, y) pairs, shuffles it, and sets bit 0x8

@@ -3,8 +3,8 @@ using AGBModern;
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void SetSecondaryTerrainOnWall(RecompContext ctx) {
                 // Bit 0 only marks Thumb state, so it is cleared before comparing with the popped
                 // return address.

@@ -5,7 +5,7 @@ namespace RecompiledFuncs
 {
     public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Sets up the tile grid for the stage index passed in R0. It reads the board size,

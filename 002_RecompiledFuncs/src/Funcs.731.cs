@@ -1,5 +1,4 @@
 using LibRecomp;
-using LibRecomp.Executable;
 using static AGBModern.Memory;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;

@@ -8,7 +8,7 @@ using AGBModern;
 namespace RecompiledFuncs;
     public static partial class Funcs
     {
-        public static class Original 
+        public static partial class Original 
         {
             
         

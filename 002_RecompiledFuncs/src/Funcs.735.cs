@@ -5,9 +5,9 @@ using static LibRecomp.Recomp;
 
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             public static void sub_8051E3C(RecompContext ctx)
             {

@@ -1,8 +1,6 @@
-using static LibRecomp.Error;
 using LibRecomp;
 using AGBModern;
 using static LibRecomp.Loads;
-using CallbackArgs = LibRecomp.CallbackArgs<AGBModern.Fixed>;
 using RecompiledFuncs;
 namespace RecompiledFuncs {
     public static partial class Funcs {

@@ -1,12 +1,11 @@
 using LibRecomp;
-using LibRecomp.Sections;
 using System.Diagnostics.CodeAnalysis;
 using AGBModern;
 
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         public static void DisplayDungeonYesNoMessage_Async(RecompContext ctx) {
             // This is the return address with the Thumb bit cleared, compared at exit against the
             // popped return value.

@@ -1,22 +1,15 @@
 using LibRecomp;
-using LibRecomp.Overlays;
 using Unsafe = System.Runtime.CompilerServices.Unsafe;
 using static AGBModern.Memory;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Scheduler;
-using static AGBModern.Graphics;
-using static AGBModern.Interrupts;
-using static AGBModern.Rand;
-using static AGBModern.Audio;
-using static AGBModern.MultiBoot;
-using static AGBModern.Overlays;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-    public static class Original{
+public static partial class Funcs {
+    public static partial class Original{
         /// <summary>
         /// Clears the message log: the line index at +22 becomes 0, the redraw byte at +11 becomes
         /// 1, and the first four bytes of all 20 entries become 0.

@@ -3,9 +3,9 @@ namespace RecompiledFuncs;
 using AGBModern;
 using LibRecomp;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Considers the monster in the first stacked argument as a target. If it qualifies, it is

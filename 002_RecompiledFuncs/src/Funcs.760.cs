@@ -3,7 +3,6 @@ using LibRecomp;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static AGBModern.Memory;
-using static AGBModern.Registers;
 
 namespace RecompiledFuncs;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Runtime;
 using AGBModern;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;

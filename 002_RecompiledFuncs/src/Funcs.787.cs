@@ -1,20 +1,9 @@
 using static AGBModern.Scheduler;
-using Multiplayer = AGBModern.Multiplayer;
 using Scheduler = AGBModern.Scheduler;
 using LibRecomp;
 using System.Runtime.CompilerServices;
 using Memory = AGBModern.Memory;
-using USB = AGBModern.USB;
-using Timers = AGBModern.Timers;
-using Link = AGBModern.Link;
-using Joybus = AGBModern.Joybus;
-using KeyInput = AGBModern.KeyInput;
-using DMA = AGBModern.DMA;
-using Interrupts = AGBModern.Interrupts;
-using Waitstates = AGBModern.Waitstates;
 using Loads = LibRecomp.Loads;
-using PPU = AGBModern.PPU;
-using HWIO = AGBModern.HWIO;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

@@ -1,7 +1,5 @@
 namespace RecompiledFuncs;
 
-using static Utils;
-using static RecompUtils;
 
 using System;
 using System.Numerics;

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using static AGBModern.Registers;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.Loads;

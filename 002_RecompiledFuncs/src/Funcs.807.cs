@@ -2,8 +2,8 @@ using AGBModern;
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             /// <summary>
             /// Fills the tile at an offset from the position in the R1 structure (halfwords at +4
             /// and +6) if it qualifies, then rescans the whole floor, logs a message and refreshes

@@ -4,7 +4,6 @@ using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.Rcop;
 using static RecompiledFuncs.Funcs;
 using LibRecomp;
 namespace RecompiledFuncs;

@@ -1,8 +1,5 @@
-using ReoboSharedStatics;
-using static RecompiledFuncs.HelperFunctions;
 using LibRecomp;
 using System.Numerics;
-using LibRecomp.Runtime;
 using AGBModern;
 
 namespace RecompiledFuncs;

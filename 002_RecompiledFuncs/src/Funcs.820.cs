@@ -5,9 +5,9 @@ using LibRecomp;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         // Original: PrintOnMainMenu
         public static void PrintOnMainMenu(RecompContext ctx)

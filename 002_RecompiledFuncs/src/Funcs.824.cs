@@ -8,8 +8,8 @@ namespace RecompiledFuncs {
     /// Scheduler.Cycles. Any of them may service pending events partway through via
     /// Recomp.HandleEvents.
     /// </summary>
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             /// <summary>
             /// Counts how many of the first n signed halfwords at 0x202F248 are at most 1, where n
             /// is the word at 0x202F258. R0 is an optional byte output pointer and R1 an index into

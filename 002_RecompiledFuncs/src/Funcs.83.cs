@@ -3,8 +3,8 @@ using AGBModern;
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void SampleFreqSet(RecompContext ctx) {
                         // The Thumb bit is cleared so the value popped at the end can be compared
                         // with it. A match returns normally; any other target goes through an

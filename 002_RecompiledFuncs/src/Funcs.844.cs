@@ -1,11 +1,9 @@
 namespace RecompiledFuncs;
 
 using LibRecomp;
-using LibRecomp.Types;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using static AGBModern.Memory;
-using static AGBModern.Cpu;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
 

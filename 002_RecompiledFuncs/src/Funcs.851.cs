@@ -1,8 +1,5 @@
 using System;
 using LibRecomp;
-using static LibRecomp.Tables;
-using static AGBModern.Video;
-using Log = AGBModern.AGBLog;
 using AGBModern;
 
 namespace RecompiledFuncs;

@@ -3,7 +3,6 @@ using LibRecomp;
 using System.Numerics;
 using static LibRecomp.Loads;
 using static LibRecomp.Shifter;
-using static LibRecomp.Conditions;
 
 namespace RecompiledFuncs;
 

@@ -3,7 +3,6 @@ using LibRecomp;
 using static LibRecomp.Shifter;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.REG;
 namespace RecompiledFuncs
 {
     public static partial class Funcs

@@ -3,8 +3,8 @@ using LibRecomp;
 using AGBModern;
 
 namespace RecompiledFuncs {
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         /// <summary>
         /// Splits the float read through R0 into the record at R1: class at +0, sign at +4,
         /// unbiased exponent at +8 and fraction at +12. Class 2 is zero, 3 is finite nonzero and 4

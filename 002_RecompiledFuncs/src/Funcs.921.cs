@@ -1,14 +1,9 @@
 #nullable enable
 using LibRecomp;
 using AGBModern;
-using static AGBModern.Breakpoints;
-using static AGBModern.Graphics;
-using static AGBModern.Interrupts;
 using static AGBModern.Memory;
-using static AGBModern.Registers;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.FuncTable;
 using System.Runtime.CompilerServices;
 
 namespace RecompiledFuncs;

@@ -9,7 +9,7 @@ public static partial class Funcs
     /// <summary>
     /// Original semantic function from `InitEntityFromSpawnInfo`.
     /// </summary>
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Arguments arrive in registers: the low byte of R0, the entity in R1, the spawn record in

@@ -1,12 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Memory;
 using static AGBModern.Memory;
-using static AGBModern.UserInput;
-using static AGBModern.Graphics;
-using static AGBModern.Audio;
-using static AGBModern.Save;
 using AGBModern;
 
 #pragma warning disable RECOMP001 // suppress custom rule so that we can reuse the built-in annotations

@@ -5,8 +5,6 @@ using static AGBModern.Memory;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.UnalignedLoads;
-using static LibRecomp.UnalignedStores;
 
 
 namespace RecompiledFuncs {

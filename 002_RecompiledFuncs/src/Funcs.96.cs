@@ -10,7 +10,7 @@ namespace RecompiledFuncs;
 
 [RecompiledFuncFile]
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         public static void __negsf2(RecompContext ctx) {
             ulong return_address = ctx.R14 & ~1ul;
             Scheduler.Cycles += CPUTiming.ROMFetch(3, 2, 2);

@@ -3,8 +3,8 @@ using LibRecomp;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         public static void TrySpawnWildMonster(RecompContext ctx) {
             // Keeps the entry link register without its Thumb bit for the check at exit.
             uint value = ctx.R14 & ~(uint)1;

@@ -5,9 +5,9 @@ using static LibRecomp.Loads;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Handles moves for the level just reached. It fetches the moves learned at that level

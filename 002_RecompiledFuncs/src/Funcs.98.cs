@@ -1,19 +1,12 @@
 using LibRecomp;
-using LibRecomp.Symbols;
 using static AGBModern.Scheduler;
-using static AGBModern.AGB.CPU;
-using static AGBModern.Core;
 using static AGBModern.Memory;
-using static AGBModern.GBA.BIOS;
-using static AGBModern.AGB.Graphics;
-using static AGBModern.AGB.Audio;
-using static AGBModern.GBA.Hardware;
 
 namespace RecompiledFuncs
 {
     public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             public static void __adddf3(RecompContext ctx)
             {

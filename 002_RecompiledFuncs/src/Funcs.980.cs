@@ -1,8 +1,6 @@
 using LibRecomp;
 using static AGBModern.Memory;
-using static LibRecomp.GeneratedFuncUtils;
 using static LibRecomp.Recomp;
-using static RecompiledFuncs.ManualFuncs;
 
 namespace RecompiledFuncs;
 

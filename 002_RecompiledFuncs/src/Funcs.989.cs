@@ -4,7 +4,6 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using LibRecomp;
 using AGBModern;
-using Console = LibRecomp.RecompConsole;
 
 namespace RecompiledFuncs;
 

@@ -6,17 +6,6 @@ using System.Numerics;
 using LibRecomp;
 using static LibRecomp.Loads;
 using static AGBModern.Memory;
-using static AGBModern.Hardware;
-using static AGBModern.Video;
-using static AGBModern.Sprites;
-using static AGBModern.VRAM;
-using static AGBModern.Audio;
-using static AGBModern.SaveMemory;
-using static AGBModern.Script;
-using static AGBModern.Data;
-using static AGBModern.Intrinsics;
-using static AGBModern.Controller;
-using static AGBModern.Tasks;
 using static AGBModern.Scheduler;
 #pragma warning disable CS0164 // This label has not been referenced
 #pragma warning disable CS8981 // The type name only contains lower-cased ascii characters. Such names may become reserved for the language.

@@ -6,8 +6,6 @@ using static LibRecomp.Recomp;
 using static LibRecomp.Stores;
 using static LibRecomp.Loads;
 using static AGBModern.Scheduler;
-using static AGBModern.HardwareRegisters;
-using static AGBModern.MemoryMap;
 using Memory = AGBModern.Memory;
 
 namespace RecompiledFuncs;

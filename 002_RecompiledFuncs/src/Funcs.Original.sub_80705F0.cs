@@ -3,7 +3,7 @@ using LibRecomp;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         public static void sub_80705F0(RecompContext ctx) {
             // The caller's return address is kept without its Thumb bit so the epilogue can tell a
             // normal return from a jump elsewhere.

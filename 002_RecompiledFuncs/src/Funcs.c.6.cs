@@ -1,14 +1,13 @@
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
-using static AGBModern.Regs;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs
 {
     public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Keeps the leader in R5, the partner in R4 and the entity returned for 15 in R6 for

@@ -1,6 +1,3 @@
-using static LibRecomp.Calling;
-using static AGBModern.MemoryAccess;
-using static LibRecomp.AddressReplacing;
 using static LibRecomp.Loads;
 
 namespace RecompiledFuncs;

@@ -1,10 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using LibRecomp;
-using static AGBModern.Misc;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static LibRecomp.Misc;
-using static LibRecomp.Memory;
 using static LibRecomp.CPUTiming;
 
 #pragma warning disable CS0612

@@ -4,7 +4,7 @@ using Static = RecompiledFuncs.Funcs;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         /// <summary>
         /// Redraws 31 columns by 23 rows of halfword tilemap entries. Each map tile supplies a 3x3
         /// block of 9 halfwords. R10 is the sub-column and R8 the sub-row inside that block, and

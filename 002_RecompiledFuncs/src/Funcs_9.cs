@@ -6,12 +6,7 @@ using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Attributes;
-using LibRecomp.Types;
-using LibRecomp.Helpers;
 using static LibRecomp.Loads;
-using LibRecomp.Syscalls;
-using static LibRecomp.Helpers.Overflow;
 using AGBModern;
 
 public static partial class Funcs {

@@ -6,7 +6,7 @@ using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 namespace RecompiledFuncs;
 public static partial class Funcs {
-	public static class Original {
+	public static partial class Original {
 		public static void MarkLastUsedMonMove(RecompContext ctx) {
 			uint origin_reg = ctx.R14 & ~1u;
 			Cycles += 1 + ROMFetch(5, 1, 2, 0, 1);

@@ -1,16 +1,5 @@
-using Decoder = AGBModern.Decoder;
 using Memory = AGBModern.Memory;
 using Scheduler = AGBModern.Scheduler;
-using Voice = AGBModern.Voice;
-using PSG = AGBModern.PSG;
-using DirectSound = AGBModern.DirectSound;
-using MusicPlayer = AGBModern.MusicPlayer;
-using SongBuilder = AGBModern.SongBuilder;
-using Track = AGBModern.Track;
-using MidiKeyToFreq = AGBModern.MidiKeyToFreq;
-using SoundMain = AGBModern.SoundMain;
-using Code = AGBModern.Code;
-using AGBInput = AGBModern.AGBInput;
 using System;
 using System.Collections.Immutable;
 using LibRecomp;

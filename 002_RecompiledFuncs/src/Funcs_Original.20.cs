@@ -7,7 +7,7 @@ using static LibRecomp.Loads;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Fades out sounds 997 and 998 with R1 = 16, and records a stopped state for the current

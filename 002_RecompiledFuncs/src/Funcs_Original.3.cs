@@ -2,7 +2,6 @@ using static AGBModern.Memory;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
-using static LibRecomp.RecompFlags;
 using AGBModern;
 
 namespace RecompiledFuncs;

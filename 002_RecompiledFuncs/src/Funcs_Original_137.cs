@@ -5,7 +5,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Loads two 20-byte records, checks both against the signature string held in R5, then

@@ -1,10 +1,6 @@
 using LibRecomp;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.Display;
-using static AGBModern.Timer;
-using static AGBModern.DMA;
-using static AGBModern.ARM;
 using AGBModern;
 
 namespace RecompiledFuncs;

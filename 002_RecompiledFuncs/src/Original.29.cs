@@ -8,7 +8,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
 /// <summary>
 /// Saves R4, R5 and LR, looks up the leader and the entity for 0x12, then branches on

@@ -5,8 +5,6 @@ namespace RecompiledFuncs;
 using System;
 using AGBModern;
 using LibRecomp;
-using LibRecomp.Invokers;
-using LibRecomp.Recompilation;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 

@@ -12,7 +12,7 @@ namespace RecompiledFuncs
 {
     public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             public static void sub_8070564(RecompContext ctx)
             {

@@ -1,10 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
-using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
 
 using AGBModern;
 using LibRecomp;

@@ -6,7 +6,7 @@ namespace RecompiledFuncs;
 
 public static partial class Funcs {
 
-public static class Original {
+public static partial class Original {
 
 /// <summary>
 /// Sets N, Z and V the way a processor compare of left with right would. C is left untouched, so

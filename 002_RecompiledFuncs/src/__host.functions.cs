@@ -1,6 +1,6 @@
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             public static void sub_806977C(LibRecomp.RecompContext ctx) {
                 // Keep the caller's return address without the Thumb bit so the epilogue can tell
                 // a plain return from any other jump.

@@ -6,7 +6,7 @@ public static partial class Funcs {
 /// Each routine keeps console behaviour: fetch costs are charged to the scheduler, R14 is pushed on
 /// entry, and the return jumps to the popped value.
 /// </summary>
-public static class Original {
+public static partial class Original {
 /// <summary>
 /// Calls sub_804151C with R1=15 and R2=1, then returns through the saved R14.
 /// </summary>

@@ -4,9 +4,9 @@ using AGBModern;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         public static void sub_8079E34(RecompContext ctx)
         {

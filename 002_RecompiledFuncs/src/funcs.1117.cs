@@ -7,13 +7,13 @@ namespace RecompiledFuncs;
 /// Each routine here reproduces one handheld routine step by step. Register and flag values are set
 /// even when nothing here reads them, because callers may depend on them.
 /// </summary>
-public static class Funcs
+public static partial class Funcs
 {
     /// <summary>
     /// Every routine saves the return link, makes its calls, then pops the saved link into a
     /// scratch register and jumps back through it.
     /// </summary>
-    public static class Original
+    public static partial class Original
     {
 
         public static void WriteDungeonkecleonShopPos(RecompContext ctx)

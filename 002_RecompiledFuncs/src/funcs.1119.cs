@@ -1,12 +1,7 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Attributes;
-using static AGBModern.Cpu;
-using static AGBModern.DMA;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.GPU;
-using static AGBModern.Interrupt;
 using static RecompiledFuncs.Funcs.Original;
 
 namespace RecompiledFuncs

@@ -2,9 +2,9 @@ using LibRecomp;
 
 namespace RecompiledFuncs;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <param name="ctx">µArch-level CPU context.</param>
         public static void sub_8083904(RecompContext ctx)

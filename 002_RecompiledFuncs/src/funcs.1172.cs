@@ -2,11 +2,6 @@ using AGBModern;
 using LibRecomp;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.CPU;
-using static AGBModern.GBA;
-using static AGBModern.Save;
-using static AGBModern.Debug;
-using static AGBModern.SoundEngine;
 using static LibRecomp.CPUTiming;
 
 namespace RecompiledFuncs;

@@ -5,11 +5,8 @@
 
 using System;
 using LibRecomp;
-using ModD = AGBModern.Decompiler;
 using ModS = AGBModern.Scheduler;
 using ModM = AGBModern.Memory;
-using ModI = AGBModern.IO;
-using ModE = AGBModern.EEPROM;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

@@ -1,18 +1,14 @@
 using LibRecomp;
 using static LibRecomp.Recomp;
-using static LibRecomp.Jumps;
-using static LibRecomp.Branches;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.ALU;
-using static LibRecomp.Overflow;
 
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         // Sets Z, C and V as a cmp of left against right does.
         private static void SetCompareFlags(RecompContext ctx, uint left, uint right) {
     uint difference = left - right;

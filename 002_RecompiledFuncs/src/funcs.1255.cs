@@ -11,7 +11,7 @@ using AGBModern;
 namespace RecompiledFuncs {
     public static partial class Funcs {
         // Define original methods for hooks
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// Maps the low byte of R0 to a floor count in R0. Ids 75..97 give 4, ids 0..62 read a
             /// byte from the table at 135296936 + id, and any other id gives 1.

@@ -2,8 +2,8 @@ using LibRecomp;
 using AGBModern;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             /// <summary>
             /// Scans an 8×8 grid of 8-byte entries at r1 (rows 64 bytes apart) and sets two flag
             /// bytes per row. It then copies entries with bit 0 set to the table at r0, stopping

@@ -9,9 +9,9 @@ namespace RecompiledFuncs;
 /// inputs arrive in R0 and R1, and the result goes to R0. Each method also charges emulated CPU
 /// cycles to Scheduler.
 /// </summary>
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Returns 1 in R0 if any of slots 0 through 31 has a type byte equal to the low byte of R0

@@ -8,9 +8,9 @@ namespace RecompiledFuncs;
 /// Scheduler.Cycles as it runs and calls HandleEvents whenever the count reaches NextEvent, so
 /// pending events are handled between blocks.
 /// </summary>
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         /// <summary>
         /// Orders the 8 entries of 20 bytes that start 240 bytes into the block pointed to by the

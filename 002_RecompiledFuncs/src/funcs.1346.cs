@@ -1,28 +1,8 @@
 using LibRecomp;
-using static LibRecomp.JumpExceptions;
 using static LibRecomp.Recomp;
-using static LibRecomp.Tables;
 using static LibRecomp.CPUTiming;
-using static AGBModern.Void;
 using static AGBModern.Scheduler;
-using static AGBModern.ROM;
 using static AGBModern.Memory;
-using static AGBModern.DMA;
-using static AGBModern.Waitstates;
-using static AGBModern.Timers;
-using static AGBModern.SIO;
-using static AGBModern.Interrupts;
-using static AGBModern.IntrMain;
-using static AGBModern.GBA;
-using static AGBModern.MGBA;
-using static AGBModern.Thumb;
-using static AGBModern.Keypad;
-using static AGBModern.BIOS;
-using static AGBModern.Display;
-using static AGBModern.HLEBios;
-using static AGBModern.Witness;
-using static AGBModern.GBASound;
-using static AGBModern.LCD;
 using static RecompiledFuncs.Funcs;
 using static RecompiledFuncs.Funcs.Original;
 

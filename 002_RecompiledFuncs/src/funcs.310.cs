@@ -3,21 +3,13 @@ using System.Numerics;
 using System.Runtime.CompilerServices;
 using LibRecomp;
 
-using static LibRecomp.Intrinsics;
 using static LibRecomp.Loads;
-using static LibRecomp.Misc;
 using static LibRecomp.Stores;
-using static LibRecomp.Alu;
-using static LibRecomp.Muldiv;
-using static LibRecomp.ThreeOperandAlu;
-using static LibRecomp.DataMisc;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Recomp;
 
 using Scheduler = AGBModern.Scheduler;
 using Memory = AGBModern.Memory;
-using IO = AGBModern.IO;
-using Audio = AGBModern.Audio;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

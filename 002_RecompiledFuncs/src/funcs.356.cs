@@ -8,7 +8,7 @@ using static LibRecomp.Recomp;
 
 public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         public static void sub_802544C(RecompContext ctx)
         {

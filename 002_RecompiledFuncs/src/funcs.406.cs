@@ -2,16 +2,8 @@ using System;
 using System.Numerics;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using static AGBModern.Ram;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.Event;
-using static AGBModern.Input;
-using static AGBModern.Interrupt;
-using static AGBModern.Bus;
-using static AGBModern.Dma;
-using static AGBModern.Video;
-using static AGBModern.Renderer;
 
 namespace RecompiledFuncs;
 

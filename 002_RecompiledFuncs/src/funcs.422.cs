@@ -2,27 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
 using AGBModern;
-using AGBModern.Common;
-using AGBModern.Input;
-using AGBModern.GBA.Core;
-using AGBModern.GBA;
-using AGBModern.GBA.BIOS;
-using AGBModern.GBA.DMA;
-using AGBModern.GBA.IO;
-using AGBModern.GBA.Interrupt;
-using AGBModern.GBA.Video.Renderers.Hardware;
-using AGBModern.GBA.Video.Renderers.Software;
-using AGBModern.GBA.Memory.Mappings;
-using AGBModern.GBA.Video;
-using AGBModern.GBA.Audio;
-using AGBModern.GBA.Timer;
-using AGBModern.GBA.Link;
-using AGBModern.GBA.InputEvent;
-using AGBModern.GBA.Save;
-using AGBModern.GBA.Serial.Normal;
-using AGBModern.GBA.SoundDriver;
-using AGBModern.GBA.SoundDriver.Mixer;
-using AGBModern.Common.NitroTypes;
 
 namespace RecompiledFuncs;
 

@@ -4,9 +4,9 @@ using LibRecomp;
 using AGBModern;
 using static LibRecomp.Recomp;
 
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original
+    public static partial class Original
     {
         // 0x802E2B6
         public static void CreateMailboxMenu(RecompContext ctx)

@@ -7,7 +7,7 @@ using static AGBModern.Memory;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         /// <summary>
         /// Fills a block of words at fixed offsets from the base pointer loaded from 0x203B30C. It
         /// touches no stack and calls nothing, so R14 is still the caller's return address at the

@@ -1,5 +1,4 @@
 using AGBModern;
-using AGBModern.HelperFunctions;
 using LibRecomp;
 using static AGBModern.Memory;
 using static LibRecomp.Recomp;
@@ -7,8 +6,6 @@ using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using static LibRecomp.CPUTiming;
 using System.Runtime.CompilerServices;
-using LibRecomp.Libraries;
-using LibRecomp.Types;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 

@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 
 namespace RecompiledFuncs;
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         /// <summary>
         /// Builds the menu screen. It keeps the caller's R0 and makes sure the working buffer whose
         /// pointer is held at 0x203B35C exists. It resets that buffer's header, entry and template

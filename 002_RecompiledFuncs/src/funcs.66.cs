@@ -1,5 +1,4 @@
 using LibRecomp;
-using LibRecomp.Types;
 using System;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
@@ -10,9 +9,9 @@ using static LibRecomp.Stores;
 
 namespace RecompiledFuncs
 {
-	public static class Funcs
+	public static partial class Funcs
 	{
-		public static class Original
+		public static partial class Original
 		{
 			/// <summary>
 			/// Tries to place the box centered on the point at R1 (x, y), using the half-sizes at

@@ -2,8 +2,8 @@ using AGBModern;
 using LibRecomp;
 
 namespace RecompiledFuncs {
-    public static class Funcs {
-        public static class Original {
+    public static partial class Funcs {
+        public static partial class Original {
             /// <summary>
             /// Draws a three-row strip into two tilemap blocks 0x800 bytes apart. It starts one
             /// column left of the signed halfword R0[0] with a left edge, then draws R3[0] columns,

@@ -5,7 +5,7 @@ using static AGBModern.Scheduler;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-	public static class Original {
+	public static partial class Original {
 		public static void ProcessFixedRoom(RecompContext ctx) {
 			// The Thumb bit is cleared so the final return target can be compared with the entry
 			// link register.

@@ -9,10 +9,9 @@ using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.HLE;
 
-public static class Funcs {
-    public static class Original {
+public static partial class Funcs {
+    public static partial class Original {
         /// <summary>
         /// R0 points at four 8-byte slots followed by a byte at +0x20. Returns R0 = 1 if any slot
         /// has bits 0 and 0x20 set, or if that byte has 0x20 set; otherwise returns 0. R4-R6 and

@@ -9,9 +9,9 @@ namespace RecompiledFuncs;
 /// Recompiled menu handlers. Each one runs on the shared RecompContext registers and flags, charges
 /// emulated cycles to Scheduler.Cycles, and hands control back through its emulated return address.
 /// </summary>
-public static class Funcs
+public static partial class Funcs
 {
-    public static class Original 
+    public static partial class Original 
     {
         /// <summary>
         /// Steps option R0 one way: options 0 to 3 toggle a byte on or off, and options 4 and 5

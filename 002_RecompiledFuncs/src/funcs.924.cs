@@ -3,9 +3,9 @@ using AGBModern;
 
 namespace RecompiledFuncs
 {
-    public static class Funcs
+    public static partial class Funcs
     {
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Adds or updates one slot in the encounter list. R0 and R1 are the keys, R2 the

@@ -1,6 +1,6 @@
 namespace RecompiledFuncs {
     public static partial class Funcs {
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// Takes an entity in R0 and a value in R1. For entities of type 1 it sets the byte at
             /// +0x6A to 6, and it also stores R1 at +0x6C when R1 is 0 to 7.

@@ -7,7 +7,6 @@ using LibRecomp;
 using static AGBModern.Memory;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
-using static LibRecomp.Redirects;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
 using static RecompiledFuncs.Funcs.Original;

@@ -11,7 +11,7 @@ using static LibRecomp.Recomp;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         public static void LevelDownTarget(RecompContext ctx) {
             // Bit 0 only marks Thumb state, so it is cleared here to match the return address
             // popped in the epilogue.

@@ -3,7 +3,6 @@ using LibRecomp;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.IORegisters;
 
 namespace RecompiledFuncs
 {

@@ -6,7 +6,7 @@ using static LibRecomp.Stores;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// Returns r0 = 1 when sleep is blocked and 0 only when every check fails. Inputs: r0
             /// user, r1 target, r2 low byte gates the Safeguard check, r3 low byte gates the

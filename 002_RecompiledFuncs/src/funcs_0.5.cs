@@ -2,16 +2,11 @@ using LibRecomp;
 using System.Runtime.CompilerServices;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.ROM;
-using static AGBModern.IO;
-using static LibRecomp.FunctionTable;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using static System.Math;
 using static RecompiledFuncs.Funcs;
-using static RecompiledFuncs.Recompiled;
-using static RecompiledFuncs.Generated.FunctionTableConstants;
 
 
 namespace RecompiledFuncs {

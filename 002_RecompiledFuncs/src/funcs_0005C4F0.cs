@@ -4,10 +4,7 @@ using LibRecomp;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static AGBModern.Helper;
 using static AGBModern.Memory;
-using static AGBModern.Registers;
-using F = AGBModern.Funcs;
 using Scheduler = AGBModern.Scheduler;
 #pragma warning disable CS8625, CS0429, CS1717, CS0164
 namespace RecompiledFuncs {

@@ -8,7 +8,7 @@ public static partial class Funcs {
     /// Guest registers and flags live in ctx, and HandleEvents and IndirectJump receive the same
     /// ctx, so every register and flag update stays in guest order.
     /// </summary>
-    public static class Original {
+    public static partial class Original {
 
         /// <summary>
         /// Fills the entry table in the block that 0x203B208 points to, then sets the selection

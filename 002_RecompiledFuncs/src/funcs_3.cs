@@ -4,7 +4,6 @@ using System.Runtime.Intrinsics;
 using LibRecomp;
 using AGBModern;
 using static AGBModern.Memory;
-using static AGBModern.Ports;
 
 namespace RecompiledFuncs;
 

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using LibRecomp;
-using static AGBModern.CPU;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 
@@ -14,7 +13,7 @@ namespace RecompiledFuncs
         /// r1 is the status struct and is kept in r4. Both live in callee-saved registers so they
         /// outlast every call.
         /// </summary>
-        public static class Original
+        public static partial class Original
         {
             /// <summary>
             /// Writes a sleep-class status from the struct at r1 to the writer at r0: first the

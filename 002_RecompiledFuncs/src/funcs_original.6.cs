@@ -8,7 +8,7 @@ using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 
 public static partial class Funcs {
-    public static class Original {
+    public static partial class Original {
         // Address: 0x8029c9a
         public static void ThankYouMailPelipperCallback(RecompContext ctx) {
             // This is the caller's return address with the Thumb bit cleared. The epilogue

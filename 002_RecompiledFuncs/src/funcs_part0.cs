@@ -2,8 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Numerics;
 using LibRecomp;
-using LibRecomp.Types;
-using LibRecomp.Attributes;
 using AGBModern;
 
 namespace RecompiledFuncs {

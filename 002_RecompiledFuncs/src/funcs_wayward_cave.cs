@@ -9,7 +9,7 @@ namespace RecompiledFuncs {
         /// Each routine keeps the emulated registers and flags in ctx and adds its own cost to
         /// Scheduler.Cycles as it runs.
         /// </summary>
-        public static class Original {
+        public static partial class Original {
             /// <summary>
             /// Cutscene step: gets the leader, waits, runs the look-around effect on it, waits
             /// again, then shifts the camera using an address 12 bytes into the leader. The

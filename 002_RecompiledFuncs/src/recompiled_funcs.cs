@@ -3,11 +3,8 @@ using LibRecomp;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.Cache;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Transfers;
-using static LibRecomp.Calls;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

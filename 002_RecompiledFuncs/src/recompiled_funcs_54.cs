@@ -1,4 +1,3 @@
-using static LibRecomp.Helpers;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
