@@ -1,23 +1,7 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
 using static AGBModern.Scheduler;
-using static AGBModern.VariableAccess;
-using static AGBModern.Graphics;
-using static AGBModern.Overworld;
-using static AGBModern.Input;
-using static AGBModern.Battle;
-using static AGBModern.Rtc;
 using static AGBModern.Memory;
-using static AGBModern.Math;
-using static AGBModern.Audio;
-using static AGBModern.SpecialsOW;
-using static AGBModern.SpecialsCommon;
-using static AGBModern.Mapscripts;
-using static AGBModern.ScriptFunctions;
-using static AGBModern.Battlescripts;
-using static AGBModern.BattleScriptFunctions;
-using static AGBModern.Flags;
-using static AGBModern.Variables;
 
 namespace RecompiledFuncs;
 

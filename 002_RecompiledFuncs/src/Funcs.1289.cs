@@ -1,12 +1,9 @@
 using AGBModern;
 using LibRecomp;
 using static AGBModern.Memory;
-using static LibRecomp.Calls;
 using static LibRecomp.Recomp;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
-using static AGBModern.EWRAM;
-using static AGBModern.IWRAM;
 using static AGBModern.Scheduler;
 namespace RecompiledFuncs
 {

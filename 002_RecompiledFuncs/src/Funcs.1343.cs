@@ -1,16 +1,7 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using static AGBModern.Globals;
-using static AGBModern.ExternalRoutines;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
-using static AGBModern.Dma;
-using static AGBModern.Interrupts;
-using static AGBModern.Timers;
-using static AGBModern.Serial;
-using static AGBModern.Image;
-using static AGBModern.AGB_2d;
-using Buffer = AGBModern.Buffer;
 namespace RecompiledFuncs
 {
     public static partial class Funcs

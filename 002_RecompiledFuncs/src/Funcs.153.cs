@@ -2,12 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
-using LibRecomp.Types;
-using static AGBModern.GBAEnums;
-using static AGBModern.Globals;
-using static LibRecomp.Rust;
 using LibRecomp;
-using LibRecomp.Attributes;
 using AGBModern;
 
 namespace RecompiledFuncs {

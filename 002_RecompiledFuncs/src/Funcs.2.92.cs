@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using LibRecomp;
 using AGBModern;
-using static AGBModern.Globals;
-using static AGBModern.SoundData;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 

@@ -1,4 +1,4 @@
-using Patches = Funcs.Patches;
+using Patches = RecompiledFuncs.Funcs.Patches;
 using LibRecomp;
 
 namespace RecompiledFuncs;

@@ -5,8 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.Arm;
 using System.Runtime.Intrinsics.X86;
-using static LibRecomp.Helpers;
-using static LibRecomp.SectionOffsets;
 using LibRecomp;
 using AGBModern;
 

@@ -5,11 +5,7 @@ namespace RecompiledFuncs {
     using LibRecomp;
     using AGBModern;
     using static LibRecomp.Recomp;
-    using static LibRecomp.Tests;
-    using static LibRecomp.Calc;
     using static LibRecomp.Loads;
-    using static AGBModern.Kernel;
-    using static AGBModern.Keypad;
     using static AGBModern.Memory;
     using static AGBModern.Scheduler;
 

@@ -1,9 +1,7 @@
 using LibRecomp;
 using Scheduler = AGBModern.Scheduler;
 using static LibRecomp.Loads;
-using static LibRecomp.Call;
 using static LibRecomp.Recomp;
-using static AGBModern.SymbolLookups;
 using static AGBModern.Memory;
 
 namespace RecompiledFuncs;

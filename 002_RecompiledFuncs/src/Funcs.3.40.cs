@@ -1,13 +1,8 @@
 using LibRecomp;
 using System.Runtime.CompilerServices;
 using static LibRecomp.Recomp;
-using static LibRecomp.Rotation;
-using static LibRecomp.Imports;
 using static AGBModern.Scheduler;
 using static AGBModern.Memory;
-using static AGBModern.Store;
-using static AGBModern.Registers;
-using static AGBModern.BIOS;
 using static RecompiledFuncs.Funcs;
 
 namespace RecompiledFuncs;

@@ -3,14 +3,8 @@ using AGBModern;
 using LibRecomp;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Processor;
 using static RecompiledFuncs.Funcs;
-using static AGBModern.Util;
 using static AGBModern.Scheduler;
-using static AGBModern.Audio;
-using static AGBModern.Graphics;
-using static AGBModern.Serialization;
-using static AGBModern.Input;
 
 namespace RecompiledFuncs;
 

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Intrinsics;
 using System.Runtime.Intrinsics.X86;
 using LibRecomp;
-using LibRecomp.Types;
 using static LibRecomp.Loads;
 using AGBModern;
 

@@ -3,9 +3,6 @@
 using System.Runtime.CompilerServices;
 using AGBModern;
 using LibRecomp;
-using LibRecomp.Helpers;
-using static AGBModern.GameData;
-using static AGBModern.Graphics;
 using static AGBModern.Memory;
 
 namespace RecompiledFuncs;

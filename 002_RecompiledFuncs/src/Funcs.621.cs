@@ -1,5 +1,3 @@
-using global::RecompiledFuncs.Overrides;
-using static LibRecomp.Translation;
 using LibRecomp;
 using AGBModern;
 using System.Runtime.Intrinsics;

@@ -1,5 +1,4 @@
 using LibRecomp;
-using static AGBModern.GlobalVariables;
 using static LibRecomp.Loads;
 using static AGBModern.Memory;
 using static LibRecomp.Recomp;

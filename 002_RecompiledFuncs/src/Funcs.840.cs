@@ -1,10 +1,6 @@
 using System;
 using AGBModern;
-using static AGBModern.Intrinsics;
 using LibRecomp;
-using static LibRecomp.BitOperations;
-using LibRecomp.Types.ARM;
-using LibRecomp.Types.THUMB;
 using Vector128 = System.Runtime.Intrinsics.Vector128<double>;
 using Vector256 = System.Runtime.Intrinsics.Vector256<double>;
 using Vector512 = System.Runtime.Intrinsics.Vector512<double>;

@@ -7,10 +7,8 @@ using System.Numerics;
 using System.Runtime;
 using LibRecomp;
 using static LibRecomp.Recomp;
-using static LibRecomp.Funcs;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
-using static AGBModern.Globals;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;

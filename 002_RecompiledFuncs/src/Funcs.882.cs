@@ -1,5 +1,4 @@
 using LibRecomp;
-using LibRecomp.Helpers;
 using AGBModern;
 
 using static LibRecomp.Recomp;

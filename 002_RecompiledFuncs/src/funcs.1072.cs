@@ -3,7 +3,6 @@ using LibRecomp;
 
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.FlagUtils;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
 using Memory = AGBModern.Memory;

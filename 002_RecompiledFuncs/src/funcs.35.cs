@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Types;
-using static LibRecomp.DataMarshalling;
-using static LibRecomp.ArrayMarshalling;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static AGBModern.Scheduler;

@@ -6,7 +6,6 @@ using System.Runtime.Intrinsics.X86;
 using System.Numerics;
 using static AGBModern.Memory;
 using AGBModern;
-using static AGBModern.Function;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

@@ -2,7 +2,6 @@ using LibRecomp;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.MathFunctions;
 using static AGBModern.Memory;
 using AGBModern;
 

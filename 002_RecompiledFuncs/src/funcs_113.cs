@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Numerics;
 using LibRecomp;
 using AGBModern;
-using static AGBModern.Interpreter;
 
 namespace RecompiledFuncs
 {
