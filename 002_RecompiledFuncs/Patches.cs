@@ -8,7 +8,7 @@ public static partial class Funcs
     /// The routine behind each Funcs entry. Each field starts as the recompiled routine of the same
     /// name; a mod replaces a field to take the routine's place.
     /// </summary>
-    public static class Patches
+    public static partial class Patches
     {
         public static Action<RecompContext> nullsub_14 = Original.nullsub_14;
         public static Action<RecompContext> nullsub_146 = Original.nullsub_146;
