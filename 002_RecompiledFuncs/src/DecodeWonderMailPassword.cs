@@ -19,7 +19,7 @@ public static partial class Original
     public static void DecodeWonderMailPassword(RecompContext ctx)
     {
         uint returnAddress = ctx.R14 & ~1U;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)11, (ulong)2, (ulong)2, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(11, 2, 2, 0, 0);
         if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
         {
             LibRecomp.Recomp.HandleEvents(ctx);
@@ -31,7 +31,7 @@ public static partial class Original
         Memory.Write32(addr + 8, ctx.R6);
         Memory.Write32(addr + 12, ctx.R7);
         Memory.Write32(addr + 16, ctx.R14);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, (ulong)5);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, 5);
         ctx.R13 = sp - 20;
         // R8 to R10 are pushed by way of R5 to R7 because a Thumb push takes only low registers.
         ctx.R7 = ctx.R10;
@@ -42,7 +42,7 @@ public static partial class Original
         Memory.Write32(addr, ctx.R5);
         Memory.Write32(addr + 4, ctx.R6);
         Memory.Write32(addr + 8, ctx.R7);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, (ulong)3);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, 3);
         ctx.R13 = sp - 12;
         ctx.R13 = ctx.R13 - 80;
         ctx.R2 = ctx.R0;
@@ -62,7 +62,7 @@ public static partial class Original
         ctx.N = (int)v3 < 0;
         ctx.Z = v3 == 0;
         ctx.R2 = v3;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         // R14 gets the return address with bit 0 set for Thumb. If the callee is unwinding and
         // cannot resume here, this routine returns without finishing.
         ctx.R14 = 134468471;
@@ -72,7 +72,7 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)5, (ulong)1, (ulong)1, (ulong)0, (ulong)1);
+        SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(5, 1, 1, 0, 1);
         ctx.R2 = 0;
         ctx.R8 = ctx.R4;
         ctx.R5 = ctx.R13 + 16;
@@ -83,7 +83,7 @@ public static partial class Original
         // sp+16.
         while (true)
         {
-            SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)5, (ulong)0, (ulong)1, (ulong)0, (ulong)1);
+            SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(5, 0, 1, 0, 1);
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
             {
                 LibRecomp.Recomp.HandleEvents(ctx);
@@ -100,18 +100,18 @@ public static partial class Original
             ctx.Z = v6 == 0;
             if (ctx.Z)
             {
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
             else
             {
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 ctx.R0 = ctx.R2 + ctx.R4;
                 // Counts R1 up until it equals table[i], so the byte read is at index table[i].
                 // For example, table[i] = 5 stops after five steps and reads pw[5]. If there is no
                 // match by then, the count stops at 24.
                 while (true)
                 {
-                    SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)3, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+                    SchedulerT.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                     if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
                     {
                         LibRecomp.Recomp.HandleEvents(ctx);
@@ -125,10 +125,10 @@ public static partial class Original
                     ctx.V = ((((v7 ^ v8) & (v7 ^ v9)) & 0x80000000) != 0);
                     if (!ctx.Z && ctx.N == ctx.V)
                     {
-                        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         break;
                     }
-                    SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)1, (ulong)0, (ulong)1, (ulong)0, (ulong)1);
+                    SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
                     ctx.R7 = Memory.Read8(ctx.R0, 0xD1F9D1F9);
                     uint v10 = ctx.R1;
                     uint v11 = ctx.R7;
@@ -138,10 +138,10 @@ public static partial class Original
                     {
                         break;
                     }
-                    SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                    SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
             }
-            SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)5, (ulong)0, (ulong)1, (ulong)1, (ulong)1);
+            SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(5, 0, 1, 1, 1);
             ctx.R7 = ctx.R10;
             ctx.R0 = ctx.R7 + ctx.R2;
             ctx.R1 = ctx.R1 + ctx.R8;
@@ -159,9 +159,9 @@ public static partial class Original
             {
                 break;
             }
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)5, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
         uint v16 = ctx.R5;
         uint v17 = 0;
         uint v18 = v16 + v17;
@@ -173,7 +173,7 @@ public static partial class Original
         ctx.N = (int)v19 < 0;
         ctx.Z = v19 == 0;
         ctx.R2 = v19;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 134468537;
         // Converts the 24 symbols at sp+16 into bytes at sp. A zero result rejects the password.
         Funcs.sub_803D110(ctx);
@@ -181,7 +181,7 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)3, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
         // Shifting left by 24 keeps only the low 8 bits of the result for the zero test.
         ctx.R0 = ctx.R0 << 24;
         uint v20 = ctx.R0;
@@ -193,17 +193,17 @@ public static partial class Original
         bool decoded = false;
         if (ctx.Z)
         {
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         }
         else
         {
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             ctx.R2 = 0x1;
             // Checksum over i = 1..14: sum += byte[i] + i, kept to 8 bits. For an all-zero payload
             // this gives 1+...+14 = 105, so byte 0 must then be 105.
             while (true)
             {
-                SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)8, (ulong)0, (ulong)1, (ulong)0, (ulong)1);
+                SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(8, 0, 1, 0, 1);
                 if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
                 {
                     LibRecomp.Recomp.HandleEvents(ctx);
@@ -226,9 +226,9 @@ public static partial class Original
                 {
                     break;
                 }
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
-            SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)2, (ulong)0, (ulong)1, (ulong)0, (ulong)1);
+            SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
             ctx.R0 = ctx.R13;
             ctx.R0 = Memory.Read8(ctx.R0, 0xD111D111);
             uint v26 = ctx.R0;
@@ -240,11 +240,11 @@ public static partial class Original
             // On a mismatch the routine falls through to return 0 without touching the output.
             if (!ctx.Z)
             {
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
             else
             {
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)6, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                 ctx.R4 = ctx.R13 + 64;
                 // R1 is still sp from the checksum loop, so the reader starts at sp+1, just past
                 // the checksum byte.
@@ -259,7 +259,7 @@ public static partial class Original
                 ctx.N = (int)v32 < 0;
                 ctx.Z = v32 == 0;
                 ctx.R2 = v32;
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134468585;
                 // Reader state goes at sp+64, with a size argument of 12.
                 Funcs.InitBitReader(ctx);
@@ -267,7 +267,7 @@ public static partial class Original
                 {
                     return;
                 }
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)4, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 uint v33 = ctx.R4;
                 uint v34 = 0;
                 uint v35 = v33 + v34;
@@ -277,7 +277,7 @@ public static partial class Original
                 ctx.V = (int)((v33 ^ v35) & (v34 ^ v35)) < 0;
                 ctx.R0 = v35;
                 ctx.R1 = ctx.R9;
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134468593;
                 // Unpacks into the caller's buffer held in R9. This call is the only place it is
                 // written.
@@ -286,7 +286,7 @@ public static partial class Original
                 {
                     return;
                 }
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)3, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 uint v36 = ctx.R4;
                 uint v37 = 0;
                 uint v38 = v36 + v37;
@@ -295,39 +295,39 @@ public static partial class Original
                 ctx.C = v38 < v36;
                 ctx.V = (int)((v36 ^ v38) & (v37 ^ v38)) < 0;
                 ctx.R0 = v38;
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134468599;
                 Funcs.FinishBitSerializer(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134468598))
                 {
                     return;
                 }
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)2, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 uint v39 = 0x1;
                 ctx.N = (int)v39 < 0;
                 ctx.Z = v39 == 0;
                 ctx.R0 = v39;
-                SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+                SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 decoded = true;
             }
         }
         // Both failure paths meet here and return 0.
         if (!decoded)
         {
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             uint v40 = 0;
             ctx.N = (int)v40 < 0;
             ctx.Z = v40 == 0;
             ctx.R0 = v40;
         }
-        SchedulerT.Cycles += (ulong)3 + CPUTiming.ROMFetch((ulong)3, (ulong)0, (ulong)2, (ulong)1, (ulong)2);
+        SchedulerT.Cycles += 3 + CPUTiming.ROMFetch(3, 0, 2, 1, 2);
         ctx.R13 = ctx.R13 + 80;
         uint v41 = ctx.R13;
         uint v42 = v41;
         ctx.R3 = Memory.Read32(v42, 0x46A146A1);
         ctx.R4 = Memory.Read32(v42 + 4, 0x46A146A1);
         ctx.R5 = Memory.Read32(v42 + 8, 0x46A146A1);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v42, (ulong)3);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v42, 3);
         ctx.R13 = v41 + 12;
         ctx.R8 = ctx.R3;
         ctx.R9 = ctx.R4;
@@ -338,7 +338,7 @@ public static partial class Original
         ctx.R5 = Memory.Read32(v44 + 4, 0x47084708);
         ctx.R6 = Memory.Read32(v44 + 8, 0x47084708);
         ctx.R7 = Memory.Read32(v44 + 12, 0x47084708);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v44, (ulong)4);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v44, 4);
         ctx.R13 = v43 + 16;
         uint v45 = ctx.R13;
         uint v46 = v45;

@@ -16,7 +16,7 @@ public static partial class Funcs {
         /// </summary>
         public static void SetChargeStatusTarget(RecompContext ctx) {
             uint origReturnAddress = ctx.R14 & 0xFFFFFFFEu;
-            Scheduler.Cycles += ROMFetch(size: 8, n: 2, s: 2, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(8, 2, 2, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -67,7 +67,7 @@ public static partial class Funcs {
             ctx.N = ((int)(tmp = tmp_6 + tmp_7) < 0); ctx.Z = (tmp == 0u); ctx.C = (tmp < tmp_6);
             ctx.V = (int)((tmp_6 ^ tmp) & (tmp_7 ^ tmp)) < 0;
             ctx.R0 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             // The return address has its low bit set to mark Thumb state. The even address passed
             // to TryResumeAt is the instruction to resume at.
             ctx.R14 = 0x8079631u;
@@ -76,7 +76,7 @@ public static partial class Funcs {
             // frames.
             if (IsUnwinding && !TryResumeAt(0x8079630u))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 3, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 0, 0, 0, 0);
             ctx.R0 = ctx.R0 << 24;
             tmp_6 = ctx.R0;
             tmp_7 = 0u;
@@ -90,14 +90,14 @@ public static partial class Funcs {
             else
                 goto L1;
         L1:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L2;
         L0:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 0, s: 0, k: 0, big: 0);
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 0, 0, 0, 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L32;
         L2:
-            Scheduler.Cycles += 2 + ROMFetch(size: 4, n: 1, s: 1, k: 1, big: 1);
+            Scheduler.Cycles += 2 + ROMFetch(4, 1, 1, 1, 1);
             // R5 holds the record pointer at entity+112 for the rest of the routine, and every
             // status field is an offset from it.
             ctx.R5 = Loads.Word(address: (ctx.R7 + 112), 473504825u);
@@ -111,14 +111,14 @@ public static partial class Funcs {
             tmp = 0u;
             ctx.N = ((int)tmp < 0); ctx.Z = (tmp == 0u);
             ctx.R2 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x8079645u;
             // The placeholder tags at 0x202DF98 are filled from this entity before either message
             // path below shows text.
             Funcs.SubstitutePlaceholderStringTags(ctx);
             if (IsUnwinding && !TryResumeAt(0x8079644u))
                 return;
-            Scheduler.Cycles += 1 + ROMFetch(size: 3, n: 0, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(3, 0, 1, 0, 1);
             ctx.R0 = ctx.R5;
             ctx.R0 = ctx.R0 + 192u;
             ctx.R0 = Memory.Read8(address: (ctx.R0), 3507278092u);
@@ -132,10 +132,10 @@ public static partial class Funcs {
             else
                 goto L4;
         L4:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L9;
         L3:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 0, 0, 0, 0);
             tmp = ctx.R6 - 12u;
             ctx.Z = (tmp == 0u);
             if (ctx.Z)
@@ -143,10 +143,10 @@ public static partial class Funcs {
             else
                 goto L8;
         L8:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L9;
         L7:
-            Scheduler.Cycles += 2 + ROMFetch(size: 4, n: 1, s: 1, k: 1, big: 1);
+            Scheduler.Cycles += 2 + ROMFetch(4, 1, 1, 1, 1);
             ctx.R0 = 0x80FC074u;
             ctx.R2 = Loads.Word(address: (ctx.R0), 473504825u);
             ctx.R0 = ctx.R9;
@@ -157,16 +157,16 @@ public static partial class Funcs {
             ctx.C = (tmp < tmp_6);
             ctx.V = (int)((tmp_6 ^ tmp) & (tmp_7 ^ tmp)) < 0;
             ctx.R1 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x807965Fu;
             Funcs.TryDisplayDungeonLoggableMessage3_Async(ctx);
             if (IsUnwinding && !TryResumeAt(0x807965Eu))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 0, s: 0, k: 0, big: 0);
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 0, 0, 0, 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L32;
         L9:
-            Scheduler.Cycles += ROMFetch(size: 7, n: 1, s: 1, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(7, 1, 1, 0, 0);
             ctx.R0 = ctx.R5;
             ctx.R0 = ctx.R0 + 192u;
             // The status is written even when it is unchanged.
@@ -177,10 +177,10 @@ public static partial class Funcs {
             ctx.R0 = ctx.R5 + ctx.R1;
             // R2 holds status - 7 across the slot search, which uses only R0, R1 and R4.
             ctx.R2 = ctx.R6 - 7u;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L10;
         L11:
-            Scheduler.Cycles += ROMFetch(size: 3, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 0, 0, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -197,10 +197,10 @@ public static partial class Funcs {
             else
                 goto L14;
         L12:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L13;
         L14:
-            Scheduler.Cycles += ROMFetch(size: 5, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(5, 0, 0, 0, 0);
             ctx.R0 = ctx.R4 << 3;
             ctx.R1 = 140u;
             ctx.R1 = ctx.R1 << 1;
@@ -208,7 +208,7 @@ public static partial class Funcs {
             ctx.R0 = ctx.R5 + ctx.R0;
             goto L10;
         L10:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 0, 0, 0, 0);
             // The test compares R3 with the slot's address, not its contents. R3 must therefore
             // point exactly at one of the four 8-byte slots that start at +280 (140 << 1).
             tmp = ctx.R0 - ctx.R8;
@@ -218,16 +218,16 @@ public static partial class Funcs {
             else
                 goto L15;
         L19:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L11;
         L15:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 1, 0, 0, 0);
             ctx.R0 = ctx.R5;
             ctx.R0 = ctx.R0 + 194u;
             Memory.Write8(address: (ctx.R0), value: (byte)ctx.R4);
             goto L13;
         L13:
-            Scheduler.Cycles += ROMFetch(size: 8, n: 1, s: 1, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(8, 1, 1, 0, 0);
             ctx.R1 = 165u;
             ctx.R1 = ctx.R1 << 1;
             ctx.R0 = ctx.R5 + ctx.R1;
@@ -251,20 +251,20 @@ public static partial class Funcs {
             else
                 goto L21;
         L16:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L17;
         L21:
-            Scheduler.Cycles += ROMFetch(size: 3, n: 1, s: 1, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 1, 1, 0, 0);
             ctx.R0 = ctx.R5;
             ctx.R0 = ctx.R0 + 255u;
             Memory.Write8(address: (ctx.R0), value: (byte)ctx.R1);
             // R4 becomes 1 only for status 7 or 8. It is passed to sub_8041BD0 as the second
             // argument; every other status passes 0.
             ctx.R4 = 1u;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L18;
         L17:
-            Scheduler.Cycles += ROMFetch(size: 6, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(6, 0, 0, 0, 0);
             ctx.R0 = ctx.R6;
             ctx.R0 = ctx.R0 - 9u;
             ctx.R0 = ctx.R0 << 24;
@@ -281,17 +281,17 @@ public static partial class Funcs {
             else
                 goto L22;
         L23:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L18;
         L22:
-            Scheduler.Cycles += ROMFetch(size: 3, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 1, 0, 0, 0);
             ctx.R1 = ctx.R5;
             ctx.R1 = ctx.R1 + 255u;
             ctx.R0 = 2u;
             Memory.Write8(address: (ctx.R1), value: (byte)ctx.R0);
             goto L18;
         L18:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 0, 0, 0, 0);
             tmp = ctx.R6 - 1u;
             ctx.Z = (tmp == 0u);
             if (ctx.Z)
@@ -299,10 +299,10 @@ public static partial class Funcs {
             else
                 goto L25;
         L25:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L26;
         L24:
-            Scheduler.Cycles += 1 + ROMFetch(size: 4, n: 1, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(4, 1, 1, 0, 1);
             ctx.R1 = 0x80F4E9Cu;
             tmp_6 = ctx.R7;
             tmp_7 = 0u;
@@ -312,12 +312,12 @@ public static partial class Funcs {
             tmp = 0u;
             ctx.N = ((int)tmp < 0); ctx.Z = (tmp == 0u);
             ctx.R2 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x80796D5u;
             Funcs.CalculateStatusTurns(ctx);
             if (IsUnwinding && !TryResumeAt(0x80796D4u))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 5, n: 2, s: 1, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(5, 2, 1, 0, 0);
             // The turn count is stored as one plus the CalculateStatusTurns result, in a byte. For
             // example, 3 stores 4, while 255 wraps to 0.
             ctx.R0 = ctx.R0 + 1;
@@ -331,7 +331,7 @@ public static partial class Funcs {
             Memory.Write32(address: (ctx.R0), value: ctx.R1);
             goto L26;
         L26:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 0, 0, 0, 0);
             tmp = ctx.R6 - 12u;
             ctx.Z = (tmp == 0u);
             if (ctx.Z)
@@ -339,10 +339,10 @@ public static partial class Funcs {
             else
                 goto L28;
         L28:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L29;
         L27:
-            Scheduler.Cycles += 1 + ROMFetch(size: 4, n: 1, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(4, 1, 1, 0, 1);
             ctx.R1 = 0x80F4EA0u;
             tmp_6 = ctx.R7;
             tmp_7 = 0u;
@@ -352,19 +352,19 @@ public static partial class Funcs {
             tmp = 0u;
             ctx.N = ((int)tmp < 0); ctx.Z = (tmp == 0u);
             ctx.R2 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x80796F3u;
             Funcs.CalculateStatusTurns(ctx);
             if (IsUnwinding && !TryResumeAt(0x80796F2u))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 3, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 1, 0, 0, 0);
             ctx.R0 = ctx.R0 + 1;
             ctx.R1 = ctx.R5;
             ctx.R1 = ctx.R1 + 193u;
             Memory.Write8(address: (ctx.R1), value: (byte)ctx.R0);
             goto L29;
         L29:
-            Scheduler.Cycles += ROMFetch(size: 4, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(4, 0, 0, 0, 0);
             ctx.R0 = ctx.R7;
             ctx.R1 = ctx.R4;
             tmp = ctx.R4;
@@ -374,12 +374,12 @@ public static partial class Funcs {
             ctx.C = (tmp < tmp_6);
             ctx.V = (int)((tmp_6 ^ tmp) & (tmp_7 ^ tmp)) < 0;
             ctx.R1 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x8079703u;
             Funcs.sub_8041BD0(ctx);
             if (IsUnwinding && !TryResumeAt(0x8079702u))
                 return;
-            Scheduler.Cycles += 1 + ROMFetch(size: 2, n: 0, s: 2, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(2, 0, 2, 0, 1);
             ctx.R0 = ctx.R9;
             tmp = ctx.R7;
             tmp_6 = ctx.R7;
@@ -391,12 +391,12 @@ public static partial class Funcs {
             // The prologue pushed 20 + 8 bytes, so sp + 28 is the first stack word the caller
             // passed. It becomes the third argument of the message call.
             ctx.R2 = Loads.Word(address: (ctx.R13 + 28), 4260691444u);
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x807970Du;
             Funcs.TryDisplayDungeonLoggableMessage3_Async(ctx);
             if (IsUnwinding && !TryResumeAt(0x807970Cu))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 3, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 0, 0, 0, 0);
             ctx.R0 = ctx.R7;
             tmp = ctx.R7;
             tmp_6 = ctx.R7;
@@ -405,35 +405,35 @@ public static partial class Funcs {
             ctx.C = (tmp < tmp_6);
             ctx.V = (int)((tmp_6 ^ tmp) & (tmp_7 ^ tmp)) < 0;
             ctx.R0 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x8079713u;
             Funcs.UpdateStatusIconFlags(ctx);
             if (IsUnwinding && !TryResumeAt(0x8079712u))
                 return;
-            Scheduler.Cycles += 1 + ROMFetch(size: 2, n: 1, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(2, 1, 1, 0, 1);
             ctx.R4 = 0u;
             // R6 no longer holds the status from here on and is reused as the 51199 threshold for
             // the wait test.
             ctx.R6 = 51199u;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L30;
         L31:
-            Scheduler.Cycles += ROMFetch(size: 3, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 0, 0, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
             ctx.R0 = 83u;
             ctx.N = ((int)ctx.R0 < 0); ctx.Z = (ctx.R0 == 0u);
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x807972Bu;
             Funcs.DungeonRunFrameActions(ctx);
             if (IsUnwinding && !TryResumeAt(0x807972Au))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 0, 0, 0, 0);
             ctx.R4 = ctx.R4 + 1;
             goto L30;
         L30:
-            Scheduler.Cycles += 1 + ROMFetch(size: 2, n: 1, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(2, 1, 1, 0, 1);
             // Bounded wait: R4 counts waited frames from 0, and the loop leaves once R4 exceeds
             // 399. That allows at most 400 calls to DungeonRunFrameActions, even if the other exit
             // tests never fire.
@@ -449,10 +449,10 @@ public static partial class Funcs {
             else
                 goto L36;
         L35:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L32;
         L36:
-            Scheduler.Cycles += 1 + ROMFetch(size: 4, n: 0, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(4, 0, 1, 0, 1);
             // R1 = 1 means "stop waiting". It is cleared to 0 only when the byte at +255 is 1 and
             // the word at +372 is at most 51199, so any other value of +255 ends the wait at once.
             ctx.R1 = 1u;
@@ -466,10 +466,10 @@ public static partial class Funcs {
             else
                 goto L38;
         L38:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L39;
         L37:
-            Scheduler.Cycles += 1 + ROMFetch(size: 5, n: 0, s: 1, k: 0, big: 1);
+            Scheduler.Cycles += 1 + ROMFetch(5, 0, 1, 0, 1);
             ctx.R1 = 186u;
             ctx.R1 = ctx.R1 << 1;
             ctx.R0 = ctx.R5 + ctx.R1;
@@ -486,14 +486,14 @@ public static partial class Funcs {
             else
                 goto L40;
         L41:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L39;
         L40:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 0, 0, 0, 0);
             ctx.R1 = 1u;
             goto L39;
         L39:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 0, 0, 0, 0);
             tmp = ctx.R1;
             tmp_6 = ctx.R1;
             tmp_7 = 0u;
@@ -505,10 +505,10 @@ public static partial class Funcs {
             else
                 goto L32;
         L34:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L31;
         L32:
-            Scheduler.Cycles += 3 + ROMFetch(size: 1, n: 0, s: 2, k: 1, big: 2);
+            Scheduler.Cycles += 3 + ROMFetch(1, 0, 2, 1, 2);
             sp = ctx.R13;
 
             tmp = Memory.Read32(address: sp, 1184974497u);
@@ -546,7 +546,7 @@ public static partial class Funcs {
             // raises JumpError.
             if ((tmp & 0xFFFFFFFEu) != origReturnAddress) {
                 if ((tmp & 0xFFFFFFFEu) - 0x807961Au < 330u)
-                    throw JumpError(funcName: "SetChargeStatusTarget", address: 0x807975Cu, target: tmp);
+                    throw JumpError("SetChargeStatusTarget", 0x807975Cu, tmp);
                 IndirectJump(ctx, tmp);
             }
         }
@@ -556,7 +556,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_8079764(RecompContext ctx) {
             uint origReturnAddress = ctx.R14 & 0xFFFFFFFEu;
-            Scheduler.Cycles += ROMFetch(size: 2, n: 1, s: 1, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 1, 1, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -580,12 +580,12 @@ public static partial class Funcs {
             ctx.N = ((int)(tmp = tmp_0 + tmp_1) < 0); ctx.Z = (tmp == 0u); ctx.C = (tmp < tmp_0);
             ctx.V = (int)((tmp_0 ^ tmp) & (tmp_1 ^ tmp)) < 0;
             ctx.R4 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x807976Du;
             Funcs.EntityIsValid(ctx);
             if (IsUnwinding && !TryResumeAt(0x807976Cu))
                 return;
-            Scheduler.Cycles += ROMFetch(size: 3, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 0, 0, 0, 0);
             // Only the low byte of the EntityIsValid result is tested.
             ctx.R0 = ctx.R0 << 24;
             tmp = ctx.R0;
@@ -599,10 +599,10 @@ public static partial class Funcs {
             else
                 goto L1;
         L0:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L2;
         L1:
-            Scheduler.Cycles += 2 + ROMFetch(size: 2, n: 0, s: 2, k: 0, big: 2);
+            Scheduler.Cycles += 2 + ROMFetch(2, 0, 2, 0, 2);
             // R3 keeps the address of the status byte so it can be cleared below without
             // recomputing it.
             ctx.R2 = Loads.Word(address: (ctx.R4 + 112), 868234176u);
@@ -617,10 +617,10 @@ public static partial class Funcs {
             else
                 goto L4;
         L3:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L7;
         L4:
-            Scheduler.Cycles += ROMFetch(size: 2, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(2, 0, 0, 0, 0);
             tmp = ctx.R0 - 12u;
             ctx.Z = (tmp == 0u);
             if (ctx.Z)
@@ -628,10 +628,10 @@ public static partial class Funcs {
             else
                 goto L5;
         L6:
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             goto L7;
         L5:
-            Scheduler.Cycles += ROMFetch(size: 4, n: 3, s: 2, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(4, 3, 2, 0, 0);
             ctx.R1 = 0u;
             // Only +192, +330 and +255 are zeroed. The turn count at +193, the slot index at +194
             // and the word at +160 keep their values.
@@ -645,7 +645,7 @@ public static partial class Funcs {
             Memory.Write8(address: (ctx.R0), value: (byte)ctx.R1);
             goto L7;
         L7:
-            Scheduler.Cycles += ROMFetch(size: 3, n: 0, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(3, 0, 0, 0, 0);
             ctx.R0 = ctx.R4;
             tmp = ctx.R4;
             tmp_0 = ctx.R4;
@@ -654,13 +654,13 @@ public static partial class Funcs {
             ctx.C = (tmp < tmp_0);
             ctx.V = (int)((tmp_0 ^ tmp) & (tmp_1 ^ tmp)) < 0;
             ctx.R0 = tmp;
-            Scheduler.Cycles += ROMFetch(size: 1, n: 1, s: 0, k: 0, big: 0);
+            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 0x807979Bu;
             Funcs.UpdateStatusIconFlags(ctx);
             if (IsUnwinding && !TryResumeAt(0x807979Au))
                 return;
         L2:
-            Scheduler.Cycles += 2 + ROMFetch(size: 0, n: 0, s: 1, k: 1, big: 1);
+            Scheduler.Cycles += 2 + ROMFetch(0, 0, 1, 1, 1);
             sp = ctx.R13;
 
             tmp = Memory.Read32(address: sp, 1191200512u);
@@ -677,7 +677,7 @@ public static partial class Funcs {
                 // As above, a return target inside this routine's 58 bytes from 0x8079766 raises
                 // JumpError.
                 if ((tmp & 0xFFFFFFFEu) - 0x8079766u < 58u)
-                    throw JumpError(funcName: "sub_8079764", address: 0x807979Eu, target: tmp);
+                    throw JumpError("sub_8079764", 0x807979Eu, tmp);
                 IndirectJump(ctx, tmp);
             }
         }

@@ -27,7 +27,7 @@ namespace RecompiledFuncs {
                 AGBModern.Memory.Write32(_fa + 8, ctx.R6);
                 AGBModern.Memory.Write32(_fa + 12, ctx.R7);
                 AGBModern.Memory.Write32(_fa + 16, ctx.R14);
-                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 5u);
+                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 5);
                 ctx.R13 = _sp + unchecked((uint)(-20));
                 // The high registers R8-R10 are copied into R5-R7 before being stored, and are
                 // restored the same way at exit.
@@ -39,7 +39,7 @@ namespace RecompiledFuncs {
                 AGBModern.Memory.Write32(_fa, ctx.R5);
                 AGBModern.Memory.Write32(_fa + 4, ctx.R6);
                 AGBModern.Memory.Write32(_fa + 8, ctx.R7);
-                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 3u);
+                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 3);
                 ctx.R13 = _sp + unchecked((uint)(-12));
                 // 48-byte local frame. Offset 8 is the best distance, 12 the chosen target, 4 the
                 // target's room and 16 the destination block pointer. Offsets 20-44 are filled in
@@ -1051,7 +1051,7 @@ namespace RecompiledFuncs {
                 ctx.R3 = AGBModern.Memory.Read32(_fa, 1184974497u);
                 ctx.R4 = AGBModern.Memory.Read32(_fa + 4, 1184974497u);
                 ctx.R5 = AGBModern.Memory.Read32(_fa + 8, 1184974497u);
-                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 3u);
+                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 3);
                 ctx.R13 = _sp + 12u;
                 ctx.R8 = ctx.R3;
                 ctx.R9 = ctx.R4;
@@ -1062,7 +1062,7 @@ namespace RecompiledFuncs {
                 ctx.R5 = AGBModern.Memory.Read32(_fa + 4, 1191724808u);
                 ctx.R6 = AGBModern.Memory.Read32(_fa + 8, 1191724808u);
                 ctx.R7 = AGBModern.Memory.Read32(_fa + 12, 1191724808u);
-                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 4u);
+                AGBModern.Scheduler.Cycles -= CPUTiming.SequentialSaving(_fa, 4);
                 ctx.R13 = _sp + 16u;
                 _sp = ctx.R13;
                 _fa = _sp;

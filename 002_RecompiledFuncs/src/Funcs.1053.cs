@@ -8,7 +8,7 @@ public static partial class Funcs {
     public static partial class Original {
         public static void TargetRegularAttack(RecompContext ctx) {
             var t_return_addr = ctx.R14 & ~1u;
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(Size8: 10, Size16: 4, Size32: 6, Idle: 1, Run: 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(10, 4, 6, 1, 2);
             // Pending events are handled at entry and at each loop head, so long scans cannot run
             // past the next scheduled event.
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
@@ -63,14 +63,14 @@ public static partial class Funcs {
             // R10 is the number of directions to scan. It is 8 normally and 1 when the byte at
             // info+232 equals 1, in which case only the starting direction in R6 is checked.
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_13B1_34;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             ctx.R0 = 1;
             ctx.R10 = ctx.R0;
         L_13B1_34:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 5, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
             ctx.R4 = 0;
             {
                 var a = ctx.R7;
@@ -86,7 +86,7 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
                 ctx.R1 = a;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // The odd value marks a Thumb return address for the callee. TryResumeAt below takes
             // the same address with the low bit cleared.
             ctx.R14 = 134727825u;
@@ -94,7 +94,7 @@ public static partial class Funcs {
             // While the stack is unwinding, execution continues past this call only if it can
             // resume at this return point; otherwise the function returns at once.
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727824u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             // Only the low byte of the skill check result decides the branch, because the shift
             // discards the upper bits.
             ctx.R0 = ctx.R0 << 24;
@@ -103,10 +103,10 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_13C5_16;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             {
                 var a = ctx.R7;
                 var b = 0u;
@@ -121,27 +121,27 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
                 ctx.R1 = a;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727839u;
             Funcs.IqSkillIsEnabled(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727838u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             ctx.R0 = ctx.R0 << 24;
             {
                 var a = ctx.R0;
                 ctx.Z = a == 0;
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_13C7_40;
             }
         L_13C5_16:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             // R4 becomes 1 if either skill 9 or skill 10 is enabled. Skill 10 is only queried when
             // skill 9 is off.
             ctx.R4 = 1;
         L_13C7_40:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 1, Size32: 1, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1, 0, 0);
             Memory.Write32(ctx.R13 + 72, ctx.R4);
             {
                 var a = ctx.R7;
@@ -157,11 +157,11 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
                 ctx.R1 = a;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727857u;
             Funcs.IqSkillIsEnabled(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727856u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 5, Size16: 1, Size32: 1, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(5, 1, 1, 0, 0);
             // The skill 8 result is also cut to its low byte before it is saved at sp+76.
             ctx.R0 = ctx.R0 << 24;
             ctx.R0 = ctx.R0 >> 24;
@@ -178,11 +178,11 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N == ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_143C_45;
             }
         L_13D4_30:
-            Scheduler.Cycles += 5 + CPUTiming.ROMFetch(Size8: 9, Size16: 1, Size32: 4, Idle: 1, Run: 4);
+            Scheduler.Cycles += 5 + CPUTiming.ROMFetch(9, 1, 4, 1, 4);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             ctx.R0 = 7;
             // R6 starts at the direction byte read from info+70 and wraps with &7, so a start of 6
@@ -214,11 +214,11 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ result) & (b ^ result)) < 0;
                 ctx.R1 = result;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727905u;
             Funcs.GetTile(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727904u)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
             // The word at tile+16 is read as the occupant of the neighbouring tile. When it is
             // zero, the direction is skipped without calling anything else.
             ctx.R5 = Loads.Word(ctx.R0 + 16u, 0xD030D030);
@@ -227,10 +227,10 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_142C_22;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             {
                 var a = ctx.R5;
                 var b = 0u;
@@ -241,20 +241,20 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ result) & (b ^ result)) < 0;
                 ctx.R0 = result;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727917u;
             Funcs.GetEntityType(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727916u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             {
                 var t = ctx.R0 - 1;
                 ctx.Z = t == 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_142C_22;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R0 = ctx.R7;
             {
                 var a = ctx.R6;
@@ -266,23 +266,23 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ result) & (b ^ result)) < 0;
                 ctx.R1 = result;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727929u;
             // CanAttackInDirection gets the attacker and the current direction. A zero low byte in
             // its result drops this direction.
             Funcs.CanAttackInDirection(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727928u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             ctx.R0 = ctx.R0 << 24;
             {
                 var a = ctx.R0;
                 ctx.Z = a == 0;
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_142C_22;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 2, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 2, 0, 1);
             ctx.R0 = ctx.R7;
             {
                 var a = ctx.R5;
@@ -301,11 +301,11 @@ public static partial class Funcs {
             // GetTreatmentBetweenMonsters gets the attacker, the occupant, 0, and the caller's
             // byte argument. Only a result whose low byte is exactly 1 keeps the direction.
             ctx.R3 = Loads.Word(ctx.R13 + 68u, 0xFE47FE47);
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727947u;
             Funcs.GetTreatmentBetweenMonsters(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727946u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R0 = ctx.R0 << 24;
             ctx.R0 = ctx.R0 >> 24;
             {
@@ -313,10 +313,10 @@ public static partial class Funcs {
                 ctx.Z = t == 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_142C_22;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
             // This test applies only when skill 8 is enabled. In that case, a target whose info
             // byte at +176 equals 1 is skipped.
             ctx.R0 = Loads.Word(ctx.R13 + 76u, 0xD004D004);
@@ -325,10 +325,10 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_1430_84;
             }
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 2, Idle: 0, Run: 2);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2);
             ctx.R0 = Loads.Word(ctx.R5 + 112u, 0x78007800);
             ctx.R0 = ctx.R0 + 176;
             ctx.R0 = Memory.Read8(ctx.R0, 0xD012D012);
@@ -337,11 +337,11 @@ public static partial class Funcs {
                 ctx.Z = t == 0;
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_142C_22;
             }
         L_1430_84:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 9, Size16: 1, Size32: 1, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(9, 1, 1, 0, 0);
             // The direction is stored at slot R8 before WeightMove runs, so slot i of the
             // direction array and slot i of the weight array describe the same candidate.
             ctx.R1 = ctx.R8;
@@ -365,11 +365,11 @@ public static partial class Funcs {
                 ctx.Z = a == 0;
                 ctx.R3 = a;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134727993u;
             Funcs.WeightMove(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134727992u)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 3, Size16: 1, Size32: 1, Idle: 1, Run: 0);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 1, 1, 1, 0);
             ctx.R1 = ctx.R13 + 32;
             ctx.R1 = ctx.R1 + ctx.R4;
             Memory.Write32(ctx.R1, ctx.R0);
@@ -388,14 +388,14 @@ public static partial class Funcs {
             // Only when the flag is set does R8 grow and the scan go on to the remaining
             // directions.
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_1447_72;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             ctx.R1 = 1;
             ctx.R8 = ctx.R8 + ctx.R1;
         L_142C_22:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 5, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
             ctx.R3 = 1;
             ctx.R9 = ctx.R9 + ctx.R3;
             ctx.R6 = ctx.R6 + 1;
@@ -407,11 +407,11 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N != ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_13D4_30;
             }
         L_143C_45:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             // If no candidate was collected, the function returns 0 and the output pointer is not
             // written.
             ctx.R0 = ctx.R8;
@@ -424,26 +424,26 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_1466_159;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             {
                 var result = 0u;
                 ctx.N = (int)result < 0;
                 ctx.Z = result == 0;
                 ctx.R0 = result;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             goto L_14A8_71;
         L_1447_72:
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 0, Size16: 0, Size32: 1, Idle: 1, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             ctx.R1 = Loads.Word(ctx.R13 + 64u, 0xE03FE03F);
             Memory.Write32(ctx.R1, ctx.R6);
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             goto L_14A4_88;
         L_1466_159:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 5, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
             ctx.R4 = 0;
             ctx.R3 = 0;
             ctx.R0 = ctx.R8;
@@ -456,14 +456,14 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.Z || ctx.N != ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_148E_83;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             ctx.R1 = ctx.R13 + 32;
             ctx.R2 = ctx.R8;
         L_149A_110:
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             ctx.R0 = Loads.Word(ctx.R1, 0xDA00DA00);
             {
@@ -474,13 +474,13 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N == ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_147C_125;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             ctx.R3 = ctx.R0;
         L_147C_125:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R1 = ctx.R1 + 4;
             ctx.R2 = ctx.R2 - 1;
             {
@@ -488,11 +488,11 @@ public static partial class Funcs {
                 ctx.Z = t == 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_149A_110;
             }
         L_148E_83:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             ctx.R1 = ctx.R8;
             {
                 var a = ctx.R1;
@@ -503,10 +503,10 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.Z || ctx.N != ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_14B6_149;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             ctx.R5 = 0;
             // Every weight that differs from the maximum in R3 is overwritten with 0, so only
             // directions tied for best keep a chance, and all of them have the same chance. For
@@ -514,7 +514,7 @@ public static partial class Funcs {
             ctx.R1 = ctx.R13 + 32;
             ctx.R2 = ctx.R8;
         L_14B4_137:
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             ctx.R0 = Loads.Word(ctx.R1, 0xD000D000);
             {
@@ -524,13 +524,13 @@ public static partial class Funcs {
                 ctx.Z = result == 0;
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_14B0_131;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 0, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(0, 1, 0, 0, 0);
             Memory.Write32(ctx.R1, ctx.R5);
         L_14B0_131:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R1 = ctx.R1 + 4;
             ctx.R2 = ctx.R2 - 1;
             {
@@ -538,12 +538,12 @@ public static partial class Funcs {
                 ctx.Z = t == 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_14B4_137;
             }
         // Sums the trimmed weights into R4. This total is the bound passed to DungeonRandInt.
         L_14B6_149:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             ctx.R3 = ctx.R8;
             {
                 var a = ctx.R3;
@@ -554,14 +554,14 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.Z || ctx.N != ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_14E4_169;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             ctx.R1 = ctx.R13 + 32;
             ctx.R2 = ctx.R8;
         L_14E2_167:
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
                 var t = ctx.R1;
@@ -575,11 +575,11 @@ public static partial class Funcs {
                 ctx.Z = t == 0;
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_14E2_167;
             }
         L_14E4_169:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             {
                 var a = ctx.R4;
                 var b = 0u;
@@ -590,11 +590,11 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ result) & (b ^ result)) < 0;
                 ctx.R0 = result;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134728123u;
             Funcs.DungeonRandInt(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134728122u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R1 = ctx.R0;
             ctx.R2 = 0;
             {
@@ -605,10 +605,10 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N == ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_1520_255;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
             ctx.R0 = Loads.Word(ctx.R13 + 32u, 0x29002900);
             // Subtracts each kept weight from the draw in R1 and stops at the first index where R1
             // goes negative. With kept weights 5,0,5 and a sum of 10, a draw of 0-4 stops at index
@@ -623,13 +623,13 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N != ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_1520_255;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             ctx.R3 = ctx.R13 + 32;
         L_150A_218:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 4, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             ctx.R3 = ctx.R3 + 4;
             ctx.R2 = ctx.R2 + 1;
@@ -641,10 +641,10 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N == ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_1520_255;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 1, Idle: 0, Run: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
             ctx.R0 = Loads.Word(ctx.R3, 0x29002900);
             ctx.R1 = ctx.R1 - ctx.R0;
             {
@@ -655,11 +655,11 @@ public static partial class Funcs {
                 ctx.V = (int)((a ^ b) & (a ^ result)) < 0;
             }
             if (ctx.N == ctx.V) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 1, Size32: 0, Idle: 0, Run: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_150A_218;
             }
         L_1520_255:
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(Size8: 2, Size16: 0, Size32: 0, Idle: 2, Run: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 0, 0, 2, 1);
             // R2 indexes the direction array at sp+0. The chosen direction is written through the
             // pointer saved at sp+64, and the function returns 1.
             ctx.R0 = ctx.R2 << 2;
@@ -669,7 +669,7 @@ public static partial class Funcs {
             ctx.R1 = Loads.Word(ctx.R13 + 64u, 0x20012001);
             Memory.Write32(ctx.R1, ctx.R0);
         L_14A4_88:
-            Scheduler.Cycles += CPUTiming.ROMFetch(Size8: 1, Size16: 0, Size32: 0, Idle: 0, Run: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             {
                 var result = 1u;
                 ctx.N = (int)result < 0;
@@ -677,7 +677,7 @@ public static partial class Funcs {
                 ctx.R0 = result;
             }
         L_14A8_71:
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(Size8: 3, Size16: 0, Size32: 2, Idle: 1, Run: 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(3, 0, 2, 1, 2);
             ctx.R13 = ctx.R13 + 80;
             var R13_17 = ctx.R13;
             ctx.R3 = Memory.Read32(R13_17 + 0, 0x46A146A1);

@@ -34,7 +34,7 @@ namespace RecompiledFuncs
                     AGBModern.Memory.Write32(frame + 0xC, ctx.R7);
                     AGBModern.Memory.Write32(frame + 0x10, ctx.R14);
                     {
-                        uint cycles = LibRecomp.CPUTiming.SequentialSaving(frame, 5);
+                        uint cycles = (uint)LibRecomp.CPUTiming.SequentialSaving(frame, 5);
                         AGBModern.Scheduler.Cycles -= cycles;
                     }
                     ctx.R13 = sp - 20U;
@@ -51,7 +51,7 @@ namespace RecompiledFuncs
                     AGBModern.Memory.Write32(frame + 0x4, ctx.R6);
                     AGBModern.Memory.Write32(frame + 0x8, ctx.R7);
                     {
-                        uint cycles = LibRecomp.CPUTiming.SequentialSaving(frame, 3);
+                        uint cycles = (uint)LibRecomp.CPUTiming.SequentialSaving(frame, 3);
                         AGBModern.Scheduler.Cycles -= cycles;
                     }
                     ctx.R13 = sp - 12U;
@@ -1240,7 +1240,7 @@ namespace RecompiledFuncs
                     ctx.R4 = AGBModern.Memory.Read32(sp + 0x4, 1184974497U);
                     ctx.R5 = AGBModern.Memory.Read32(sp + 0x8, 1184974497U);
                     {
-                        uint cycles = LibRecomp.CPUTiming.SequentialSaving(sp, 3);
+                        uint cycles = (uint)LibRecomp.CPUTiming.SequentialSaving(sp, 3);
                         AGBModern.Scheduler.Cycles -= cycles;
                     }
                     ctx.R13 = sp + 12U;
@@ -1255,7 +1255,7 @@ namespace RecompiledFuncs
                     ctx.R6 = AGBModern.Memory.Read32(sp + 0x8, 1191200512U);
                     ctx.R7 = AGBModern.Memory.Read32(sp + 0xC, 1191200512U);
                     {
-                        uint cycles = LibRecomp.CPUTiming.SequentialSaving(sp, 4);
+                        uint cycles = (uint)LibRecomp.CPUTiming.SequentialSaving(sp, 4);
                         AGBModern.Scheduler.Cycles -= cycles;
                     }
                     ctx.R13 = sp + 16U;

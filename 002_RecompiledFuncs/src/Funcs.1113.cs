@@ -14,7 +14,7 @@ public static partial class Funcs {
             // This is the caller's return address with the Thumb bit cleared. At exit it is
             // compared with the address popped from the stack.
             var unwindTarget = ctx.R14 & ~1u;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 4, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 1u, 1u, 0, 0);
             // Events due by this point run before the routine changes any register or memory.
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
@@ -50,7 +50,7 @@ public static partial class Funcs {
                 ctx.N = (int)_r < 0; ctx.Z = _r == 0;
                 ctx.R2 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             // The low bit set marks a Thumb return address. The resume check after the call uses
             // the same address with the bit cleared, so 0x08082D41 becomes 0x08082D40.
             ctx.R14 = 0x08082D41u;
@@ -59,7 +59,7 @@ public static partial class Funcs {
             // the method leaves at once. It does not restore R4, R5 or R13 and does not charge the
             // remaining cycles.
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D40u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 3, sequential: false, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0u, 0u, 0, 0);
             {
                 // ReadU8 takes its argument in R0 and returns its result there, so the source
                 // pointer is reloaded from R4 before every call.
@@ -70,11 +70,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D47u;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D46u)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(halfwordCount: 0, sequential: true, codeFetch: true, region: 2, waitstateOverride: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1u, 1u, 2, 0);
             // Only the low 8 bits of the result are stored, so a result of 0x1FF would be written
             // as 0xFF.
             Memory.Write8(ctx.R5 + 1, (byte)ctx.R0);
@@ -114,7 +114,7 @@ public static partial class Funcs {
         /// </summary>
         public static void ReadBurnClassStatus(RecompContext ctx) {
             var unwindTarget = ctx.R14 & ~1u;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 4, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 1u, 1u, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
                 var sp = ctx.R13;
@@ -138,11 +138,11 @@ public static partial class Funcs {
                 ctx.N = (int)_r < 0; ctx.Z = _r == 0;
                 ctx.R2 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D5Du;
             ReadBytes(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D5Cu)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 3, sequential: false, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0u, 0u, 0, 0);
             {
                 uint _a = ctx.R4, _b = 0u;
                 uint _r = _a + _b;
@@ -151,11 +151,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D63u;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D62u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 2, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1u, 1u, 0, 0);
             Memory.Write8(ctx.R5 + 1, (byte)ctx.R0);
             {
                 uint _a = ctx.R4, _b = 0u;
@@ -165,11 +165,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D6Bu;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D6Au)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 2, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1u, 1u, 0, 0);
             Memory.Write8(ctx.R5 + 2, (byte)ctx.R0);
             {
                 uint _a = ctx.R4, _b = 0u;
@@ -179,11 +179,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D73u;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D72u)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(halfwordCount: 0, sequential: true, codeFetch: true, region: 2, waitstateOverride: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1u, 1u, 2, 0);
             Memory.Write8(ctx.R5 + 3, (byte)ctx.R0);
             {
                 var sp = ctx.R13;
@@ -212,7 +212,7 @@ public static partial class Funcs {
         /// </summary>
         public static void ReadFrozenClassStatus(RecompContext ctx) {
             var unwindTarget = ctx.R14 & ~1u;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 4, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 1u, 1u, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
                 var sp = ctx.R13;
@@ -236,11 +236,11 @@ public static partial class Funcs {
                 ctx.N = (int)_r < 0; ctx.Z = _r == 0;
                 ctx.R2 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D89u;
             ReadBytes(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D88u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 3, sequential: false, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0u, 0u, 0, 0);
             {
                 uint _a = ctx.R4, _b = 0u;
                 uint _r = _a + _b;
@@ -249,11 +249,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D8Fu;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D8Eu)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 2, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1u, 1u, 0, 0);
             Memory.Write8(ctx.R5 + 8, (byte)ctx.R0);
             {
                 uint _a = ctx.R4, _b = 0u;
@@ -263,11 +263,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D97u;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D96u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 2, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1u, 1u, 0, 0);
             Memory.Write8(ctx.R5 + 9, (byte)ctx.R0);
             {
                 uint _a = ctx.R4, _b = 0u;
@@ -277,12 +277,12 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082D9Fu;
             // ReadU32 is given the same source pointer in R0, and its full 32-bit result is kept.
             ReadU32(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082D9Eu)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(halfwordCount: 0, sequential: true, codeFetch: true, region: 2, waitstateOverride: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1u, 1u, 2, 0);
             // The whole word is stored here, unlike the byte stores above, which keep only the low
             // 8 bits.
             Memory.Write32(ctx.R5 + 4, ctx.R0);
@@ -313,7 +313,7 @@ public static partial class Funcs {
         /// </summary>
         public static void ReadCringeClassStatus(RecompContext ctx) {
             var unwindTarget = ctx.R14 & ~1u;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 4, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 1u, 1u, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
                 var sp = ctx.R13;
@@ -337,11 +337,11 @@ public static partial class Funcs {
                 ctx.N = (int)_r < 0; ctx.Z = _r == 0;
                 ctx.R2 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DB5u;
             ReadBytes(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DB4u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 3, sequential: false, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0u, 0u, 0, 0);
             {
                 uint _a = ctx.R4, _b = 0u;
                 uint _r = _a + _b;
@@ -350,11 +350,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DBBu;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DBAu)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(halfwordCount: 0, sequential: true, codeFetch: true, region: 2, waitstateOverride: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1u, 1u, 2, 0);
             Memory.Write8(ctx.R5 + 1, (byte)ctx.R0);
             {
                 var sp = ctx.R13;
@@ -381,7 +381,7 @@ public static partial class Funcs {
         /// </summary>
         public static void ReadBideClassStatus(RecompContext ctx) {
             var unwindTarget = ctx.R14 & ~1u;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 4, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 1u, 1u, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
                 var sp = ctx.R13;
@@ -405,11 +405,11 @@ public static partial class Funcs {
                 ctx.N = (int)_r < 0; ctx.Z = _r == 0;
                 ctx.R2 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DD1u;
             ReadBytes(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DD0u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 3, sequential: false, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0u, 0u, 0, 0);
             {
                 uint _a = ctx.R4, _b = 0u;
                 uint _r = _a + _b;
@@ -418,11 +418,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DD7u;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DD6u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 2, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1u, 1u, 0, 0);
             Memory.Write8(ctx.R5 + 1, (byte)ctx.R0);
             {
                 uint _a = ctx.R4, _b = 0u;
@@ -432,11 +432,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DDFu;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DDEu)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(halfwordCount: 0, sequential: true, codeFetch: true, region: 2, waitstateOverride: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1u, 1u, 2, 0);
             Memory.Write8(ctx.R5 + 2, (byte)ctx.R0);
             {
                 var sp = ctx.R13;
@@ -463,7 +463,7 @@ public static partial class Funcs {
         /// </summary>
         public static void ReadReflectClassStatus(RecompContext ctx) {
             var unwindTarget = ctx.R14 & ~1u;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 4, sequential: true, codeFetch: true, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 1u, 1u, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
                 var sp = ctx.R13;
@@ -487,11 +487,11 @@ public static partial class Funcs {
                 ctx.N = (int)_r < 0; ctx.Z = _r == 0;
                 ctx.R2 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DF5u;
             ReadBytes(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DF4u)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 3, sequential: false, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0u, 0u, 0, 0);
             {
                 uint _a = ctx.R4, _b = 0u;
                 uint _r = _a + _b;
@@ -500,11 +500,11 @@ public static partial class Funcs {
                 ctx.V = ((_a ^ _r) & (_b ^ _r)) >> 31 != 0;
                 ctx.R0 = _r;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(halfwordCount: 1, sequential: true, codeFetch: false, region: 0, waitstateOverride: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1u, 0u, 0, 0);
             ctx.R14 = 0x08082DFBu;
             ReadU8(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08082DFAu)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(halfwordCount: 0, sequential: true, codeFetch: true, region: 2, waitstateOverride: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1u, 1u, 2, 0);
             Memory.Write8(ctx.R5 + 1, (byte)ctx.R0);
             {
                 var sp = ctx.R13;

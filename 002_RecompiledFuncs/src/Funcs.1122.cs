@@ -16,7 +16,7 @@ public static partial class Funcs
         public static void sub_808384C(RecompContext ctx)
         {
             uint ra = ctx.R14 & ~1u;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(regionRomWait16: 7, regionRomWait32: 3, regionRomWait8: 4, regionNextRom16: 0, regionRomWaitSeq: 2);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(7, 3, 4, 0, 2);
             if (Scheduler.Cycles >= Scheduler.NextEvent)
                 Recomp.HandleEvents(ctx);
             uint sp = ctx.R13;
@@ -67,11 +67,11 @@ public static partial class Funcs
             bool found = false;
             if (!ctx.Z) // bne .L0808389C
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 0, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 ctx.R6 = 0; // movs r6, #0
                 while (true)
                 {
-                    Scheduler.Cycles += 4 + CPUTiming.ROMFetch(regionRomWait16: 7, regionRomWait32: 1, regionRomWait8: 6, regionNextRom16: 0, regionRomWaitSeq: 4);
+                    Scheduler.Cycles += 4 + CPUTiming.ROMFetch(7, 1, 6, 0, 4);
                     if (Scheduler.Cycles >= Scheduler.NextEvent)
                         Recomp.HandleEvents(ctx);
                     // r6 is a byte offset that grows by 4 per entry, with dx at +0 and dy at +2.
@@ -105,14 +105,14 @@ public static partial class Funcs
                     }
                     // r3 is parked in the reserved slot and reloaded after the call.
                     Memory.Write32(ctx.R13, ctx.R3);
-                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     // The return address carries the Thumb bit: 0x808388E | 1.
                     ctx.R14 = 0x808388Fu;
                     GetTile(ctx); // bl GetTile
                     // If an unwind is in progress and cannot resume at the return point, this
                     // routine exits at once without touching its frame.
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x808388Eu)) return;
-                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(regionRomWait16: 5, regionRomWait32: 0, regionRomWait8: 2, regionNextRom16: 0, regionRomWaitSeq: 2);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(5, 0, 2, 0, 2);
                     ctx.R1 = ctx.R0;
                     // 0x80 << 4 = 0x800, so a tile is rejected when bit 11 of its first halfword
                     // is set.
@@ -128,11 +128,11 @@ public static partial class Funcs
                     }
                     if (!ctx.Z) // bne .L08083908
                     {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     }
                     else
                     {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 4, regionRomWait32: 0, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                         // The low two bits must equal exactly 1; the values 0, 2 and 3 all move on
                         // to the next offset.
                         ctx.R0 = 3u; // movs r0, #3
@@ -145,11 +145,11 @@ public static partial class Funcs
                         }
                         if (!ctx.Z) // bne .L08083908
                         {
-                            Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         }
                         else
                         {
-                            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 0, regionRomWait8: 1, regionNextRom16: 0, regionRomWaitSeq: 1);
+                            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
                             // The word at +20 must be zero, and after it the word at +16. Any
                             // nonzero value rejects the tile.
                             ctx.R0 = Loads.Word(ctx.R1 + 20u, 3507015944u); // ldr r0, [r1, #20]
@@ -159,11 +159,11 @@ public static partial class Funcs
                             }
                             if (!ctx.Z) // bne .L08083908
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             }
                             else
                             {
-                                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 0, regionRomWait8: 1, regionNextRom16: 0, regionRomWaitSeq: 1);
+                                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
                                 ctx.R0 = Loads.Word(ctx.R1 + 16u, 3506819333u); // ldr r0, [r1, #16]
                                 {
                                     uint lhs = ctx.R0;
@@ -175,11 +175,11 @@ public static partial class Funcs
                                 }
                                 if (!ctx.Z) // bne .L08083908
                                 {
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 }
                                 else
                                 {
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 1, regionNextRom16: 1, regionRomWaitSeq: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 1, 1, 0);
                                     // The output is written only on this path, as x then y
                                     // halfwords.
                                     Memory.Write16(ctx.R3, (ushort)ctx.R5); // strh r5, [r3]
@@ -187,14 +187,14 @@ public static partial class Funcs
                                     ctx.R0 = 1; // movs r0, #1
                                     ctx.N = ((int)ctx.R0) < 0;
                                     ctx.Z = ctx.R0 == 0;
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                     found = true;
                                     break;
                                 }
                             }
                         }
                     }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 6, regionRomWait32: 0, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                     ctx.R6 += 4; // adds r6, #4
                     ctx.R0 = 1; // movs r0, #1
                     // r8 counts the entries tried.
@@ -213,10 +213,10 @@ public static partial class Funcs
                     // 99 marker is reached.
                     if (!ctx.Z && ctx.N == ctx.V) // bgt .L0808392C
                     {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         break;
                     }
-                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(regionRomWait16: 3, regionRomWait32: 1, regionRomWait8: 2, regionNextRom16: 0, regionRomWaitSeq: 2);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 1, 2, 0, 2);
                     // The table base is reloaded because r0 was overwritten by GetTile's argument
                     // and result.
                     ctx.R0 = 0x80F4468u; // ldr r0, =0x080F4468
@@ -236,22 +236,22 @@ public static partial class Funcs
                     {
                         break;
                     }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
             // Reached on an empty table, on the 25-entry cap, or at the marker.
             if (!found)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 0, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 ctx.R0 = 0; // movs r0, #0
                 ctx.N = ((int)ctx.R0) < 0;
                 ctx.Z = ctx.R0 == 0;
             }
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(regionRomWait16: 2, regionRomWait32: 0, regionRomWait8: 2, regionNextRom16: 1, regionRomWaitSeq: 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(2, 0, 2, 1, 2);
             // This drops the local slot before popping the saved r8 and r9.
             ctx.R13 += 4;
             {
@@ -304,7 +304,7 @@ public static partial class Funcs
         public static void sub_80838EC(RecompContext ctx)
         {
             uint ra = ctx.R14 & ~1u;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(regionRomWait16: 2, regionRomWait32: 1, regionRomWait8: 2, regionNextRom16: 0, regionRomWaitSeq: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 1, 2, 0, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent)
                 Recomp.HandleEvents(ctx);
             uint sp = ctx.R13;
@@ -326,11 +326,11 @@ public static partial class Funcs
             }
             if (ctx.Z) // beq .L080838FC
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 2, regionRomWait32: 0, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 {
                     uint lhs = ctx.R1;
                     // A 0 is held rather than wrapping to 255.
@@ -343,11 +343,11 @@ public static partial class Funcs
                 }
                 if (ctx.Z) // beq .L080838FC
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(regionRomWait16: 1, regionRomWait32: 1, regionRomWait8: 0, regionNextRom16: 0, regionRomWaitSeq: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     {
                         // Only values 1..126 and 128..255 reach here. For example, 5 becomes 4 and
                         // 200 becomes 199.
@@ -364,7 +364,7 @@ public static partial class Funcs
                     Memory.Write8(ctx.R2, (byte)ctx.R0); // strb r0, [r2]
                 }
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(regionRomWait16: 0, regionRomWait32: 0, regionRomWait8: 1, regionNextRom16: 0, regionRomWaitSeq: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
             {
                 uint _addr = ctx.R13;
                 // The return address is popped into r0, so r0 does not carry a result out of this

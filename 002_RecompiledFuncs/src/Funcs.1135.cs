@@ -19,7 +19,7 @@ public static partial class Funcs {
             uint returnAddress = (ctx.R14 & ~1u);
             // The block's cost is charged before its body runs, so any event that has come due is
             // handled before memory is touched.
-            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 5, str: 2, n32: 2, n16: 0, s32: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(5, 2, 2, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint temp_r13_10 = ctx.R13;
             uint temp_r13_11 = temp_r13_10 - 0x14;
@@ -51,14 +51,14 @@ public static partial class Funcs {
             ctx.N = ((int)(temp_r0_32) < 0);
             ctx.Z = (temp_r0_32 == 0);
             ctx.R6 = temp_r0_32;
-            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // This return address has the Thumb bit set, and the resume check uses the same
             // address with bit 0 clear. If the callee is unwinding and this is not the resume
             // point, return at once without touching state.
             ctx.R14 = 0x08085387;
             Funcs.GetPartnerMon2(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08085386)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(cr32: 2, str: 0, n32: 1, n16: 0, s32: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
             ctx.R2 = 0x00000008;
             // This is the signed halfword at offset 8 of the GetPartnerMon2 result. R8 keeps it
             // across every call below; it is passed to sub_807034C and stored in the spawn
@@ -92,7 +92,7 @@ public static partial class Funcs {
             uint temp_r0_42;
             uint temp_lr;
             while (true) {
-                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(cr32: 5, str: 2, n32: 3, n16: 1, s32: 3);
+                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(5, 2, 3, 1, 3);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 ctx.R0 = 0x0203B418;
                 ctx.R0 = Loads.Word(ctx.R0, 0x4A2C4A2C);
@@ -110,20 +110,20 @@ public static partial class Funcs {
                 ctx.C = (temp_r5 < temp_r4);
                 ctx.V = ((((temp_r4 ^ temp_r5) & (0x0 ^ temp_r5))) >> 31) != 0;
                 ctx.R0 = temp_r5;
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x080853A3;
                 Funcs.EntityIsValid(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x080853A2)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 // Only the low byte of EntityIsValid's result counts. Shifting it to the top makes
                 // Z reflect that byte alone.
                 temp_r0_33 = (ctx.R0 << 24);
                 ctx.R0 = temp_r0_33;
                 ctx.Z = (temp_r0_33 == 0);
                 if (ctx.Z) {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(cr32: 1, str: 0, n32: 1, n16: 1, s32: 1);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
                     // R1 is the entity's data pointer at +0x70. Both tests below read through it,
                     // so it must stay unchanged between them.
                     ctx.R1 = Loads.Word(ctx.R4 + 0x70, 0x28002800);
@@ -131,29 +131,29 @@ public static partial class Funcs {
                     temp_r0_34 = ctx.R0;
                     ctx.Z = (temp_r0_34 == 0);
                     if (ctx.Z) {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 0, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                         // A later matching slot overwrites this, so R7 ends as the last match
                         // among the four, not the first.
                         ctx.R7 = ctx.R4;
                     }
-                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 1, n16: 0, s32: 1);
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
                     ctx.R0 = ctx.R1;
                     ctx.R0 += 0x40;
                     ctx.R0 = Memory.Read8(ctx.R0, 0xD100D100);
                     temp_r0_35 = ctx.R0 - 0x41;
                     ctx.Z = (temp_r0_35 == 0);
                     if (!ctx.Z) {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 0, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                         // As with R7, a later match overwrites R6, so the last partner-like slot
                         // wins.
                         ctx.R6 = ctx.R4;
                     }
                 }
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R5 += 0x1;
                 temp_r1_36 = ctx.R5;
                 temp_r1_37 = 0x00000003;
@@ -166,9 +166,9 @@ public static partial class Funcs {
                 if (!ctx.Z && ctx.N == ctx.V) {
                     break;
                 }
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 2, str: 0, n32: 0, n16: 0, s32: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             temp_r0_36 = ctx.R7;
             temp_r0_37 = 0x00000000;
             temp_r0_38 = temp_r0_36 - temp_r0_37;
@@ -178,9 +178,9 @@ public static partial class Funcs {
             ctx.V = ((((temp_r0_36 ^ temp_r0_37) & (temp_r0_36 ^ temp_r0_38))) >> 31) != 0;
             // With no R7 entity there is no position to search around, so nothing is spawned.
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 2, str: 0, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 temp_r1_39 = ctx.R6;
                 temp_r1_40 = 0x00000000;
                 temp_r1_41 = temp_r1_39 - temp_r1_40;
@@ -190,9 +190,9 @@ public static partial class Funcs {
                 ctx.V = ((((temp_r1_39 ^ temp_r1_40) & (temp_r1_39 ^ temp_r1_41))) >> 31) != 0;
                 // A slot whose byte at +0x40 is 0x41 already exists, so no spawn happens.
                 if (!ctx.Z) {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += 4 + CPUTiming.ROMFetch(cr32: 3, str: 2, n32: 2, n16: 2, s32: 2);
+                    Scheduler.Cycles += 4 + CPUTiming.ROMFetch(3, 2, 2, 2, 2);
                     ctx.R0 = 0x0203B418;
                     ctx.R0 = Loads.Word(ctx.R0, 0x18401840);
                     ctx.R1 = 0x0000065C;
@@ -207,9 +207,9 @@ public static partial class Funcs {
                     ctx.V = ((((temp_r0_39 ^ temp_r0_40) & (temp_r0_39 ^ temp_r0_41))) >> 31) != 0;
                     // A nonzero byte at +0x65C also suppresses the spawn.
                     if (!ctx.Z) {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(cr32: 3, str: 1, n32: 2, n16: 1, s32: 2);
+                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(3, 1, 2, 1, 2);
                         // From here on, R6 is the table index, starting at entry 0.
                         ctx.R6 = 0x00000000;
                         ctx.R0 = 0x080F4598;
@@ -228,16 +228,16 @@ public static partial class Funcs {
                         ctx.V = ((((temp_r0_42 ^ temp_lr) & (temp_r0_42 ^ temp_r1_42))) >> 31) != 0;
                         // If entry 0 is already the terminator, the search is skipped entirely.
                         if (ctx.Z) {
-                            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
-                            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 0, n16: 0, s32: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                             // R5 points to the scratch request at the stack top. R9 is zeroed here
                             // and stored as the request byte at +0x10.
                             ctx.R5 = ctx.R13;
                             ctx.R0 = 0x00000000;
                             ctx.R9 = ctx.R0;
                             while (true) {
-                                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(cr32: 13, str: 2, n32: 4, n16: 0, s32: 4);
+                                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(13, 2, 4, 0, 4);
                                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                                 // This packs the tile coordinates into R4. The low half is R7's
                                 // halfword at +4 plus the x offset, and the high half is the
@@ -271,11 +271,11 @@ public static partial class Funcs {
                                 ctx.Z = (temp_r1_45 == 0);
                                 ctx.C = ((ctx.R4 & 0x8000) != 0);
                                 ctx.R1 = temp_r1_45;
-                                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 ctx.R14 = 0x08085415;
                                 Funcs.GetTile(ctx);
                                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08085414)) return;
-                                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 4, str: 0, n32: 0, n16: 0, s32: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                                 // The tile moves to R1 and R8 to R0, so sub_807034C receives (R8,
                                 // tile).
                                 temp_r1_46 = ctx.R0;
@@ -287,11 +287,11 @@ public static partial class Funcs {
                                 ctx.V = ((((temp_r1_46 ^ temp_r0_37) & (temp_r0_36 ^ temp_r0_37))) >> 31) != 0;
                                 ctx.R1 = temp_r0_37;
                                 ctx.R0 = ctx.R8;
-                                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 ctx.R14 = 0x0808541D;
                                 Funcs.sub_807034C(ctx);
                                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x0808541C)) return;
-                                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 4, str: 0, n32: 0, n16: 0, s32: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                                 // Only the low byte of sub_807034C's result is tested. Zero means
                                 // this spot is taken for the spawn.
                                 ctx.R0 = (ctx.R0 << 24);
@@ -303,9 +303,9 @@ public static partial class Funcs {
                                 ctx.C = (temp_r1_38 >= temp_r1_37);
                                 ctx.V = ((((temp_r1_38 ^ temp_r1_37) & (temp_r1_38 ^ temp_r1_42))) >> 31) != 0;
                                 if (!ctx.Z) {
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 } else {
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 4, str: 4, n32: 4, n16: 2, s32: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(4, 4, 4, 2, 0);
                                     ctx.R0 = ctx.R8;
                                     // The request is laid out as follows: +0 halfword R8, +2 byte
                                     // 2, +4 word from R1 (zero on this path), +8 halfword 1, +0xC
@@ -325,16 +325,16 @@ public static partial class Funcs {
                                     ctx.N = ((int)(temp_r0_38) < 0);
                                     ctx.Z = (temp_r0_38 == 0);
                                     ctx.R1 = temp_r0_38;
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                     ctx.R14 = 0x08085441;
                                     Funcs.SpawnWildMon(ctx);
                                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08085440)) return;
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 0, n32: 0, n16: 0, s32: 0);
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                     // At most one spawn happens per call.
                                     break;
                                 }
-                                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(cr32: 4, str: 1, n32: 3, n16: 0, s32: 3);
+                                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(4, 1, 3, 0, 3);
                                 // Entry n sits at 0x080F4598 + 4n.
                                 ctx.R6 += 0x1;
                                 ctx.R0 = 0x080F4598;
@@ -355,13 +355,13 @@ public static partial class Funcs {
                                 if (ctx.Z) {
                                     break;
                                 }
-                                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             }
                         }
                     }
                 }
             }
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(cr32: 2, str: 0, n32: 2, n16: 1, s32: 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(2, 0, 2, 1, 2);
             // The pops run in reverse order of the pushes: the scratch area, then R8/R9 via R3/R4,
             // then R4 to R7, then the return address.
             ctx.R13 += 0x14;
@@ -386,7 +386,7 @@ public static partial class Funcs {
             ctx.R0 = Memory.Read32(temp_r13_19 + 0x0, 0x45984598);
             ctx.R13 = temp_r13_18 + 0x4;
             uint temp_r0_43 = ctx.R0;
-            Scheduler.Cycles += CPUTiming.JumpCycles(target: temp_r0_43, mixedMode: (temp_r0_43 & 0x1) != 0);
+            Scheduler.Cycles += CPUTiming.JumpCycles(temp_r0_43, (temp_r0_43 & 0x1) != 0);
             // A return to any other address is dispatched indirectly. The exception is a target
             // inside this routine's body (0x08085376 up to 0x0808547F), which raises a jump error.
             // Targets below the start wrap to large values and pass.

@@ -1,9 +1,7 @@
 using AGBModern;
 using LibRecomp;
 using static AGBModern.Memory;
-using static LibRecomp.Intrinsics;
 using static LibRecomp.Loads;
-using static LibRecomp.SIMD;
 using static LibRecomp.Recomp;
 using static RecompiledFuncs.Funcs;
 using static AGBModern.Scheduler;
@@ -22,7 +20,7 @@ public static void MoltresScreenFlash1(RecompContext ctx) {
     Scheduler.Cycles += ROMFetch(9, 1, 1, 0, 0);
     if (Scheduler.Cycles >= Scheduler.NextEvent) {HandleEvents(ctx);}
     { uint temp = ctx.R13 - 4U;
-    Write32((nuint)(temp), ctx.R14);
+    Write32((uint)(temp), ctx.R14);
     ctx.R13 -= 4; }
     // Eight bytes of locals. [SP] holds the stack-passed fifth argument and [SP+4] the packed pair
     // of halfwords.
@@ -60,7 +58,7 @@ public static void MoltresScreenFlash1(RecompContext ctx) {
     ctx.R2 = Word(ctx.R13 + 4U, 0x43024302U);
     ctx.R2 = ctx.R2 & ctx.R1;
     ctx.R2 = ctx.R2 | ctx.R0;
-    Write32((nuint)(ctx.R13 + 4U), ctx.R2);
+    Write32((uint)(ctx.R13 + 4U), ctx.R2);
     ctx.R0 = ctx.R3;
     ctx.R0 = ctx.R0 << 1;
     ctx.R0 = ctx.R0 + ctx.R3;
@@ -90,14 +88,14 @@ public static void MoltresScreenFlash1(RecompContext ctx) {
     ctx.R1 = 0xFFFFU;
     ctx.R2 = ctx.R2 & ctx.R1;
     ctx.R2 = ctx.R2 | ctx.R0;
-    Write32((nuint)(ctx.R13 + 4U), ctx.R2);
+    Write32((uint)(ctx.R13 + 4U), ctx.R2);
     // 0xB9 shifted left once gives 0x172.
     ctx.R0 = 0xB9;
     tmp_855 = ctx.R0 << 1;
     ctx.C = (ctx.R0 & 0x80000000U) != 0;
     ctx.R0 = tmp_855;
     ctx.R1 = 0x0U;
-    Write32((nuint)(ctx.R13), ctx.R1);
+    Write32((uint)(ctx.R13), ctx.R1);
     ctx.R1 = 0x10;
     uint tmp_851 = 0x0U;
     ctx.N = (int)(tmp_851) < 0;
@@ -114,7 +112,7 @@ public static void MoltresScreenFlash1(RecompContext ctx) {
     Scheduler.Cycles += 1 + ROMFetch(1, 0, 1, 0, 1);
     ctx.R13 += 8;
     { ulong _t_858 = ctx.R13; ulong _new_sp = _t_858 + 4UL;
-    uint pc = Read32((nuint)((_t_858)), 0U); ctx.R0 = pc;
+    uint pc = Read32((uint)((_t_858)), 0U); ctx.R0 = pc;
     Scheduler.Cycles += JumpCycles(pc, (pc & 1) != 0);
     ctx.R13 = (uint)(_new_sp);
     // If the popped PC equals the caller's return address, this is an ordinary return. Any other
@@ -139,11 +137,11 @@ public static void MoltresScreenFlash2(RecompContext ctx) {
     Scheduler.Cycles += ROMFetch(9, 1, 1, 0, 0);
     if (Scheduler.Cycles >= Scheduler.NextEvent) {HandleEvents(ctx);}
     { uint temp = ctx.R13 - 16U;
-    Write32((nuint)(temp), ctx.R4);
-    Write32((nuint)(temp+4U), ctx.R5);
-    Write32((nuint)(temp+8U), ctx.R6);
-    Write32((nuint)(temp+12U), ctx.R14);
-    Scheduler.Cycles -= SequentialSaving((nuint)(temp), 4);
+    Write32((uint)(temp), ctx.R4);
+    Write32((uint)(temp+4U), ctx.R5);
+    Write32((uint)(temp+8U), ctx.R6);
+    Write32((uint)(temp+12U), ctx.R14);
+    Scheduler.Cycles -= SequentialSaving((uint)(temp), 4);
     ctx.R13 -= 16; }
     ctx.R13 -= 8;
     ctx.R3 = ctx.R1;
@@ -172,7 +170,7 @@ public static void MoltresScreenFlash2(RecompContext ctx) {
     ctx.R2 = Word(ctx.R13 + 4U, 0x43024302U);
     ctx.R2 = ctx.R2 & ctx.R1;
     ctx.R2 = ctx.R2 | ctx.R0;
-    Write32((nuint)(ctx.R13 + 4U), ctx.R2);
+    Write32((uint)(ctx.R13 + 4U), ctx.R2);
     ctx.R0 = ctx.R3;
     ctx.R0 = ctx.R0 << 1;
     ctx.R0 = ctx.R0 + ctx.R3;
@@ -200,13 +198,13 @@ public static void MoltresScreenFlash2(RecompContext ctx) {
     ctx.R1 = 0xFFFFU;
     ctx.R2 = ctx.R2 & ctx.R1;
     ctx.R2 = ctx.R2 | ctx.R0;
-    Write32((nuint)(ctx.R13 + 4U), ctx.R2);
+    Write32((uint)(ctx.R13 + 4U), ctx.R2);
     ctx.R0 = 0xB9;
     tmp_859 = ctx.R0 << 1;
     ctx.C = (ctx.R0 & 0x80000000U) != 0;
     ctx.R0 = tmp_859;
     ctx.R1 = 0x0U;
-    Write32((nuint)(ctx.R13), ctx.R1);
+    Write32((uint)(ctx.R13), ctx.R1);
     ctx.R1 = 0x16;
     uint tmp_854 = 0x0U;
     ctx.N = (int)(tmp_854) < 0;
@@ -245,7 +243,7 @@ public static void MoltresScreenFlash2(RecompContext ctx) {
     // fade.
     if (Scheduler.Cycles >= Scheduler.NextEvent) {HandleEvents(ctx);}
     // The fifth argument, 1, goes on the stack and is stored again on each pass.
-    Write32((nuint)(ctx.R13), ctx.R5);
+    Write32((uint)(ctx.R13), ctx.R5);
     uint tmp_862 = ctx.R4;
     uint tmp_863 = 0x0U;
     uint tmp_864 = tmp_862 + tmp_863;
@@ -306,7 +304,7 @@ public static void MoltresScreenFlash2(RecompContext ctx) {
     while (true) {
     Scheduler.Cycles += ROMFetch(5, 1, 1, 0, 0);
     if (Scheduler.Cycles >= Scheduler.NextEvent) {HandleEvents(ctx);}
-    Write32((nuint)(ctx.R13), ctx.R5);
+    Write32((uint)(ctx.R13), ctx.R5);
     uint tmp_870 = ctx.R4;
     uint tmp_871 = 0x0U;
     uint tmp_872 = tmp_870 + tmp_871;
@@ -377,13 +375,13 @@ public static void MoltresScreenFlash2(RecompContext ctx) {
     ctx.R13 += 8;
     { uint temp = ctx.R13;
     // Restores R4-R6 from the entry push. The LR slot above them is popped next.
-    ctx.R4 = Read32((nuint)(temp), 0x47004700U);
-    ctx.R5 = Read32((nuint)(temp+4U), 0x47004700U);
-    ctx.R6 = Read32((nuint)(temp+8U), 0x47004700U);
-    Scheduler.Cycles -= SequentialSaving((nuint)(temp), 3);
+    ctx.R4 = Read32((uint)(temp), 0x47004700U);
+    ctx.R5 = Read32((uint)(temp+4U), 0x47004700U);
+    ctx.R6 = Read32((uint)(temp+8U), 0x47004700U);
+    Scheduler.Cycles -= SequentialSaving((uint)(temp), 3);
     ctx.R13 = temp + 12; }
     { ulong _t_880 = ctx.R13; ulong _new_sp = _t_880 + 4UL;
-    uint pc = Read32((nuint)((_t_880)), 0U); ctx.R0 = pc;
+    uint pc = Read32((uint)((_t_880)), 0U); ctx.R0 = pc;
     Scheduler.Cycles += JumpCycles(pc, (pc & 1) != 0);
     ctx.R13 = (uint)(_new_sp);
     if ((pc & ~1u) != return_addr) {
@@ -405,9 +403,9 @@ public static void MoltresScreenFlash3(RecompContext ctx) {
     Scheduler.Cycles += 1 + ROMFetch(1, 2, 3, 0, 1);
     if (Scheduler.Cycles >= Scheduler.NextEvent) {HandleEvents(ctx);}
     { uint temp = ctx.R13 - 8U;
-    Write32((nuint)(temp), ctx.R4);
-    Write32((nuint)(temp+4U), ctx.R14);
-    Scheduler.Cycles -= SequentialSaving((nuint)(temp), 2);
+    Write32((uint)(temp), ctx.R4);
+    Write32((uint)(temp+4U), ctx.R14);
+    Scheduler.Cycles -= SequentialSaving((uint)(temp), 2);
     ctx.R13 -= 8; }
     // Reserves four bytes for the stack-passed fifth argument.
     ctx.R13 -= 4;
@@ -428,7 +426,7 @@ public static void MoltresScreenFlash3(RecompContext ctx) {
     ctx.R2 = ctx.R4 + ctx.R2;
     ctx.R2 = (uint)((int)(ctx.R2) >> 1);
     ctx.R0 = 0x1U;
-    Write32((nuint)(ctx.R13), ctx.R0);
+    Write32((uint)(ctx.R13), ctx.R0);
     ctx.R0 = ctx.R4;
     uint tmp_881 = ctx.R4;
     uint tmp_882 = 0x0U;
@@ -493,7 +491,7 @@ public static void MoltresScreenFlash3(RecompContext ctx) {
     ctx.R2 = ctx.R4 + ctx.R2;
     ctx.R2 = (uint)((int)(ctx.R2) >> 1);
     ctx.R0 = 0x1U;
-    Write32((nuint)(ctx.R13), ctx.R0);
+    Write32((uint)(ctx.R13), ctx.R0);
     ctx.R0 = ctx.R4;
     uint tmp_889 = ctx.R4;
     uint tmp_890 = 0x0U;
@@ -548,10 +546,10 @@ public static void MoltresScreenFlash3(RecompContext ctx) {
     ctx.R13 += 4;
     { uint temp = ctx.R13;
     // Restores R4. The LR slot follows and is popped below.
-    ctx.R4 = Read32((nuint)(temp), 0x47004700U);
+    ctx.R4 = Read32((uint)(temp), 0x47004700U);
     ctx.R13 = temp + 4; }
     { ulong _t_897 = ctx.R13; ulong _new_sp = _t_897 + 4UL;
-    uint pc = Read32((nuint)((_t_897)), 0x01ED01EDU); ctx.R0 = pc;
+    uint pc = Read32((uint)((_t_897)), 0x01ED01EDU); ctx.R0 = pc;
     Scheduler.Cycles += JumpCycles(pc, (pc & 1) != 0);
     ctx.R13 = (uint)(_new_sp);
     if ((pc & ~1u) != return_addr) {

@@ -212,7 +212,7 @@ public static partial class Funcs
             // is zero.
             static void LoadDoubled(RecompContext ctx, int fetchCount, uint value)
             {
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(fetchCount, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch((uint)fetchCount, 0, 0, 0, 0);
                 ctx.R0 = value;
                 uint doubled = ctx.R0 << 1;
                 ctx.N = (int)doubled < 0;

@@ -16,7 +16,7 @@ namespace RecompiledFuncs
                 // is cleared so the return check below can compare plain addresses.
                 uint r14 = ctx.R14 & ~(1u);
 
-                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(wait16: 4, wait32: 2, wait32S: 2, N: 0, S: 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(4, 2, 2, 0, 1));
 
                 // Events are checked only here, at entry. Cycles added further down wait until the
                 // next check made elsewhere.
@@ -50,11 +50,11 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == true)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block_e;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 4, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
 
                 ctx.R0 = (0xbd);
                 // 0xbd << 1 = 0x17a. On a match, R0 already holds 0x17a, so subtracting 2 gives
@@ -70,13 +70,13 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == false)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block_f;
                 }
 
                 // Only the Z flag decides the branches above. These flag writes reproduce the
                 // subtract's side effects for whoever reads the flags after return.
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 2, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 
                 {
                     uint Op1 = ctx.R0;
@@ -89,7 +89,7 @@ namespace RecompiledFuncs
                     ctx.R0 = Result;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 
                 goto block_15;
 
@@ -97,7 +97,7 @@ namespace RecompiledFuncs
             // block_e.
             block_f:
 
-                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(wait16: 2, wait32: 1, wait32S: 1, N: 0, S: 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(2, 1, 1, 0, 1));
 
                 ctx.R0 = (0x17b);
 
@@ -111,13 +111,13 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == false)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block___last_block___small_block;
                 }
 
             block_e:
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 3, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
 
                 // 0xbc << 1 = 0x178, the same result the 0x17a path produces.
                 ctx.R0 = (0xbc);
@@ -131,13 +131,13 @@ namespace RecompiledFuncs
                     ctx.R0 = Result;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 
                 goto block_15;
 
             block___last_block___small_block:
 
-                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(wait16: 2, wait32: 1, wait32S: 1, N: 0, S: 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(2, 1, 1, 0, 1));
 
                 ctx.R0 = (0x1a1);
 
@@ -151,11 +151,11 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == true)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block_16;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 4, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
 
                 ctx.R0 = (0xd1);
                 // 0xd1 << 1 = 0x1a2. On a match, 0x1a2 - 4 = 0x19e, the same value block_16
@@ -171,11 +171,11 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == false)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block_17;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 2, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 
                 {
                     uint Op1 = ctx.R0;
@@ -188,13 +188,13 @@ namespace RecompiledFuncs
                     ctx.R0 = Result;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 
                 goto block_15;
 
             block_17:
 
-                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(wait16: 2, wait32: 1, wait32S: 1, N: 0, S: 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(2, 1, 1, 0, 1));
 
                 ctx.R0 = (0x1a3);
 
@@ -208,13 +208,13 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == false)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block_18;
                 }
 
             block_16:
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 3, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
 
                 // 0xcf << 1 = 0x19e.
                 ctx.R0 = (0xcf);
@@ -228,13 +228,13 @@ namespace RecompiledFuncs
                     ctx.R0 = Result;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 
                 goto block_15;
 
             block_18:
 
-                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(wait16: 2, wait32: 1, wait32S: 1, N: 0, S: 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(2, 1, 1, 0, 1));
 
                 ctx.R0 = (0x1a7);
 
@@ -248,11 +248,11 @@ namespace RecompiledFuncs
 
                 if (ctx.Z == true)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto block_19;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 2, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 
                 {
                     // Adding 0 copies the input unchanged into R0 and sets the flags from it.
@@ -266,13 +266,13 @@ namespace RecompiledFuncs
                     ctx.R0 = Result;
                 }
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 1, wait32: 1, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 
                 goto block_15;
 
             block_19:
 
-                Scheduler.Cycles += CPUTiming.ROMFetch(wait16: 2, wait32: 0, wait32S: 0, N: 0, S: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 
                 // 0xce << 1 = 0x19c.
                 ctx.R0 = (0xce);
@@ -289,7 +289,7 @@ namespace RecompiledFuncs
             // All result paths join here with the result in R0.
             block_15:
 
-                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(wait16: 0, wait32: 0, wait32S: 1, N: 0, S: 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1));
 
                 {
                     uint Address = ctx.R13;

@@ -323,23 +323,23 @@ public static partial class Funcs
                     // code 31.
                     Scheduler.Cycles += 10 + LibRecomp.CPUTiming.ROMFetch(2, 9, 11, 8, 2);
                     ctx.R2 = ctx.R10;
-                    ctx.R0 = Memory.Read8(ctx.R2 + 7, 2415955968u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 7, 2415955968u) + 3u;
                     Memory.Write32(ctx.R13, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 8, 2416021505u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 8, 2416021505u) + 3u;
                     Memory.Write32(ctx.R13 + 4, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 9, 2416087042u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 9, 2416087042u) + 3u;
                     Memory.Write32(ctx.R13 + 8, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 10, 2416152579u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 10, 2416152579u) + 3u;
                     Memory.Write32(ctx.R13 + 12, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 11, 2416218116u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 11, 2416218116u) + 3u;
                     Memory.Write32(ctx.R13 + 16, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 12, 2416283653u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 12, 2416283653u) + 3u;
                     Memory.Write32(ctx.R13 + 20, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 13, 2416349190u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 13, 2416349190u) + 3u;
                     Memory.Write32(ctx.R13 + 24, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 14, 2416414727u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 14, 2416414727u) + 3u;
                     Memory.Write32(ctx.R13 + 28, ctx.R0);
-                    ctx.R0 = Memory.Read8(ctx.R2 + 15, 2416480264u) + 3;
+                    ctx.R0 = Memory.Read8(ctx.R2 + 15, 2416480264u) + 3u;
                     Memory.Write32(ctx.R13 + 32, ctx.R0);
                     // Packed data starts right after the header: offset 18 for the primary form
                     // and 16 for the alternate form.

@@ -18,13 +18,13 @@ namespace RecompiledFuncs
                 // The caller's return address, with the Thumb bit cleared, is kept so the exit can
                 // tell a plain return from one that needs an indirect jump.
                 r14 = (uint)(ctx.R14 & ~1u);
-                AGBModern.Scheduler.Cycles += 5 + LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 3, n: 4, s: 6, wss: 1);
+                AGBModern.Scheduler.Cycles += 5 + LibRecomp.CPUTiming.ROMFetch(1, 3, 4, 6, 1);
                 if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) { LibRecomp.Recomp.HandleEvents(ctx); };
                 r13 = ctx.R13;
                 r13 = r13 - 8u;
                 AGBModern.Memory.Write32(r13, ctx.R4);
                 AGBModern.Memory.Write32(r13 + 4u, ctx.R14);
-                AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(address: r13, numWords: 2);
+                AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(r13, 2);
                 ctx.R13 = r13;
                 r13 = ctx.R13; r13 = r13 - 20u;
                 ctx.R13 = r13;
@@ -42,7 +42,7 @@ namespace RecompiledFuncs
                 ctx.R0 = LibRecomp.Loads.Word(ctx.R0, 0x60916091u);
                 AGBModern.Memory.Write32(ctx.R2 + 4u, ctx.R0);
                 AGBModern.Memory.Write32(ctx.R2 + 8u, ctx.R1);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // R14 carries the Thumb bit, so the matching resume address is one less: 0x8095447
                 // resumes at 0x8095446.
                 ctx.R14 = 0x8095447u;
@@ -50,44 +50,44 @@ namespace RecompiledFuncs
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095446u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 2, iseq: 0, n: 0, s: 0, wss: 0);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x809544Bu;
                 // The word Rand32Bit returned in R0 is the seed for the generator.
                 RecompiledFuncs.Funcs.MersenneTwister_InitializeState(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x809544Au)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 2, iseq: 0, n: 0, s: 0, wss: 0);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x809544Fu;
                 RecompiledFuncs.Funcs.Random32MersenneTwister(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x809544Eu)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += 1 + LibRecomp.CPUTiming.ROMFetch(wcycles: 0, iseq: 0, n: 2, s: 1, wss: 1);
+                AGBModern.Scheduler.Cycles += 1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 2, 1, 1);
                 // R1 to R3 do not survive calls, so the session address is reloaded through R4,
                 // which callees preserve.
                 ctx.R1 = LibRecomp.Loads.Word(ctx.R4, 0xF7F7F7F7u);
                 AGBModern.Memory.Write32(ctx.R1 + 16u, ctx.R0);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8095457u;
                 RecompiledFuncs.Funcs.GetLeaderMon1(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095456u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += 2 + LibRecomp.CPUTiming.ROMFetch(wcycles: 0, iseq: 0, n: 2, s: 2, wss: 1);
+                AGBModern.Scheduler.Cycles += 2 + LibRecomp.CPUTiming.ROMFetch(0, 0, 2, 2, 1);
                 ctx.R1 = LibRecomp.Loads.Word(ctx.R4, 0x81888188u);
                 ctx.R0 = LibRecomp.Loads.Halfword(ctx.R0 + 8u, 0xF7F7F7F7u);
                 AGBModern.Memory.Write16(ctx.R1 + 12u, (ushort)ctx.R0);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8095461u;
                 // Called again because the first result in R0 was overwritten by the species load.
                 RecompiledFuncs.Funcs.GetLeaderMon1(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095460u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 4, iseq: 0, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 r0 = ctx.R0;
                 r1 = 0x0u;
                 // Adding 0 copies the leader pointer into R1 and updates the flags, as the
@@ -100,13 +100,13 @@ namespace RecompiledFuncs
                 ctx.R1 = r1;
                 // Name print takes the destination in R0 (the stack buffer) and the leader in R1.
                 ctx.R0 = ctx.R13;
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8095469u;
                 RecompiledFuncs.Funcs.PrintPokeNameToBuffer(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095468u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += 1 + LibRecomp.CPUTiming.ROMFetch(wcycles: 3, iseq: 0, n: 1, s: 0, wss: 1);
+                AGBModern.Scheduler.Cycles += 1 + LibRecomp.CPUTiming.ROMFetch(3, 0, 1, 0, 1);
                 ctx.R0 = LibRecomp.Loads.Word(ctx.R4, 0x46694669u);
                 r0 = ctx.R0;
                 r1 = 0x14u;
@@ -118,32 +118,32 @@ namespace RecompiledFuncs
                 ctx.V = ((int)((ctx.R0 ^ r0) & (r1 ^ r0)) < 0);
                 ctx.R0 = r0;
                 ctx.R1 = ctx.R13;
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8095473u;
                 RecompiledFuncs.Funcs.CopyStringtoBuffer(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095472u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 2, iseq: 0, n: 0, s: 0, wss: 0);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8095477u;
                 RecompiledFuncs.Funcs.sub_8011C34(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095476u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += 2 + LibRecomp.CPUTiming.ROMFetch(wcycles: 0, iseq: 0, n: 2, s: 2, wss: 1);
+                AGBModern.Scheduler.Cycles += 2 + LibRecomp.CPUTiming.ROMFetch(0, 0, 2, 2, 1);
                 ctx.R1 = LibRecomp.Loads.Word(ctx.R4, 0x79087908u);
                 AGBModern.Memory.Write32(ctx.R1 + 36u, ctx.R0);
                 // R1 still holds the session address. The first byte of the copied record, at +4,
                 // is the argument.
                 ctx.R0 = AGBModern.Memory.Read8(ctx.R1 + 4u, 0xFE5AFE5Au);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8095481u;
                 RecompiledFuncs.Funcs.GetRescuesAllowed(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x8095480u)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += 3 + LibRecomp.CPUTiming.ROMFetch(wcycles: 0, iseq: 1, n: 3, s: 1, wss: 2);
+                AGBModern.Scheduler.Cycles += 3 + LibRecomp.CPUTiming.ROMFetch(0, 1, 3, 1, 2);
                 ctx.R1 = LibRecomp.Loads.Word(ctx.R4, 0x70087008u);
                 r2 = 0x2Cu;
                 r1 = ctx.R1;
@@ -183,7 +183,7 @@ namespace RecompiledFuncs
             public static void sub_8095494(RecompContext ctx) {
                 uint r0; uint r1; uint r2; uint r3; uint r4; uint r5; uint r6; uint r7; uint r8; uint r9; uint r10; uint r11; uint r12; uint r13; uint r14;
                 r14 = (uint)(ctx.R14 & ~1u);
-                AGBModern.Scheduler.Cycles += 4 + LibRecomp.CPUTiming.ROMFetch(wcycles: 6, iseq: 1, n: 2, s: 4, wss: 2);
+                AGBModern.Scheduler.Cycles += 4 + LibRecomp.CPUTiming.ROMFetch(6, 1, 2, 4, 2);
                 if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) { LibRecomp.Recomp.HandleEvents(ctx); };
                 ctx.R1 = ctx.R1 << 24;
                 ctx.R1 = ctx.R1 >> 24;
@@ -224,7 +224,7 @@ namespace RecompiledFuncs
             public static void sub_80954B4(RecompContext ctx) {
                 uint r0; uint r1; uint r2; uint r3; uint r4; uint r5; uint r6; uint r7; uint r8; uint r9; uint r10; uint r11; uint r12; uint r13; uint r14;
                 r14 = (uint)(ctx.R14 & ~1u);
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 2, iseq: 1, n: 1, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 1, 1, 0, 0);
                 if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) { LibRecomp.Recomp.HandleEvents(ctx); };
                 r13 = ctx.R13;
                 AGBModern.Memory.Write32(r13 - 4u, ctx.R14);
@@ -234,13 +234,13 @@ namespace RecompiledFuncs
                 ctx.N = ((int)r0 < 0);
                 ctx.Z = (r0 == 0x0u);
                 ctx.R0 = r0;
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x80954BDu;
                 RecompiledFuncs.Funcs.CountMailType(ctx);
                 if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x80954BCu)) {
                     return;
                 }
-                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 2, iseq: 0, n: 0, s: 0, wss: 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 r0 = ctx.R0;
                 r1 = 0x0u;
                 uint r_result = r0 - r1;
@@ -249,22 +249,22 @@ namespace RecompiledFuncs
                 ctx.V = ((int)((r0 ^ r1) & (r0 ^ r_result)) < 0);
                 // Any nonzero count, whatever its size, gives 1.
                 if(!ctx.Z) {
-                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
-                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 0, n: 0, s: 0, wss: 0);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                     r0 = 0x1u;
                     ctx.N = ((int)r0 < 0);
                     ctx.Z = (r0 == 0x0u);
                     ctx.R0 = r0;
                 }
                 else {
-                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 2, iseq: 0, n: 0, s: 0, wss: 0);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                     r0 = 0x0u;
                     ctx.N = ((int)r0 < 0);
                     ctx.Z = (r0 == 0x0u);
                     ctx.R0 = r0;
-                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(wcycles: 1, iseq: 1, n: 0, s: 0, wss: 0);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
-                AGBModern.Scheduler.Cycles += 1 + LibRecomp.CPUTiming.ROMFetch(wcycles: 0, iseq: 0, n: 1, s: 0, wss: 1);
+                AGBModern.Scheduler.Cycles += 1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1);
                 r13 = ctx.R13;
                 r1 = AGBModern.Memory.Read32(r13 + 0u, 0u);
                 r13 += 4u;

@@ -16,7 +16,7 @@ namespace RecompiledFuncs
             public static void SetRescueScenarioConquered(RecompContext ctx)
             {
                 uint _savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 5, ns: 1, si: 1, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(5, 1, 1, 0, 0);
                 // Due events are handled once, on entry, when the cycle count has reached
                 // NextEvent. The cycles added later in the body are not checked again.
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
@@ -54,11 +54,11 @@ namespace RecompiledFuncs
                 // epilogue.
                 if (ctx.Z == true)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 3, ns: 0, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                     // R6 holds the scenario in its top half. R6 >> 16 later recovers the low 16
                     // bits zero-extended, so -1 reaches R2 as 0xFFFF.
                     ctx.R6 = ctx.R5 << 16;
@@ -75,11 +75,11 @@ namespace RecompiledFuncs
                     // all skipped. The array-45 write below still runs, with R3 = 0.
                     if (ctx.Z == true)
                     {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     }
                     else
                     {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(nn: 6, ns: 0, si: 0, sn: 0, sb: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                         var tmp8 = ctx.R6 >> 16;
                         // C takes bit 15, the last bit shifted out by the logical shift right of
                         // 16.
@@ -93,7 +93,7 @@ namespace RecompiledFuncs
                         ctx.N = unchecked((int)tmp9 < 0);
                         ctx.Z = tmp9 == 0;
                         ctx.R3 = tmp9;
-                        Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         // LR gets the return address with bit 0 set for Thumb, and TryResumeAt
                         // gets the same address with that bit cleared (134837305 and 134837304).
                         // Keep each pair in step if addresses change.
@@ -103,7 +103,7 @@ namespace RecompiledFuncs
                         // unwind can resume at this return point. Otherwise the routine leaves at
                         // once, without restoring R4-R7 or the stack.
                         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837304u)) { return; }
-                        Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                         {
                             var tmp10 = ctx.R5;
                             var tmp11 = 30u;
@@ -116,11 +116,11 @@ namespace RecompiledFuncs
                         // 30 or less.
                         if (ctx.Z == false && ctx.N == ctx.V)
                         {
-                            Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         }
                         else
                         {
-                            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(nn: 3, ns: 1, si: 2, sn: 0, sb: 2);
+                            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 1, 2, 0, 2);
                             // The table at 135305620 has 8-byte entries indexed by the scenario in
                             // R5. For R5 = 3 the entry starts at 135305644, and the two flag bytes
                             // below come from 135305648 and 135305649. GetCurrentMissionText reads
@@ -142,17 +142,17 @@ namespace RecompiledFuncs
                             // passed to SetTempCutsceneFlag.
                             if (ctx.Z == true)
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             }
                             else
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 ctx.R14 = 134837325u;
                                 SetTempCutsceneFlag(ctx);
                                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837324u)) { return; }
                             }
-                            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 1, ns: 0, si: 1, sn: 0, sb: 1);
+                            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
                             ctx.R0 = Memory.Read8(ctx.R4 + 5u, 3489779713u);
                             {
                                 var tmp16 = ctx.R0;
@@ -165,17 +165,17 @@ namespace RecompiledFuncs
                             }
                             if (ctx.Z == true)
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             }
                             else
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 ctx.R14 = 134837335u;
                                 SetTempCutsceneFlag(ctx);
                                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837334u)) { return; }
                             }
-                            Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                             {
                                 var tmp19 = ctx.R5;
                                 var tmp20 = 9u;
@@ -188,22 +188,22 @@ namespace RecompiledFuncs
                             // Scenario 9 also sets flag 31, after the two table flags.
                             if (ctx.Z == false)
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             }
                             else
                             {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 3, ns: 0, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                                 var tmp22 = 31u;
                                 ctx.N = unchecked((int)tmp22 < 0);
                                 ctx.Z = tmp22 == 0;
                                 ctx.R0 = tmp22;
-                                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 ctx.R14 = 134837345u;
                                 SetTempCutsceneFlag(ctx);
                                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837344u)) { return; }
                             }
-                            Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
-                            Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             ctx.R14 = 134837349u;
                             // This runs once after every SetTempCutsceneFlag call on this path. It
                             // also runs when both table bytes are 255 and the scenario is not 9.
@@ -213,7 +213,7 @@ namespace RecompiledFuncs
                     }
                     // Every path except scenario 13 reaches this point. It writes array 45 with
                     // the scenario in R2 and R1's low byte in R3.
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 6, ns: 0, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                     ctx.R2 = ctx.R6 >> 16;
                     ctx.R0 = 0u;
                     ctx.R1 = 45u;
@@ -227,14 +227,14 @@ namespace RecompiledFuncs
                     ctx.C = tmp25 < tmp23;
                     ctx.V = unchecked((int)((tmp23 ^ tmp25) & (tmp24 ^ tmp25))) < 0;
                     ctx.R3 = tmp25;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134837361u;
                     SetScriptVarArrayValue(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837360u)) { return; }
                 }
 
                 // pop {r4,r5,r6,r7,pc}
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(nn: 0, ns: 0, si: 1, sn: 1, sb: 1);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
                 var tmp32 = ctx.R13;
                 // Restores R4-R7 from the first four saved words. The fifth word, the saved LR, is
                 // read next as the return target.
@@ -272,7 +272,7 @@ namespace RecompiledFuncs
             public static void UnusedGetRescueDungeonName(RecompContext ctx)
             {
                 uint _savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 3, ns: 1, si: 1, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1, 0, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                 {
                     Recomp.HandleEvents(ctx);
@@ -295,18 +295,18 @@ namespace RecompiledFuncs
                 }
                 if (ctx.Z == true)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 1, 0, 0, 1);
                     ctx.R0 = 135306408u;
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134837387u;
                     RescueDungeonToDungeonId(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837386u)) { return; }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 4, ns: 0, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                     // Only the low byte of the dungeon id is passed on. C takes bit 23, the last
                     // bit shifted out.
                     ctx.R0 <<= 24;
@@ -315,18 +315,18 @@ namespace RecompiledFuncs
                     ctx.Z = dungeonId == 0;
                     ctx.C = (ctx.R0 & 0x800000) != 0;
                     ctx.R0 = dungeonId;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134837395u;
                     // GetDungeonName1's R0 becomes this routine's result. The epilogue pops into
                     // R1, so R0 is left unchanged.
                     GetDungeonName1(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837394u)) { return; }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 0, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
 
                 // pop {r1}; bx r1
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 0, ns: 0, si: 1, sn: 0, sb: 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
                 var framePointer = ctx.R13;
                 ctx.R1 = Memory.Read32(framePointer, 0u);
                 ctx.R13 = framePointer + 4;
@@ -349,7 +349,7 @@ namespace RecompiledFuncs
             public static void GetRescueDungeonName(RecompContext ctx)
             {
                 uint _savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 3, ns: 1, si: 1, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1, 0, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                 {
                     Recomp.HandleEvents(ctx);
@@ -372,34 +372,34 @@ namespace RecompiledFuncs
                 }
                 if (ctx.Z == true)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 1, 0, 0, 1);
                     ctx.R0 = 135306408u;
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 2, ns: 0, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134837423u;
                     RescueDungeonToDungeonId(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837422u)) { return; }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 4, ns: 0, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                     ctx.R0 <<= 24;
                     var dungeonId = ctx.R0 >> 24;
                     ctx.N = unchecked((int)dungeonId < 0);
                     ctx.Z = dungeonId == 0;
                     ctx.C = (ctx.R0 & 0x800000) != 0;
                     ctx.R0 = dungeonId;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134837431u;
                     GetDungeonName1(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837430u)) { return; }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 0, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
 
                 // pop {r1}; bx r1
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 0, ns: 0, si: 1, sn: 0, sb: 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
                 var framePointer = ctx.R13;
                 ctx.R1 = Memory.Read32(framePointer, 0u);
                 ctx.R13 = framePointer + 4;
@@ -423,7 +423,7 @@ namespace RecompiledFuncs
             public static void GetCurrentMissionText(RecompContext ctx)
             {
                 uint _savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 3, ns: 1, si: 1, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1, 0, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                 {
                     Recomp.HandleEvents(ctx);
@@ -448,8 +448,8 @@ namespace RecompiledFuncs
                 // + 16 = 135305636.
                 if (ctx.Z == true || ctx.N != ctx.V)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
-                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(nn: 2, ns: 1, si: 1, sn: 0, sb: 2);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 1, 1, 0, 2);
                     ctx.R0 <<= 3;
                     ctx.R1 = 135305620u;
                     var offset = ctx.R0;
@@ -464,13 +464,13 @@ namespace RecompiledFuncs
                 }
                 else
                 {
-                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 1, ns: 1, si: 1, sn: 0, sb: 1);
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                     ctx.R0 = 135306432u;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
 
                 // pop {r1}; bx r1
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 0, ns: 0, si: 1, sn: 0, sb: 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
                 var framePointer = ctx.R13;
                 // The pop overwrites only R1, so the caller receives the word chosen above in R0.
                 ctx.R1 = Memory.Read32(framePointer, 2576652692u);
@@ -492,7 +492,7 @@ namespace RecompiledFuncs
             public static void sub_80974E8(RecompContext ctx)
             {
                 uint _savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 3, ns: 1, si: 1, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1, 0, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                 {
                     Recomp.HandleEvents(ctx);
@@ -507,23 +507,23 @@ namespace RecompiledFuncs
                 ctx.N = unchecked((int)firstArray < 0);
                 ctx.Z = firstArray == 0;
                 ctx.R1 = firstArray;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134837491u;
                 ClearScriptVarArray(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837490u)) { return; }
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 4, ns: 0, si: 0, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 ctx.R0 = 0u;
                 var secondArray = 47u;
                 ctx.N = unchecked((int)secondArray < 0);
                 ctx.Z = secondArray == 0;
                 ctx.R1 = secondArray;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 1, si: 0, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134837499u;
                 ClearScriptVarArray(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134837498u)) { return; }
 
                 // pop {r0}; bx r0
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(nn: 0, ns: 0, si: 1, sn: 0, sb: 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
                 var framePointer = ctx.R13;
                 ctx.R0 = Memory.Read32(framePointer, 0u);
                 ctx.R13 = framePointer + 4;
@@ -546,7 +546,7 @@ namespace RecompiledFuncs
             public static void nullsub_208(RecompContext ctx)
             {
                 uint _savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-                Scheduler.Cycles += CPUTiming.ROMFetch(nn: 1, ns: 0, si: 0, sn: 0, sb: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                 {
                     Recomp.HandleEvents(ctx);

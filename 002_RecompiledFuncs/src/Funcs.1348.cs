@@ -18,7 +18,7 @@ public static partial class Funcs
             // Bit 0 is the Thumb flag. It is cleared so the check at the end compares addresses
             // only.
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(RomNumWaitStates: 5, RomSeqWaitStates: 7, SramWaitStates: 4, MemWaitStates: 3);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(5, 7, 4, 3);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r13 = ctx.R13;
             var temp_address = temp_r13 - 16;
@@ -54,7 +54,7 @@ public static partial class Funcs
             ctx.C = temp_r0_2 < temp_r6;
             ctx.V = (((temp_r6 ^ temp_r0_2) & (temp_r0 ^ temp_r0_2)) >> 31) != 0;
             ctx.R0 = temp_r0_2;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             // R14 gets the resume address with bit 0 set for Thumb. TryResumeAt gets the same
             // address without it.
             ctx.R14 = 0x8099797;
@@ -62,16 +62,16 @@ public static partial class Funcs
             // If the callee is unwinding, execution continues here only when this resume point is
             // accepted. Otherwise this frame is abandoned as well.
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x8099796)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 1, SramWaitStates: 1, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 1, 1, 0, 1);
             ctx.R0 = 0x2039968;
             // R8 keeps the second record's address across the calls below and is read back after
             // sub_8099DD0.
             ctx.R8 = ctx.R0;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x809979F;
             Funcs.sub_8099838(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x809979E)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 1, SramWaitStates: 1, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 1, 1, 0, 1);
             ctx.R4 = 0x2039980;
             var temp_r4 = ctx.R4;
             var temp_r0_3 = 0;
@@ -81,11 +81,11 @@ public static partial class Funcs
             ctx.C = temp_r0_4 < temp_r4;
             ctx.V = (((temp_r4 ^ temp_r0_4) & (temp_r0_3 ^ temp_r0_4)) >> 31) != 0;
             ctx.R0 = temp_r0_4;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x80997A7;
             Funcs.sub_8099838(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80997A6)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 2, SramWaitStates: 3, MemWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 2, 3, 1);
             var temp_r4_2 = ctx.R4;
             var temp_r1 = 8;
             // 0x2039980 - 8 = 0x2039978. Its word gets 0, and +20 from it, which is 0x203998C,
@@ -105,11 +105,11 @@ public static partial class Funcs
             Memory.Write16(ctx.R4 + 20, (ushort)ctx.R5);
             // R6 still holds 0x2039958 and R0 is 0, so this writes 0 to the halfword at 0x2039964.
             Memory.Write16(ctx.R6 + 12, (ushort)ctx.R0);
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x80997B9;
             Funcs.sub_8099DD0(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80997B8)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 1, SramWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1);
             ctx.R0 = ctx.R8;
             // R5 as left by sub_8099DD0 (0x100 going in) is stored at +12 of the second record. It
             // is also passed in R0 to sub_8099E58.
@@ -122,11 +122,11 @@ public static partial class Funcs
             ctx.C = temp_r0_6 < temp_r1_3;
             ctx.V = (((temp_r1_3 ^ temp_r0_6) & (temp_r0_5 ^ temp_r0_6)) >> 31) != 0;
             ctx.R0 = temp_r0_6;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x80997C3;
             Funcs.sub_8099E58(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80997C2)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 1, SramWaitStates: 1, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 1, 1, 0, 1);
             ctx.R1 = 0x2039998;
             ctx.R2 = 0;
             ctx.R0 = ctx.R1;
@@ -137,7 +137,7 @@ public static partial class Funcs
             ctx.R0 = temp_r0_8;
             while (true)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2, RomSeqWaitStates: 1, SramWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 1);
                 // Checked on every pass, so pending events still run during the clear loop and not
                 // only at entry.
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
@@ -155,9 +155,9 @@ public static partial class Funcs
                 // drops below the table base, and the last store lands on the base itself. Offsets
                 // 64, 62 ... 0 give 33 halfwords, which clears 0x2039998 through 0x20399D9.
                 if (ctx.N != ctx.V) break;
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             }
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(SramWaitStates: 2, MemWaitStates: 1, IWaitStates: 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(0, 0, 2, 1, 2);
             var temp_r13_3 = ctx.R13;
             var temp_address_2 = temp_r13_3;
             var read_value = Memory.Read32(temp_address_2, 0xBC70BC70);
@@ -194,7 +194,7 @@ public static partial class Funcs
         public static void sub_80997F4(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 4, SramWaitStates: 4, MemWaitStates: 1, IWaitStates: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 4, 4, 1, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r13 = ctx.R13;
             Memory.Write32(temp_r13 - 4, ctx.R14);
@@ -219,23 +219,23 @@ public static partial class Funcs
             ctx.R0 = temp_r0_6;
             Memory.Write16(ctx.R0, (ushort)ctx.R1);
             ctx.R0 = 0x2039958;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x8099807;
             Funcs.sub_8099848(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x8099806)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1, SramWaitStates: 2, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 1, 2, 0, 1);
             ctx.R0 = 0x2039968;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x809980D;
             Funcs.sub_8099848(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x809980C)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1, SramWaitStates: 2, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 1, 2, 0, 1);
             ctx.R0 = 0x2039980;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             ctx.R14 = 0x8099813;
             Funcs.sub_8099848(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x8099812)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 0, RomSeqWaitStates: 0, SramWaitStates: 1, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
             var temp_r13_2 = ctx.R13;
             var temp_address = temp_r13_2;
             var read_value = Memory.Read32(temp_address, 0);
@@ -257,7 +257,7 @@ public static partial class Funcs
         public static void sub_8099828(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 1, SramWaitStates: 2, IWaitStates: 2);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 1, 2, 0, 2);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r0 = ctx.R0;
             var temp_r0_2 = (temp_r0 << 16);
@@ -292,7 +292,7 @@ public static partial class Funcs
         public static void sub_8099838(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 2, SramWaitStates: 2, MemWaitStates: 2);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 2, 2, 2);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             ctx.R1 = 1;
             Memory.Write32(ctx.R0, ctx.R1);
@@ -319,7 +319,7 @@ public static partial class Funcs
         public static void sub_8099848(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1, SramWaitStates: 2, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 1, 2, 0, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r13 = ctx.R13;
             Memory.Write32(temp_r13 - 4, ctx.R14);
@@ -337,18 +337,18 @@ public static partial class Funcs
             // A nonzero state word skips the store.
             if (!ctx.Z)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
                 var temp_r0_3 = 1u;
                 ctx.N = (int)temp_r0_3 < 0;
                 ctx.Z = temp_r0_3 == 0;
                 ctx.R0 = temp_r0_3;
                 Memory.Write32(ctx.R1, ctx.R0);
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomNumWaitStates: 0, RomSeqWaitStates: 0, SramWaitStates: 1, IWaitStates: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
             var temp_r13_2 = ctx.R13;
             var temp_address = temp_r13_2;
             var read_value_2 = Memory.Read32(temp_address, 0);
@@ -371,7 +371,7 @@ public static partial class Funcs
         public static void sub_809985C(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2, RomSeqWaitStates: 1, SramWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r13 = ctx.R13;
             Memory.Write32(temp_r13 - 4, ctx.R14);
@@ -388,13 +388,13 @@ public static partial class Funcs
             var result_set = false;
             if (ctx.N != ctx.V)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1);
                 ctx.R1 = 30;
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2);
                 var temp_r1_4 = ctx.R1;
                 var temp_r0 = 0;
                 var temp_r0_2 = (temp_r1_4 - (uint)temp_r0);
@@ -403,11 +403,11 @@ public static partial class Funcs
                 ctx.V = (((temp_r1_4 ^ temp_r0) & (temp_r1_4 ^ temp_r0_2)) >> 31) != 0;
                 if (!ctx.Z)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 3, RomSeqWaitStates: 1, SramWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1);
                     // 0x80 << 1 = 0x100. This value is written to +12 only when the duration is
                     // zero.
                     ctx.R0 = 0x80;
@@ -419,19 +419,19 @@ public static partial class Funcs
                     ctx.N = (int)temp_r0_3 < 0;
                     ctx.Z = temp_r0_3 == 0;
                     ctx.R0 = temp_r0_3;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
                     result_set = true;
                 }
             }
             if (!result_set)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1);
                 var temp_r0_4 = 2u;
                 ctx.N = (int)temp_r0_4 < 0;
                 ctx.Z = temp_r0_4 == 0;
                 ctx.R0 = temp_r0_4;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomSeqWaitStates: 1, SramWaitStates: 1, MemWaitStates: 3);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 1, 1, 3);
             Memory.Write32(ctx.R2, ctx.R0);
             Memory.Write16(ctx.R2 + 4, (ushort)ctx.R1);
             Memory.Write16(ctx.R2 + 6, (ushort)ctx.R1);
@@ -456,7 +456,7 @@ public static partial class Funcs
         public static void sub_8099880(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2, RomSeqWaitStates: 1, SramWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r13 = ctx.R13;
             Memory.Write32(temp_r13 - 4, ctx.R14);
@@ -471,13 +471,13 @@ public static partial class Funcs
             var result_set = false;
             if (ctx.N != ctx.V)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1);
                 ctx.R1 = 30;
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2);
                 var temp_r1_4 = ctx.R1;
                 var temp_r0 = 0;
                 var temp_r0_2 = (temp_r1_4 - (uint)temp_r0);
@@ -486,29 +486,29 @@ public static partial class Funcs
                 ctx.V = (((temp_r1_4 ^ temp_r0) & (temp_r1_4 ^ temp_r0_2)) >> 31) != 0;
                 if (!ctx.Z)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1, SramWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 1);
                     Memory.Write16(ctx.R2 + 12, (ushort)ctx.R1);
                     var temp_r0_3 = 1u;
                     ctx.N = (int)temp_r0_3 < 0;
                     ctx.Z = temp_r0_3 == 0;
                     ctx.R0 = temp_r0_3;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
                     result_set = true;
                 }
             }
             if (!result_set)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1);
                 var temp_r0_4 = 3u;
                 ctx.N = (int)temp_r0_4 < 0;
                 ctx.Z = temp_r0_4 == 0;
                 ctx.R0 = temp_r0_4;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(RomSeqWaitStates: 1, SramWaitStates: 1, MemWaitStates: 3);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 1, 1, 3);
             Memory.Write32(ctx.R2, ctx.R0);
             Memory.Write16(ctx.R2 + 4, (ushort)ctx.R1);
             Memory.Write16(ctx.R2 + 6, (ushort)ctx.R1);
@@ -536,7 +536,7 @@ public static partial class Funcs
         public static void sub_80998A0(RecompContext ctx)
         {
             var return_address = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 6, RomSeqWaitStates: 1, SramWaitStates: 1);
+            Scheduler.Cycles += CPUTiming.ROMFetch(6, 1, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             var temp_r13 = ctx.R13;
             var temp_address = temp_r13 - 8;
@@ -568,14 +568,14 @@ public static partial class Funcs
             // through unchanged.
             if (ctx.N == ctx.V)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1);
                 ctx.R1 = 30;
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2);
             var temp_r2_5 = ctx.R2;
             var temp_r3_5 = ctx.R3;
             var temp_r0 = (temp_r2_5 - (uint)temp_r3_5);
@@ -585,8 +585,8 @@ public static partial class Funcs
             // < R3.
             if (!ctx.C || ctx.Z)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2);
                 var temp_r2_7 = ctx.R2;
                 var temp_r3_7 = ctx.R3;
                 var temp_r0_3 = (temp_r2_7 - (uint)temp_r3_7);
@@ -594,8 +594,8 @@ public static partial class Funcs
                 ctx.V = (((temp_r2_7 ^ temp_r3_7) & (temp_r2_7 ^ temp_r0_3)) >> 31) != 0;
                 if (ctx.C)
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1, SramWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 1);
                     ctx.R0 = 0x01;
                     Memory.Write32(ctx.R4, ctx.R0);
                     var temp_r0_5 = 0u;
@@ -605,7 +605,7 @@ public static partial class Funcs
                 }
                 else
                 {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2, RomSeqWaitStates: 1, SramWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 1);
                     ctx.R0 = 0x04;
                     Memory.Write32(ctx.R4, ctx.R0);
                     var temp_r3_8 = ctx.R3;
@@ -618,12 +618,12 @@ public static partial class Funcs
                     ctx.C = temp_r3_8 >= temp_r2_8;
                     ctx.V = (((temp_r3_8 ^ temp_r2_8) & (temp_r3_8 ^ temp_r0_4)) >> 31) != 0;
                     ctx.R0 = temp_r0_4;
-                    Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
                 }
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 2, RomSeqWaitStates: 1, SramWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 1);
                 ctx.R0 = 0x05;
                 Memory.Write32(ctx.R4, ctx.R0);
                 var temp_r2_6 = ctx.R2;
@@ -634,9 +634,9 @@ public static partial class Funcs
                 ctx.C = temp_r2_6 >= temp_r3_6;
                 ctx.V = (((temp_r2_6 ^ temp_r3_6) & (temp_r2_6 ^ temp_r0_2)) >> 31) != 0;
                 ctx.R0 = temp_r0_2;
-                Scheduler.Cycles += CPUTiming.ROMFetch(RomNumWaitStates: 1, RomSeqWaitStates: 1);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1);
             }
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(RomSeqWaitStates: 1, SramWaitStates: 1, MemWaitStates: 6);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 1, 1, 6);
             // Only the low 16 bits of each value are stored, so a duration above 65535 wraps.
             Memory.Write16(ctx.R4 + 10, (ushort)ctx.R0);
             Memory.Write16(ctx.R4 + 4, (ushort)ctx.R1);

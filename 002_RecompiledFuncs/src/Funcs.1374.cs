@@ -68,8 +68,8 @@ public static partial class Funcs {
             {
                 uint indirect_temp;
                 indirect_temp = ctx.R13;
-                (ctx.R4 = Memory.Read32(indirect_temp, 1191724808)); indirect_temp += 4;
-                (ctx.R1 = Memory.Read32(indirect_temp, 0)); indirect_temp += 4;
+                ctx.R4 = Memory.Read32(indirect_temp, 1191724808); indirect_temp += 4;
+                ctx.R1 = Memory.Read32(indirect_temp, 0); indirect_temp += 4;
                 ctx.R13 = indirect_temp;
                 uint target = ctx.R1;
                 Scheduler.Cycles += CPUTiming.JumpCycles(target, (target & 1U) != 0);
@@ -139,8 +139,8 @@ public static partial class Funcs {
             {
                 uint indirect_temp;
                 indirect_temp = ctx.R13;
-                (ctx.R4 = Memory.Read32(indirect_temp, 1191724808)); indirect_temp += 4;
-                (ctx.R1 = Memory.Read32(indirect_temp, 0)); indirect_temp += 4;
+                ctx.R4 = Memory.Read32(indirect_temp, 1191724808); indirect_temp += 4;
+                ctx.R1 = Memory.Read32(indirect_temp, 0); indirect_temp += 4;
                 ctx.R13 = indirect_temp;
                 uint target = ctx.R1;
                 Scheduler.Cycles += CPUTiming.JumpCycles(target, (target & 1U) != 0);
@@ -628,15 +628,15 @@ public static partial class Funcs {
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
                 uint indirect_temp;
                 indirect_temp = ctx.R13;
-                (ctx.R4 = Memory.Read32(indirect_temp, 1191724808)); indirect_temp += 4;
-                (ctx.R5 = Memory.Read32(indirect_temp, 1191724808)); indirect_temp += 4;
-                (ctx.R6 = Memory.Read32(indirect_temp, 1191724808)); indirect_temp += 4;
-                (ctx.R7 = Memory.Read32(indirect_temp, 1191724808)); indirect_temp += 4;
+                ctx.R4 = Memory.Read32(indirect_temp, 1191724808); indirect_temp += 4;
+                ctx.R5 = Memory.Read32(indirect_temp, 1191724808); indirect_temp += 4;
+                ctx.R6 = Memory.Read32(indirect_temp, 1191724808); indirect_temp += 4;
+                ctx.R7 = Memory.Read32(indirect_temp, 1191724808); indirect_temp += 4;
                 // The four register restores are charged as sequential reads.
                 Scheduler.Cycles -= CPUTiming.SequentialSaving(indirect_temp - 16, 4);
                 ctx.R13 = indirect_temp;
                 uint spill0 = indirect_temp;
-                (ctx.R1 = Memory.Read32(spill0, 0)); indirect_temp += 4;
+                ctx.R1 = Memory.Read32(spill0, 0); indirect_temp += 4;
                 ctx.R13 = indirect_temp;
                 uint target = ctx.R1;
                 Scheduler.Cycles += CPUTiming.JumpCycles(target, (target & 1U) != 0);

@@ -335,8 +335,8 @@ public static partial class Funcs
                     ctx.R0 = ctx.R0 << 1;
                     ctx.R1 = ctx.R12;
                     ctx.R2 = ctx.R1 + ctx.R0;
-                    uint column = ctx.R7;
-                    ctx.Z = column == 0u;
+                    uint column2 = ctx.R7;
+                    ctx.Z = column2 == 0u;
                     if (!ctx.Z)
                     {
                         Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);

@@ -44,7 +44,7 @@ public static partial class Funcs {
             // leave at once without restoring registers or the frame. The same check follows every
             // call.
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x080A8D62u)) return; // bl sub_80A7B94
-            Scheduler.Cycles += 2UL + CPUTiming.ROMFetch(2, 0, 2, 0, 2);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 0, 2, 0, 2);
             ctx.R0 = ctx.R13;
             // R1 gets the zero-extended id for the wraparound range tests, and R0 gets the
             // sign-extended copy for the equality tests and slot arithmetic. Both are read after
@@ -230,7 +230,7 @@ L_080A8DB4:;
             if (ctx.C && !ctx.Z) {
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(5, 0, 1, 0, 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(5, 0, 1, 0, 1);
                 ctx.R0 = ctx.R13;
                 ctx.R1 = 0u;
                 ctx.R0 = Loads.SignedHalfword(ctx.R0 + ctx.R1, 0x3D0A3D0Au);
@@ -337,7 +337,7 @@ L_080A8DEC:;
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L_080A8E2A;
                 }
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(3, 1, 3, 1, 3);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(3, 1, 3, 1, 3);
                 // Record pointer = word at 0x0203B45C + index * 0x58. Example: slot 2 reads the
                 // word at sp+4+8, and if it holds 5 the result is base + 440.
                 ctx.R2 = 0x0203B45Cu;
@@ -415,7 +415,7 @@ L_080A8DEC:;
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_080A8E2A;
             }
-            Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(10, 0, 1, 0, 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(10, 0, 1, 0, 1);
             ctx.R0 = ctx.R13;
             ctx.R2 = 0u;
             // The slot is the signed id minus 14, so 0 to 15.
@@ -441,7 +441,7 @@ L_080A8DEC:;
             ctx.R14 = 0x80A8E35u;
             Funcs.GetFriendAreaCapacity2(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x080A8E34u)) return; // bl GetFriendAreaCapacity2
-            Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
             ctx.R1 = 0u;
             ctx.R0 = Loads.SignedHalfword(ctx.R4 + ctx.R1, 0xDA2ADA2Au);
             uint temp_R0_161 = ctx.R5;
@@ -455,7 +455,7 @@ L_080A8DEC:;
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_080A8E2A;
             }
-            Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(5, 1, 2, 2, 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(5, 1, 2, 2, 2);
             ctx.R2 = 0x0203B45Cu;
             // The list index here is the word at sp+12 plus the slot, unscaled, whereas the roster
             // path reads one word per slot. Example: a stored word of 20 and slot 3 give record
@@ -492,7 +492,7 @@ L_080A8DEC:;
             if (ctx.Z) {
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
                 ctx.R1 = Memory.Read8(ctx.R4, 0x40084008u);
                 ctx.R0 = 1u;
                 ctx.R0 = ctx.R0 & ctx.R1;
@@ -506,7 +506,7 @@ L_080A8DEC:;
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L_080A8E2A;
                 }
-                Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
                 ctx.R0 = Memory.Read8(ctx.R4 + 2u, 0xD115D115u);
                 uint temp_R0_186 = ctx.R0;
                 uint temp_R1_170 = 0u;
@@ -530,7 +530,7 @@ L_080A8DEC:;
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L_080A8DEC_1;
             }
-            Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
             ctx.R1 = Memory.Read8(ctx.R4, 0x40084008u);
             ctx.R0 = 1u;
             ctx.R0 = ctx.R0 & ctx.R1;
@@ -543,7 +543,7 @@ L_080A8DEC:;
             if (ctx.Z) {
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
                 ctx.R0 = Memory.Read8(ctx.R4 + 2u, 0xD108D108u);
                 uint temp_R0_200 = ctx.R0;
                 uint temp_R1_184 = 0u;
@@ -554,7 +554,7 @@ L_080A8DEC:;
                 if (!ctx.Z) {
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += 1UL + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
                     ctx.R1 = 0u;
                     ctx.R0 = Memory.Read8(ctx.R4 + 4u, 0xD100D100u);
                     // R1 becomes 1 only when byte 4 equals 0x41, and a set R1 sends the record to
@@ -601,7 +601,7 @@ L_080A8E2A:;
 // Every successful path jumps here with R0 already holding the record pointer, skipping the
 // zeroing above.
 L_080A8DEC_1:;
-            Scheduler.Cycles += 2UL + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
             // Undo the prologue in reverse: drop the 20-byte frame, restore R4 and R5, then pop
             // the return address into R1 rather than PC so it can be checked. That makes 32 bytes
             // in total.

@@ -29,8 +29,8 @@ public static partial class Funcs {
             // second word holds the read result. R4 keeps the address of that pointer so later
             // steps can reload it.
             ctx.R1 = 0x203B188;
-            ctx.R0 = ctx.R1.Word(0x1C0C1C0C);
-            ctx.R0 = ctx.R0.Word(0x28062806);
+            ctx.R0 = Word(ctx.R1, 0x1C0C1C0C);
+            ctx.R0 = Word(ctx.R0, 0x28062806);
             ctx.R4 = ctx.R1;
             {
                 var _tmp1 = ctx.R0;
@@ -62,13 +62,13 @@ public static partial class Funcs {
                     ctx.V = ((_tmp1 ^ result) & (_tmp2 ^ result)) >> 31 != 0;
                     ctx.R0 = result;
                 }
-                ctx.R0 = ctx.R0.Word(0);
+                ctx.R0 = Word(ctx.R0, 0);
                 var swt = ctx.R0 & 0xFFFFFFFE;
                 Cycles += ROMFetch(1, 1, 0, 0, 0);
                 switch (swt) {
                 case 0x80124C4u: //Jump table
                     Cycles += 1 + ROMFetch(0, 1, 2, 0, 1);
-                    ctx.R1 = ctx.R4.Word(0x60086008);
+                    ctx.R1 = Word(ctx.R4, 0x60086008);
                     ctx.R0 = 1;
                     Write32(ctx.R1, ctx.R0);
                     Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -93,7 +93,7 @@ public static partial class Funcs {
                     if (IsUnwinding && !TryResumeAt(0x80124D6)) return;
                     Cycles += 2 + ROMFetch(1, 2, 2, 2, 1);
                     ctx.R1 = 0x203B188;
-                    ctx.R1 = ctx.R1.Word(0x20022002);
+                    ctx.R1 = Word(ctx.R1, 0x20022002);
                     Write32(ctx.R1 + 4, ctx.R0);
                     ctx.R0 = 2;
                     Write32(ctx.R1, ctx.R0);
@@ -102,8 +102,8 @@ public static partial class Funcs {
                 case 0x80124E8u: //Jump table
                     Cycles += 2 + ROMFetch(2, 0, 1, 1, 1);
                     ctx.R5 = ctx.R4;
-                    ctx.R1 = ctx.R5.Word(0x28002800);
-                    ctx.R0 = (ctx.R1 + 4).Word(0xD024D024);
+                    ctx.R1 = Word(ctx.R5, 0x28002800);
+                    ctx.R0 = Word(ctx.R1 + 4, 0xD024D024);
                     {
                         var _tmp1 = ctx.R0;
                         var _tmp2 = (uint)0;
@@ -160,14 +160,14 @@ public static partial class Funcs {
                         Funcs.CreateDialogueBoxAndPortrait(ctx);
                         if (IsUnwinding && !TryResumeAt(0x8012508)) return;
                         Cycles += 1 + ROMFetch(0, 1, 2, 0, 1);
-                        ctx.R1 = ctx.R5.Word(0x60086008);
+                        ctx.R1 = Word(ctx.R5, 0x60086008);
                         ctx.R0 = 3;
                         Write32(ctx.R1, ctx.R0);
                         Cycles += ROMFetch(1, 1, 0, 0, 0);
                         break;
                     }
                     Cycles += 1 + ROMFetch(0, 0, 1, 0, 1);
-                    ctx.R1 = ctx.R4.Word(0xA801A801);
+                    ctx.R1 = Word(ctx.R4, 0xA801A801);
                     Cycles += ROMFetch(1, 1, 0, 0, 0);
                     Cycles += ROMFetch(1, 1, 1, 0, 0);
                     ctx.R0 = 4;
@@ -199,7 +199,7 @@ public static partial class Funcs {
                     }
                     Cycles += 2 + ROMFetch(1, 1, 0, 1, 1);
                     ctx.R0 = 0x203B188;
-                    ctx.R1 = ctx.R0.Word(0x60086008);
+                    ctx.R1 = Word(ctx.R0, 0x60086008);
                     Cycles += ROMFetch(1, 1, 1, 0, 0);
                     ctx.R0 = 4;
                     Write32(ctx.R1, ctx.R0);
@@ -213,7 +213,7 @@ public static partial class Funcs {
                     if (IsUnwinding && !TryResumeAt(0x8012538)) return;
                     Cycles += 2 + ROMFetch(1, 1, 0, 1, 1);
                     ctx.R0 = 0x203B188;
-                    ctx.R1 = ctx.R0.Word(0x60086008);
+                    ctx.R1 = Word(ctx.R0, 0x60086008);
                     Cycles += ROMFetch(1, 1, 1, 0, 0);
                     ctx.R0 = 6;
                     Write32(ctx.R1, ctx.R0);
@@ -286,7 +286,7 @@ public static partial class Funcs {
             Cycles -= SequentialSaving(sp, 2);
             ctx.R13 -= 8;
             ctx.R4 = 0x203B188;
-            ctx.R0 = ctx.R4.Word(0xD003D003);
+            ctx.R0 = Word(ctx.R4, 0xD003D003);
             {
                 var _tmp1 = ctx.R0;
                 var _tmp2 = (uint)0;
@@ -414,25 +414,25 @@ public static partial class Funcs {
             Cycles += 5 + ROMFetch(0, 2, 2, 9, 1);
             // The block pointer is reloaded from 0x203B18C rather than taken from R0, because R0
             // now holds the sprite data pointer. Offset 16 takes the word 4 bytes into that data.
-            ctx.R1 = ctx.R5.Word(0x68406840);
+            ctx.R1 = Word(ctx.R5, 0x68406840);
             Write32(ctx.R1 + 12, ctx.R0);
-            ctx.R0 = (ctx.R0 + 4).Word(0x760E760E);
+            ctx.R0 = Word(ctx.R0 + 4, 0x760E760E);
             Write32(ctx.R1 + 16, ctx.R0);
             // R6 was set to zero above, so bytes 24, 25 and 26 are cleared.
             Write8(ctx.R1 + 24, (byte)ctx.R6);
-            ctx.R0 = ctx.R5.Word(0x68286828);
+            ctx.R0 = Word(ctx.R5, 0x68286828);
             Write8(ctx.R0 + 25, (byte)ctx.R6);
-            ctx.R0 = ctx.R5.Word(0x68296829);
+            ctx.R0 = Word(ctx.R5, 0x68296829);
             Write8(ctx.R0 + 26, (byte)ctx.R6);
-            ctx.R1 = ctx.R5.Word(0x82888288);
+            ctx.R1 = Word(ctx.R5, 0x82888288);
             ctx.R0 = 2;
             Write16(ctx.R1 + 20, (ushort)ctx.R0);
             ctx.R0 = 8;
             Write16(ctx.R1 + 22, (ushort)ctx.R0);
             }
             Cycles += 2 + ROMFetch(1, 0, 1, 1, 1);
-            ctx.R1 = ctx.R5.Word(0x28002800);
-            ctx.R0 = (ctx.R1 + 12).Word(0xD00CD00C);
+            ctx.R1 = Word(ctx.R5, 0x28002800);
+            ctx.R0 = Word(ctx.R1 + 12, 0xD00CD00C);
             {
                 var _tmp1 = ctx.R0;
                 var _tmp2 = (uint)0;
@@ -487,7 +487,7 @@ public static partial class Funcs {
             }
             Cycles += 4 + ROMFetch(1, 2, 2, 3, 1);
             ctx.R0 = 0x203B18C;
-            ctx.R1 = ctx.R0.Word(0x60086008);
+            ctx.R1 = Word(ctx.R0, 0x60086008);
             {
                 var result = (uint)3;
                 ctx.N = (int)result < 0;

@@ -11,7 +11,7 @@ public static partial class Funcs {
             uint _saved_ra = ctx.R14 & ~1U;
             uint sub_addr;
             uint sub_size;
-            sub_size = CPUTiming.ROMFetch(6, 2, 1, 2, 0) + 2;
+            sub_size = (uint)CPUTiming.ROMFetch(6, 2, 1, 2, 0) + 2;
             AGBModern.Scheduler.Cycles += sub_size;
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) {
                 Recomp.HandleEvents(ctx);

@@ -16,7 +16,7 @@ namespace RecompiledFuncs
             {
                 uint returnAddress = ctx.R14 & ~1u;
                 Scheduler.Cycles += 3 + CPUTiming.ROMFetch(
-                    sequential: 2, first: 2, second: 1, internalCycles: 3, offset: 0);
+                    2, 2, 1, 3, 0);
                 // Pending scheduler events are handled once on entry, before any memory access.
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint sp = ctx.R13;
@@ -37,11 +37,11 @@ namespace RecompiledFuncs
                 if (ctx.C && !ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L7; // BHI
                 }
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 2, first: 1, second: 2, internalCycles: 0, offset: 2);
+                    2, 1, 2, 0, 2);
                 // Table entries are 4 bytes each, so state 3 reads the entry at 134308000 + 12.
                 ctx.R0 = ctx.R0 << 2;
                 ctx.R1 = 134308000u; // ADR R1
@@ -56,7 +56,7 @@ namespace RecompiledFuncs
                 ctx.R0 = Loads.Word(ctx.R0, 0u); // LDR R0, [R0,#0]
                 uint rd30 = ctx.R0;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 // Bit 0 of the entry is the Thumb bit and is cleared before matching. An entry
                 // equal to none of the five case addresses throws instead of jumping.
                 uint aligned0 = rd30 & ~1u;
@@ -68,9 +68,9 @@ namespace RecompiledFuncs
                 throw Recomp.SwitchError("sub_8016080", 134307988u, rd30); // Switch statement failed to find a valid case.
             L2:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308025u; // ADR R14
                 Funcs.sub_80161F8(ctx); // BL
                 // The resume point is R14 with bit 0 cleared: 134308025 becomes 134308024. If an
@@ -78,69 +78,69 @@ namespace RecompiledFuncs
                 // skips its own epilogue.
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308024u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L3:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308031u; // ADR R14
                 Funcs.HandleConfirmNameMenu(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308030u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L4:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308037u; // ADR R14
                 Funcs.sub_8016280(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308036u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L5:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308043u; // ADR R14
                 Funcs.sub_801629C(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308042u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L6:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 // Only this case returns 3, and it calls nothing. Every calling case, and any
                 // state above 4, returns 0.
                 ctx.R0 = 3u; // MOVS R0, #0x3
                 ctx.N = (int)ctx.R0 < 0;
                 ctx.Z = ctx.R0 == 0u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L8;
             L7:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 ctx.R0 = 0u; // MOVS R0, #0x0
                 ctx.N = (int)ctx.R0 < 0;
                 ctx.Z = ctx.R0 == 0u;
             L8:
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(
-                    sequential: 0, first: 0, second: 1, internalCycles: 0, offset: 1);
+                    0, 0, 1, 0, 1);
                 uint sp0 = ctx.R13;
                 uint address0 = sp0;
                 // The saved R14 is popped into R1, not R0, so the 0 or 3 result set above reaches
@@ -171,7 +171,7 @@ namespace RecompiledFuncs
             {
                 uint returnAddress = ctx.R14 & ~1u;
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 2, first: 2, second: 1, internalCycles: 2, offset: 0);
+                    2, 2, 1, 2, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint sp = ctx.R13;
                 uint address0 = sp - (uint)8;
@@ -193,18 +193,18 @@ namespace RecompiledFuncs
                 if (ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L3; // BEQ
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308071u; // ADR R14
                 Funcs.MemoryFree(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308070u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R0 = 0u; // MOVS R0, #0x0
                 ctx.N = (int)ctx.R0 < 0;
                 ctx.Z = ctx.R0 == 0u;
@@ -214,7 +214,7 @@ namespace RecompiledFuncs
                 Memory.Write32(ctx.R4, ctx.R0); // STR R0, [R4]
             L3:
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 0, first: 0, second: 1, internalCycles: 1, offset: 1);
+                    0, 0, 1, 1, 1);
                 uint sp0 = ctx.R13;
                 uint address1 = sp0;
                 ctx.R4 = Memory.Read32(address1, 1191200512u);
@@ -248,7 +248,7 @@ namespace RecompiledFuncs
             {
                 uint returnAddress = ctx.R14 & ~1u;
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 1, first: 2, second: 2, internalCycles: 3, offset: 0);
+                    1, 2, 2, 3, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint sp = ctx.R13;
                 sp -= 4u;
@@ -262,19 +262,19 @@ namespace RecompiledFuncs
                 // to choose what to show.
                 Memory.Write32(address30, wd30);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308097u; // ADR R14
                 Funcs.nullsub_36(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308096u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308101u; // ADR R14
                 Funcs.sub_8016110(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308100u)) return;
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(
-                    sequential: 0, first: 0, second: 1, internalCycles: 0, offset: 1);
+                    0, 0, 1, 0, 1);
                 uint sp0 = ctx.R13;
                 uint address3 = sp0;
                 // The return address is popped into R0, so R0 holds no result afterwards.
@@ -301,7 +301,7 @@ namespace RecompiledFuncs
             {
                 uint returnAddress = ctx.R14 & ~1u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint target0 = ctx.R14;
                 Scheduler.Cycles += CPUTiming.JumpCycles(target0, (target0 & 1u) != 0u);
@@ -320,7 +320,7 @@ namespace RecompiledFuncs
             {
                 uint returnAddress = ctx.R14 & ~1u;
                 Scheduler.Cycles += 3 + CPUTiming.ROMFetch(
-                    sequential: 2, first: 2, second: 2, internalCycles: 2, offset: 1);
+                    2, 2, 2, 2, 1);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint sp = ctx.R13;
                 uint address0 = sp - (uint)8;
@@ -345,11 +345,11 @@ namespace RecompiledFuncs
                 if (ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L3; // BEQ
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 uint rd1 = ctx.R0;
                 uint op3 = 1u;
                 uint res3 = rd1 - op3;
@@ -361,11 +361,11 @@ namespace RecompiledFuncs
                 if (!ctx.Z && ctx.N == ctx.V)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L1; // BGT
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 uint rd2 = ctx.R0;
                 uint op4 = 0u;
                 uint res4 = rd2 - op4;
@@ -376,17 +376,17 @@ namespace RecompiledFuncs
                 if (ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L2; // BEQ
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L1:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 uint rd3 = ctx.R0;
                 uint op5 = 2u;
                 uint res5 = rd3 - op5;
@@ -396,11 +396,11 @@ namespace RecompiledFuncs
                 if (ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L4; // BEQ
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 uint rd4 = ctx.R0;
                 uint op6 = 3u;
                 uint res6 = rd4 - op6;
@@ -411,41 +411,41 @@ namespace RecompiledFuncs
                 if (ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L5; // BEQ
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L2:
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 0, first: 0, second: 2, internalCycles: 1, offset: 1);
+                    0, 0, 2, 1, 1);
                 // The fields at offsets 4 and 8 become the arguments of NamingScreen_Init.
                 ctx.R0 = Loads.Word(ctx.R1 + (uint)(4), 4160747519u); // LDR R0, [R1,#0x4]
                 // R1 is the base for both loads, so it must be overwritten last.
                 ctx.R1 = Loads.Word(ctx.R1 + (uint)(8), 4165072961u); // LDR R1, [R1,#0x8]
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308159u; // ADR R14
                 Funcs.NamingScreen_Init(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308158u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L3:
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 2, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308165u; // ADR R14
                 Funcs.BuildConfirmNameMenu(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308164u)) return;
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 1, internalCycles: 1, offset: 1);
+                    1, 0, 1, 1, 1);
                 // R1 is reloaded through R4, which survives the call; R1 itself is not preserved
                 // across BuildConfirmNameMenu.
                 ctx.R1 = Loads.Word(ctx.R4, 671164417u); // LDR R1, [R4]
@@ -461,42 +461,42 @@ namespace RecompiledFuncs
                 if (!ctx.Z)
                 {
                     Scheduler.Cycles += CPUTiming.ROMFetch(
-                        sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                        1, 1, 0, 0, 0);
                     goto L6; // BNE
                 }
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 3, first: 1, second: 1, internalCycles: 1, offset: 1);
+                    3, 1, 1, 1, 1);
                 ctx.R0 = 33742744u; // ADR R0
                 ctx.R1 = Loads.Word(ctx.R1 + (uint)(8), 4034719868u); // LDR R1, [R1,#0x8]
                 ctx.R2 = 10u; // MOVS R2, #0xA
                 ctx.N = (int)ctx.R2 < 0;
                 ctx.Z = ctx.R2 == 0u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308183u; // ADR R14
                 Funcs.StrncpyCustom(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308182u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L0; // BAL
             L6:
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 3, first: 1, second: 1, internalCycles: 1, offset: 1);
+                    3, 1, 1, 1, 1);
                 ctx.R0 = 33742744u; // ADR R0
                 ctx.R1 = Loads.Word(ctx.R1 + (uint)(8), 4034719868u); // LDR R1, [R1,#0x8]
                 ctx.R2 = 10u; // MOVS R2, #0xA
                 ctx.N = (int)ctx.R2 < 0;
                 ctx.Z = ctx.R2 == 0u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308199u; // ADR R14
                 Funcs.StrncpyCustom(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308198u)) return;
             L0:
                 Scheduler.Cycles += 3 + CPUTiming.ROMFetch(
-                    sequential: 6, first: 5, second: 4, internalCycles: 4, offset: 1);
+                    6, 5, 4, 4, 1);
                 ctx.R0 = 135116424u; // ADR R0
                 ctx.R1 = 33796608u; // ADR R1
                 // R3 becomes the structure pointer + 16, where the entries written by
@@ -530,18 +530,18 @@ namespace RecompiledFuncs
                 ctx.N = (int)ctx.R2 < 0;
                 ctx.Z = ctx.R2 == 0u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308231u; // ADR R14
                 Funcs.CreateMenuDialogueBoxAndPortrait(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308230u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L4:
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 5, first: 2, second: 1, internalCycles: 1, offset: 1);
+                    5, 2, 1, 1, 1);
                 // States 2 and 3 differ only in the R0 address passed; R1 and R2 are 0 and R3 is
                 // 289.
                 ctx.R0 = 135116452u; // ADR R0
@@ -551,18 +551,18 @@ namespace RecompiledFuncs
                 ctx.N = (int)ctx.R2 < 0;
                 ctx.Z = ctx.R2 == 0u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308257u; // ADR R14
                 Funcs.CreateDialogueBoxAndPortrait(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308256u)) return;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 0, internalCycles: 0, offset: 0);
+                    1, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 goto L7; // BAL
             L5:
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 5, first: 2, second: 1, internalCycles: 1, offset: 1);
+                    5, 2, 1, 1, 1);
                 ctx.R0 = 135116476u; // ADR R0
                 ctx.R3 = 289u; // MOVS R3, #0x121
                 ctx.R1 = 0u; // MOVS R1, #0x0
@@ -570,13 +570,13 @@ namespace RecompiledFuncs
                 ctx.N = (int)ctx.R2 < 0;
                 ctx.Z = ctx.R2 == 0u;
                 Scheduler.Cycles += CPUTiming.ROMFetch(
-                    sequential: 1, first: 1, second: 0, internalCycles: 0, offset: 0);
+                    1, 1, 0, 0, 0);
                 ctx.R14 = 134308281u; // ADR R14
                 Funcs.CreateDialogueBoxAndPortrait(ctx); // BL
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134308280u)) return;
             L7:
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(
-                    sequential: 1, first: 0, second: 1, internalCycles: 1, offset: 1);
+                    1, 0, 1, 1, 1);
                 // The 20-byte argument area must be released before the pops, or R4 and the return
                 // target would be read from argument slots.
                 ctx.R13 = ctx.R13 + 20u; // ADD R13, R13, #0x14
@@ -611,7 +611,7 @@ namespace RecompiledFuncs
             {
                 uint returnAddress = ctx.R14 & ~1u;
                 Scheduler.Cycles += 6 + CPUTiming.ROMFetch(
-                    sequential: 3, first: 7, second: 5, internalCycles: 7, offset: 1);
+                    3, 7, 5, 7, 1);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 ctx.R0 = 33796608u; // ADR R0
                 ctx.R1 = Loads.Word(ctx.R0, 1744857088u); // DCD

@@ -12,25 +12,25 @@ public static partial class Funcs {
         /// </summary>
         public static void CutsceneGetLeader(RecompContext ctx) {
             uint returnAddress = (ctx.R14 & ~1u);
-            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 0, str: 1, n32: 2, n16: 0, s32: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(0, 1, 2, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint temp_r13_20 = ctx.R13;
             uint temp_r13_21 = temp_r13_20 - 0x4;
             Memory.Write32(temp_r13_21 + 0x0, ctx.R14);
             ctx.R13 = temp_r13_20 - 0x4;
-            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // This return address has the Thumb bit set, and resuming checks the same address with
             // bit 0 clear.
             ctx.R14 = 0x08085487;
             Funcs.GetLeader(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x08085486)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(cr32: 0, str: 0, n32: 1, n16: 0, s32: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
             uint temp_r13_22 = ctx.R13;
             uint temp_r13_23 = temp_r13_22;
             ctx.R1 = Memory.Read32(temp_r13_23 + 0x0, 0x0);
             ctx.R13 = temp_r13_22 + 0x4;
             uint temp_r1_47 = ctx.R1;
-            Scheduler.Cycles += CPUTiming.JumpCycles(target: temp_r1_47, mixedMode: (temp_r1_47 & 0x1) != 0);
+            Scheduler.Cycles += CPUTiming.JumpCycles(temp_r1_47, (temp_r1_47 & 0x1) != 0);
             // Any other return target is dispatched indirectly, except one inside this routine
             // (0x08085482 up to 0x08085489), which raises a jump error.
             if ((temp_r1_47 & ~1u) != returnAddress) {
@@ -48,7 +48,7 @@ public static partial class Funcs {
         /// </summary>
         public static void CutsceneGetPartner(RecompContext ctx) {
             uint returnAddress = (ctx.R14 & ~1u);
-            Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 0, str: 1, n32: 1, n16: 0, s32: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(0, 1, 1, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint temp_r13_24 = ctx.R13;
             uint temp_r13_25 = temp_r13_24 - 0xc;
@@ -71,7 +71,7 @@ public static partial class Funcs {
             // fallback call would overwrite a found entity.
             bool foundPartner = false;
             while (true) {
-                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(cr32: 5, str: 2, n32: 3, n16: 1, s32: 3);
+                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(5, 2, 3, 1, 3);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 ctx.R0 = 0x0203B418;
                 ctx.R0 = Loads.Word(ctx.R0, 0x4A094A09);
@@ -88,28 +88,28 @@ public static partial class Funcs {
                 ctx.C = (temp_r5_1 < temp_r4_1);
                 ctx.V = ((((temp_r4_1 ^ temp_r5_1) & (0x0 ^ temp_r5_1))) >> 31) != 0;
                 ctx.R0 = temp_r5_1;
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x080854A5;
                 Funcs.EntityIsValid(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x080854A4)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 // Only the low byte of the validity result counts.
                 temp_r0_44 = (ctx.R0 << 24);
                 ctx.R0 = temp_r0_44;
                 ctx.Z = (temp_r0_44 == 0);
                 if (ctx.Z) {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(cr32: 1, str: 0, n32: 2, n16: 0, s32: 2);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2);
                     ctx.R0 = Loads.Word(ctx.R4 + 0x70, 0x78007800);
                     ctx.R0 += 0x40;
                     ctx.R0 = Memory.Read8(ctx.R0, 0xD105D105);
                     temp_r0_45 = ctx.R0 - 0x41;
                     ctx.Z = (temp_r0_45 == 0);
                     if (!ctx.Z) {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 2, str: 0, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                         // The entity pointer is placed in R0 as the return value before the loop
                         // is left.
                         ctx.R0 = ctx.R4;
@@ -120,12 +120,12 @@ public static partial class Funcs {
                         ctx.C = (temp_r0_46 < ctx.R4);
                         ctx.V = ((((ctx.R4 ^ temp_r0_46) & (0x0 ^ temp_r0_46))) >> 31) != 0;
                         ctx.R0 = temp_r0_46;
-                        Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         foundPartner = true;
                         break;
                     }
                 }
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R5 += 0x1;
                 temp_r1_48 = ctx.R5;
                 temp_r1_49 = 0x00000003;
@@ -139,22 +139,22 @@ public static partial class Funcs {
                 if (!ctx.Z && ctx.N == ctx.V) {
                     break;
                 }
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
             if (!foundPartner) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 3, str: 0, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 // The fallback lookup takes 2 as its argument, and its R0 becomes the return
                 // value.
                 temp_r0_47 = 0x00000002;
                 ctx.N = ((int)(temp_r0_47) < 0);
                 ctx.Z = (temp_r0_47 == 0);
                 ctx.R0 = temp_r0_47;
-                Scheduler.Cycles += CPUTiming.ROMFetch(cr32: 1, str: 1, n32: 0, n16: 0, s32: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x080854CD;
                 Funcs.GetEntityFromMonsterBehavior(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x080854CC)) return;
             }
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(cr32: 0, str: 0, n32: 1, n16: 1, s32: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             uint temp_r13_26 = ctx.R13;
             uint temp_r13_27 = temp_r13_26;
             // R4 and R5 are restored before the return address is popped into R1, so R0 keeps the
@@ -168,7 +168,7 @@ public static partial class Funcs {
             ctx.R1 = Memory.Read32(temp_r13_29 + 0x0, 0x0);
             ctx.R13 = temp_r13_28 + 0x4;
             uint temp_r1_51 = ctx.R1;
-            Scheduler.Cycles += CPUTiming.JumpCycles(target: temp_r1_51, mixedMode: (temp_r1_51 & 0x1) != 0);
+            Scheduler.Cycles += CPUTiming.JumpCycles(temp_r1_51, (temp_r1_51 & 0x1) != 0);
             if ((temp_r1_51 & ~1u) != returnAddress) {
                 // Targets from 0x0808548E up to 0x080854D1 lie inside this routine and raise a
                 // jump error. Any other target is dispatched indirectly.

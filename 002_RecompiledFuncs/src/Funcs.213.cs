@@ -14,7 +14,7 @@ public static partial class Funcs
             var targetLR = ctx.R14 & ~1u;
             // Cycles for this block are charged before its work. Pending hardware events are
             // handled before the body runs.
-            Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(3, 2, 1, 2, 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 2, 1, 2, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent)
             {
                 Recomp.HandleEvents(ctx);
@@ -50,7 +50,7 @@ public static partial class Funcs
             // The first argument is the loaded word plus 240, the same destination that the first
             // template copy in most cases below writes to.
             ctx.R0 = tmpR0_24;
-            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // R14 carries the resume point with bit 0 set, and TryResumeAt gets the same point
             // with bit 0 clear. If an unwind is in progress and cannot resume here, the routine
             // returns at once and leaves the unwind to its caller.
@@ -60,7 +60,7 @@ public static partial class Funcs
             {
                 return;
             }
-            Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
             ctx.R0 = Loads.Word(ctx.R4, 671950861u);
             ctx.R0 = Loads.Word(ctx.R0, 3640711424u);
             var tmpR02 = ctx.R0;
@@ -78,8 +78,8 @@ public static partial class Funcs
             // target.
             if (!ctx.C || ctx.Z)
             {
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
                 // Table entries are four bytes, so the index is scaled by 4 before the table base
                 // is added. Example: index 5 reads the word 20 bytes in.
                 ctx.R0 = ctx.R0 << (int)(2 & 0x1F);
@@ -87,15 +87,15 @@ public static partial class Funcs
                 ctx.R0 = ctx.R0 + ctx.R1;
                 ctx.R0 = Loads.Word(ctx.R0, 2987176460u);
                 tmpR03 = ctx.R0;
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // Bit 0 of the entry is cleared so the value can be matched against the case
                 // labels below.
                 tmp8017F58 = tmpR03 & ~1u;
             }
             else
             {
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 0, 0, 0, 0);
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 tmp8017F58 = 134316220u;
             }
             // Only the five listed targets are handled. Any other table word reaches default and
@@ -104,7 +104,7 @@ public static partial class Funcs
             {
                 case 134315912u:
                 {
-                    Scheduler.Cycles += (ulong)11 + CPUTiming.ROMFetch(6, 2, 5, 13, 4);
+                    Scheduler.Cycles += 11 + CPUTiming.ROMFetch(6, 2, 5, 13, 4);
                     // Each copy in this case moves a 24-byte template as two 12-byte blocks.
                     // Source and destination each advance by 12 after every block.
                     ctx.R4 = 33796620u;
@@ -215,7 +215,7 @@ public static partial class Funcs
                     Memory.Write32(tmp8017FD4 + 8u, ctx.R5);
                     Scheduler.Cycles -= CPUTiming.SequentialSaving(tmp8017FD4, 3);
                     ctx.R0 = tmpR03_7 + 12u;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134315965u;
                     Funcs.BuildKangaskhanStorage2MainMenu(ctx);
                     // Same resume check as after RestoreSavedWindows. R4 still holds the base,
@@ -224,7 +224,7 @@ public static partial class Funcs
                     {
                         return;
                     }
-                    Scheduler.Cycles += (ulong)5 + CPUTiming.ROMFetch(6, 1, 2, 5, 2);
+                    Scheduler.Cycles += 5 + CPUTiming.ROMFetch(6, 1, 2, 5, 2);
                     ctx.R2 = Loads.Word(ctx.R4, 4194368u);
                     ctx.R0 = 144u;
                     // 144 << 1 = 288, so the template copied next lands at the loaded word plus
@@ -274,7 +274,7 @@ public static partial class Funcs
                     ctx.C = tmpR1_94 < tmpR14_4;
                     ctx.V = (int)((tmpR14_4 ^ tmpR1_94) & (tmpR0_41 ^ tmpR1_94)) < 0;
                     ctx.R1 = tmpR1_94;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134315993u;
                     Funcs.sub_8012CAC(ctx);
                     // Same resume check. A failed resume skips the input reset and ShowWindows as
@@ -283,13 +283,13 @@ public static partial class Funcs
                     {
                         return;
                     }
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 0, 0, 0, 0);
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     break;
                 }
                 case 134316008u:
                 {
-                    Scheduler.Cycles += (ulong)14 + CPUTiming.ROMFetch(9, 2, 5, 17, 5);
+                    Scheduler.Cycles += 14 + CPUTiming.ROMFetch(9, 2, 5, 17, 5);
                     // This case keeps the base in R3 because R4 serves as a data register for the
                     // copies. R4 is restored from the stack on exit.
                     ctx.R3 = 33796620u;
@@ -432,12 +432,12 @@ public static partial class Funcs
                     Memory.Write32(tmpDstAddr8 + 8u, ctx.R7);
                     Scheduler.Cycles -= CPUTiming.SequentialSaving(tmpDstAddr8, 3);
                     ctx.R0 = tmpDst8 + 12u;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     break;
                 }
                 case 134316084u:
                 {
-                    Scheduler.Cycles += (ulong)15 + CPUTiming.ROMFetch(9, 3, 5, 18, 5);
+                    Scheduler.Cycles += 15 + CPUTiming.ROMFetch(9, 3, 5, 18, 5);
                     // This case has the same layout as the one above, with R3 holding the base and
                     // R4 free as a data register.
                     ctx.R3 = 33796620u;
@@ -579,7 +579,7 @@ public static partial class Funcs
                     Memory.Write32(tmp801804A + 8u, ctx.R6);
                     Scheduler.Cycles -= CPUTiming.SequentialSaving(tmp801804A, 3);
                     ctx.R1 = tmpR13_6 + 12u;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     break;
                 }
                 case 134316164u:
@@ -590,7 +590,7 @@ public static partial class Funcs
                     // uses offset 288 with the template at 135116776.
                     if (tmp8017F58 == 134316164u)
                     {
-                        Scheduler.Cycles += (ulong)3 + CPUTiming.ROMFetch(4, 2, 2, 1, 2);
+                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(4, 2, 2, 1, 2);
                         ctx.R0 = 33796620u;
                         ctx.R1 = Loads.Word(ctx.R0, 8323199u);
                         ctx.R7 = 132u;
@@ -605,11 +605,11 @@ public static partial class Funcs
                         ctx.R1 = tmpR13_8;
                         ctx.R0 = 135116824u;
                         // This extra fetch is charged only on the first entry path.
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     }
                     else
                     {
-                        Scheduler.Cycles += (ulong)3 + CPUTiming.ROMFetch(4, 2, 1, 1, 2);
+                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(4, 2, 1, 1, 2);
                         ctx.R0 = 33796620u;
                         ctx.R1 = Loads.Word(ctx.R0, 4194368u);
                         ctx.R0 = 144u;
@@ -625,7 +625,7 @@ public static partial class Funcs
                         ctx.R0 = 135116776u;
                     }
                     // The common tail copies 24 bytes from R0 to R1 in two 12-byte blocks.
-                    Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(0, 0, 1, 3, 1);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 3, 1);
                     var tmpR03_11 = ctx.R0;
                     var tmp8018058 = tmpR03_11;
                     ctx.R2 = Memory.Read32(tmp8018058, 3370174688u);
@@ -654,12 +654,12 @@ public static partial class Funcs
                     Memory.Write32(tmp801805E + 8u, ctx.R7);
                     Scheduler.Cycles -= CPUTiming.SequentialSaving(tmp801805E, 3);
                     ctx.R1 = tmpR13_9 + 12u;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     break;
                 }
                 case 134316220u:
                 {
-                    Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(3, 2, 2, 0, 2);
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 2, 2, 0, 2);
                     ctx.R0 = 33796620u;
                     // The base is kept in R12 because R0 and R5 are overwritten inside the loop.
                     ctx.R12 = ctx.R0;
@@ -670,7 +670,7 @@ public static partial class Funcs
                     ctx.R2 = 3u;
                     while (true)
                     {
-                        Scheduler.Cycles += (ulong)3 + CPUTiming.ROMFetch(6, 0, 2, 3, 2);
+                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 0, 2, 3, 2);
                         // Events are checked on every pass, so timers and interrupts that fall due
                         // inside the loop are handled between copies, not only at routine entry.
                         if (Scheduler.Cycles >= Scheduler.NextEvent)
@@ -731,7 +731,7 @@ public static partial class Funcs
                         {
                             break;
                         }
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     }
                     break;
                 }
@@ -740,8 +740,8 @@ public static partial class Funcs
                     // listed target.
                     throw Recomp.SwitchError("sub_8017F28", 134315846u, tmpR03);
             }
-            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134316261u;
             Funcs.ResetUnusedInputStruct(ctx);
             // Same resume check as after the earlier calls.
@@ -749,7 +749,7 @@ public static partial class Funcs
             {
                 return;
             }
-            Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(5, 1, 1, 1, 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(5, 1, 1, 1, 1);
             ctx.R0 = 33796620u;
             ctx.R0 = Loads.Word(ctx.R0, 553722113u);
             var tmpR03_13 = ctx.R0;
@@ -767,7 +767,7 @@ public static partial class Funcs
             ctx.N = (int)tmpR0_44 < 0;
             ctx.Z = tmpR0_44 == 0;
             ctx.R2 = tmpR0_44;
-            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134316275u;
             Funcs.ShowWindows(ctx);
             // Same resume check. An early return here skips the stack pop below.
@@ -775,7 +775,7 @@ public static partial class Funcs
             {
                 return;
             }
-            Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             // This restores R4 to R7 (16 bytes), then pops the return word separately. That is 20
             // bytes in all, so R13 ends where it was on entry.
             var tmpR1 = ctx.R13;

@@ -14,7 +14,7 @@ public static partial class Funcs {
             uint return_addr = ctx.R14 & ~1u;
             // Cycles for the prologue are charged before the event check, so events due by this
             // point run before any memory is touched.
-            AGBModern.Scheduler.Cycles += (ulong)((long)6 + (long)LibRecomp.CPUTiming.ROMFetch(7, 5, 8, 6, 3));
+            AGBModern.Scheduler.Cycles += ((long)6 + (long)LibRecomp.CPUTiming.ROMFetch(7, 5, 8, 6, 3));
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) LibRecomp.Recomp.HandleEvents(ctx);
             uint pushAddr = (uint)(ctx.R13 - 20u);
             AGBModern.Memory.Write32(pushAddr, ctx.R4);
@@ -77,7 +77,7 @@ public static partial class Funcs {
             if (ctx.Z || (ctx.N != ctx.V)) {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                AGBModern.Scheduler.Cycles += (ulong)(4 + LibRecomp.CPUTiming.ROMFetch(8, 0, 4, 0, 4));
+                AGBModern.Scheduler.Cycles += (4 + LibRecomp.CPUTiming.ROMFetch(8, 0, 4, 0, 4));
                 // R1 points one slot past the last entry (table base plus count*24), which is
                 // where the shift starts.
                 ctx.R3 = LibRecomp.Loads.Word((uint)(ctx.R5 + 12u), 415242432u);
@@ -108,7 +108,7 @@ public static partial class Funcs {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
                     while (true) {
-                        AGBModern.Scheduler.Cycles += (ulong)(3 + LibRecomp.CPUTiming.ROMFetch(5, 0, 2, 3, 2));
+                        AGBModern.Scheduler.Cycles += (3 + LibRecomp.CPUTiming.ROMFetch(5, 0, 2, 3, 2));
                         if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) LibRecomp.Recomp.HandleEvents(ctx);
                         // Copies one 24-byte entry up a slot as two 12-byte transfers, working
                         // from the top down so that no entry is overwritten before it is moved.
@@ -159,7 +159,7 @@ public static partial class Funcs {
                         AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     }
                 }
-                AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(3, 0, 1, 1, 1));
+                AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(3, 0, 1, 1, 1));
                 ctx.R2 = ctx.R12;
                 ctx.R2 = (uint)(ctx.R2 + 1u);
                 ctx.R7 = LibRecomp.Loads.Word((uint)(ctx.R13 + 8u), 1161971010u);
@@ -177,7 +177,7 @@ public static partial class Funcs {
                 if (ctx.Z || (ctx.N != ctx.V)) {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    AGBModern.Scheduler.Cycles += (ulong)(2 + LibRecomp.CPUTiming.ROMFetch(4, 2, 1, 1, 1));
+                    AGBModern.Scheduler.Cycles += (2 + LibRecomp.CPUTiming.ROMFetch(4, 2, 1, 1, 1));
                     ctx.R0 = 134971132u;
                     ctx.R1 = 134971076u;
                     ctx.R3 = ctx.R8;
@@ -186,7 +186,7 @@ public static partial class Funcs {
                     Funcs.FatalError(ctx);
                     return;
                 }
-                AGBModern.Scheduler.Cycles += (ulong)(3 + LibRecomp.CPUTiming.ROMFetch(1, 2, 2, 4, 1));
+                AGBModern.Scheduler.Cycles += (3 + LibRecomp.CPUTiming.ROMFetch(1, 2, 2, 4, 1));
                 ctx.R0 = LibRecomp.Loads.Word((uint)(ctx.R4 + 16u), 440408640u);
                 ctx.R1 = LibRecomp.Loads.Word((uint)(ctx.R13 + 16u), 1629511968u);
                 uint _cmp_v9 = ctx.R0;
@@ -209,14 +209,14 @@ public static partial class Funcs {
                 ctx.R2 = LibRecomp.Loads.Word((uint)(ctx.R13 + 4u), 2550175744u);
                 AGBModern.Memory.Write32((uint)(ctx.R4 + 20u), ctx.R2);
             }
-            AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 2, 0, 1));
+            AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 2, 0, 1));
             ctx.R0 = LibRecomp.Loads.Word((uint)(ctx.R13 + 0u), 4269932161u);
             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134230831u;
             // The resume address is the return address without its Thumb bit: 134230831 gives
             // 134230830.
             Funcs.xxx_memory_attr_related(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134230830u)) return;
-            AGBModern.Scheduler.Cycles += (ulong)(5 + LibRecomp.CPUTiming.ROMFetch(3, 1, 3, 5, 2));
+            AGBModern.Scheduler.Cycles += (5 + LibRecomp.CPUTiming.ROMFetch(3, 1, 3, 5, 2));
             AGBModern.Memory.Write32(ctx.R4, ctx.R0);
             ctx.R5 = LibRecomp.Loads.Word((uint)(ctx.R13 + 0u), 2551027725u);
             AGBModern.Memory.Write32((uint)(ctx.R4 + 4u), ctx.R5);
@@ -272,7 +272,7 @@ public static partial class Funcs {
         /// </summary>
         public static void _LocateSet(LibRecomp.RecompContext ctx) {
             uint return_addr = ctx.R14 & ~1u;
-            AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(5, 1, 1, 0, 0);
+            AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(5, 1, 1, 0, 0);
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) LibRecomp.Recomp.HandleEvents(ctx);
             uint pushAddr = (uint)(ctx.R13 - 20u);
             AGBModern.Memory.Write32(pushAddr, ctx.R4);
@@ -295,10 +295,10 @@ public static partial class Funcs {
             if (!ctx.Z) {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 1));
+                AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 1));
                 ctx.R5 = 33558192u;
             }
-            AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(9, 0, 0, 0, 0);
+            AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(9, 0, 0, 0, 0);
             // This shift is arithmetic and bit 0 is always forced on. For example, R2 = 0x0305
             // gives flags 3 and attribute 5. Bit 1 is set, so the search starts from the front.
             ctx.R4 = (uint)((int)ctx.R6 >> 8);
@@ -314,7 +314,7 @@ public static partial class Funcs {
             // Bit 1 of the flags chooses a front search. Without it the back search and
             // _LocateSetBack are used.
             if (!ctx.Z) {
-                AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(5, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(5, 0, 0, 0, 0);
                 ctx.R0 = ctx.R5;
                 ctx.R1 = ctx.R4;
                 uint _arg1 = ctx.R7;
@@ -329,7 +329,7 @@ public static partial class Funcs {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134230905u;
                 Funcs.MemorySearchFromFront(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134230904u)) return;
-                AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R1 = ctx.R0;
                 uint _cmp_v2 = ctx.R1;
                 uint _cmp_v3 = 0u;
@@ -341,7 +341,7 @@ public static partial class Funcs {
                 if ((ctx.N != ctx.V)) {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(4, 1, 1, 0, 0);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(4, 1, 1, 0, 0);
                     // The attribute byte goes at [sp] as the stacked argument. R1 still holds the
                     // found index.
                     AGBModern.Memory.Write32(ctx.R13, ctx.R6);
@@ -359,7 +359,7 @@ public static partial class Funcs {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134230923u;
                     Funcs._LocateSetFront(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134230922u)) return;
-                    AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
+                    AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
                     // Returns the block address field of the entry that the locate call gave back.
                     ctx.R0 = LibRecomp.Loads.Word((uint)(ctx.R0 + 12u), 0u);
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
@@ -367,7 +367,7 @@ public static partial class Funcs {
                 }
             } else {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(5, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(5, 0, 0, 0, 0);
                 ctx.R0 = ctx.R5;
                 ctx.R1 = ctx.R4;
                 uint _arg1 = ctx.R7;
@@ -382,7 +382,7 @@ public static partial class Funcs {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 134230943u;
                 Funcs.MemorySearchFromBack(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134230942u)) return;
-                AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R1 = ctx.R0;
                 uint _cmp_v4 = ctx.R1;
                 uint _cmp_v5 = 0u;
@@ -392,7 +392,7 @@ public static partial class Funcs {
                 if ((ctx.N != ctx.V)) {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    AGBModern.Scheduler.Cycles += (ulong)LibRecomp.CPUTiming.ROMFetch(4, 1, 1, 0, 0);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(4, 1, 1, 0, 0);
                     AGBModern.Memory.Write32(ctx.R13, ctx.R6);
                     ctx.R0 = ctx.R5;
                     ctx.R2 = ctx.R4;
@@ -408,7 +408,7 @@ public static partial class Funcs {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 134230961u;
                     Funcs._LocateSetBack(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134230960u)) return;
-                    AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
+                    AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
                     ctx.R0 = LibRecomp.Loads.Word((uint)(ctx.R0 + 12u), 1208174595u);
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     located = true;
@@ -418,7 +418,7 @@ public static partial class Funcs {
             // the flags, attribute, table and size. This path returns right after the call without
             // restoring the saved registers.
             if (!located) {
-                AGBModern.Scheduler.Cycles += (ulong)(2 + LibRecomp.CPUTiming.ROMFetch(5, 2, 1, 3, 1));
+                AGBModern.Scheduler.Cycles += (2 + LibRecomp.CPUTiming.ROMFetch(5, 2, 1, 3, 1));
                 ctx.R0 = 134971156u;
                 ctx.R1 = 134971168u;
                 AGBModern.Memory.Write32(ctx.R13, ctx.R4);
@@ -438,7 +438,7 @@ public static partial class Funcs {
                 Funcs.FatalError(ctx);
                 return;
             }
-            AGBModern.Scheduler.Cycles += (ulong)(2 + LibRecomp.CPUTiming.ROMFetch(1, 0, 1, 1, 1));
+            AGBModern.Scheduler.Cycles += (2 + LibRecomp.CPUTiming.ROMFetch(1, 0, 1, 1, 1));
             ctx.R13 = (uint)(ctx.R13 + 8u);
             /* Load Registers */
             uint popAddr = ctx.R13;
@@ -465,7 +465,7 @@ public static partial class Funcs {
         /// </summary>
         public static void MemoryAlloc(LibRecomp.RecompContext ctx) {
             uint return_addr = ctx.R14 & ~1u;
-            AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(4, 2, 2, 0, 1));
+            AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(4, 2, 2, 0, 1));
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) LibRecomp.Recomp.HandleEvents(ctx);
             ctx.R13 = (uint)(ctx.R13 - 4u);
             AGBModern.Memory.Write32((uint)(ctx.R13 - 0u), ctx.R14);
@@ -484,7 +484,7 @@ public static partial class Funcs {
             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134231011u;
             Funcs.DoAlloc(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134231010u)) return;
-            AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
+            AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
             /* Pop */ ctx.R1 = AGBModern.Memory.Read32(ctx.R13, 0u);
             ctx.R13 = (uint)(ctx.R13 + 4u);
             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.JumpCycles(ctx.R1, (ctx.R1 & 1u) != 0);
@@ -500,7 +500,7 @@ public static partial class Funcs {
         /// </summary>
         public static void MemoryFree(LibRecomp.RecompContext ctx) {
             uint return_addr = ctx.R14 & ~1u;
-            AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(1, 2, 3, 0, 1));
+            AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(1, 2, 3, 0, 1));
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent) LibRecomp.Recomp.HandleEvents(ctx);
             ctx.R13 = (uint)(ctx.R13 - 4u);
             AGBModern.Memory.Write32((uint)(ctx.R13 - 0u), ctx.R14);
@@ -517,7 +517,7 @@ public static partial class Funcs {
             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = 134231031u;
             Funcs.DoFree(ctx); if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(134231030u)) return;
-            AGBModern.Scheduler.Cycles += (ulong)(1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
+            AGBModern.Scheduler.Cycles += (1 + LibRecomp.CPUTiming.ROMFetch(0, 0, 1, 0, 1));
             /* Pop */ ctx.R0 = AGBModern.Memory.Read32(ctx.R13, 0u);
             ctx.R13 = (uint)(ctx.R13 + 4u);
             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.JumpCycles(ctx.R0, (ctx.R0 & 1u) != 0);

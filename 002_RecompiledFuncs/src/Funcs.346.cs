@@ -9,7 +9,7 @@ public static partial class Funcs {
 			// Keeps the caller's return address without the Thumb bit. When the popped address
 			// equals it, control simply returns to the C# caller instead of jumping.
 			uint _branch_address = ctx.R14 & ~(uint)(1u);
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 1, N: 2, I: 2, C: 2, B: 0);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 2, 0);
 			// Pending scheduler events run before the body once the cycle count at entry reaches
 			// the next event.
 			if (Scheduler.Cycles >= Scheduler.NextEvent) { Recomp.HandleEvents( ctx ); }
@@ -22,13 +22,13 @@ public static partial class Funcs {
 			ctx.R13 = frame;
 			ctx.R4 = 33796780u;
 			ctx.R0 = Loads.Word(ctx.R4, 4208589529u);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x80244efu;
 			Funcs.GetKeyPress( ctx );
 			// After each call an unwind resumes only if it targets the halfword just after the
 			// call. Otherwise the function returns at once without touching the stack frame.
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x80244eeu )) { return; }
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 			uint input = ctx.R0;
 			uint diff = input - 1u;
 			ctx.Z = diff == 0u;
@@ -37,9 +37,9 @@ public static partial class Funcs {
 			// Key 1 plays sound 0 and returns 3, key 2 plays sound 1 and returns 2, and any other
 			// key goes to cursor handling, which returns 0 or 1.
 			if (ctx.Z) {
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			} else {
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 				input = ctx.R0;
 				diff = input - 2u;
 				ctx.N = (int)diff < 0;
@@ -47,46 +47,46 @@ public static partial class Funcs {
 				ctx.C = input >= 2u;
 				ctx.V = (int)((input ^ 2u) & (input ^ diff)) < 0;
 				if (!ctx.Z) {
-					Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+					Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 					goto branch_cursor;
 				}
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 3, N: 0, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
 				ctx.N = false;
 				ctx.Z = false;
 				ctx.R0 = 1u;
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				ctx.R14 = 0x80244fdu;
 				Funcs.PlayMenuSoundEffect( ctx );
 				if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x80244fcu )) { return; }
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 				ctx.N = false;
 				ctx.Z = false;
 				ctx.R0 = 2u;
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				goto break_0;
 			}
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 3, N: 0, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
 			ctx.N = false;
 			ctx.Z = true;
 			ctx.R0 = 0u;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x802450bu;
 			Funcs.PlayMenuSoundEffect( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x802450au )) { return; }
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 			ctx.N = false;
 			ctx.Z = false;
 			ctx.R0 = 3u;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			goto break_0;
 			branch_cursor:
-			Scheduler.Cycles += 1 + CPUTiming.ROMFetch(S: 0, N: 0, I: 2, C: 0, B: 1);
+			Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 2, 0, 1);
 			ctx.R0 = Loads.Word(ctx.R4, 4195547666u);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x8024515u;
 			Funcs.MenuCursorUpdateOnlyLeftRight( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024514u )) { return; }
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 3, N: 0, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
 			// Only the low byte of the cursor result counts: shifting left by 24 drops the upper
 			// bits, so 0x100 tests as zero and takes the return-0 path.
 			ctx.R0 = ctx.R0 << 24;
@@ -96,28 +96,28 @@ public static partial class Funcs {
 			ctx.C = true;
 			ctx.V = false;
 			if (!ctx.Z) {
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			} else {
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
 				ctx.N = false;
 				ctx.Z = true;
 				// A zero cursor byte returns 0 without redrawing the windows.
 				ctx.R0 = 0u;
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				goto break_0;
 			}
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x8024523u;
 			// Runs only when the cursor result's low byte is nonzero; the function then returns 1.
 			Funcs.RecruitedMonSummaryMenu_SetupAndShowWindows( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024522u )) { return; }
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 0, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
 			ctx.N = false;
 			ctx.Z = false;
 			ctx.R0 = 1u;
 			break_0:
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 0, N: 0, I: 1, C: 1, B: 1);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
 			ctx.R4 = Memory.Read32(ctx.R13, 1191724808u);
 			ctx.R13 += 4u;
 			ctx.R1 = Memory.Read32(ctx.R13, 0u);
@@ -136,20 +136,20 @@ public static partial class Funcs {
 
 		public static void RecruitedMonSummaryMenu_SetupAndShowWindows( RecompContext ctx ) {
 			uint _branch_address = ctx.R14 & ~(uint)(1u);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 0, N: 1, I: 2, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(0, 1, 2, 0, 0);
 			if (Scheduler.Cycles >= Scheduler.NextEvent) { Recomp.HandleEvents( ctx ); }
 			Memory.Write32(ctx.R13 - 4u, ctx.R14);
 			ctx.R13 -= 4u;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x8024533u;
 			Funcs.RecruitedMonSummaryMenu_ResetAndShowWindows( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024532u )) { return; }
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 2, N: 0, I: 0, C: 0, B: 0);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x8024537u;
 			Funcs.RecruitedMonSummaryMenu_ShowSummaryWindow( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024536u )) { return; }
-			Scheduler.Cycles += 1 + CPUTiming.ROMFetch(S: 0, N: 0, I: 1, C: 0, B: 1);
+			Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
 			ctx.R0 = Memory.Read32(ctx.R13, 0u);
 			ctx.R13 += 4u;
 			var returnAddress = ctx.R0;
@@ -164,7 +164,7 @@ public static partial class Funcs {
 
 		public static void RecruitedMonSummaryMenu_Destroy( RecompContext ctx ) {
 			uint _branch_address = ctx.R14 & ~(uint)(1u);
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 2, N: 2, I: 1, C: 2, B: 0);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 2, 0);
 			if (Scheduler.Cycles >= Scheduler.NextEvent) { Recomp.HandleEvents( ctx ); }
 			uint frame = ctx.R13 - 12u;
 			Memory.Write32(frame, ctx.R4);
@@ -182,9 +182,9 @@ public static partial class Funcs {
 			// A zero menu word skips the copy, the window reset and the free; only the saved
 			// registers are restored.
 			if (ctx.Z) {
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			} else {
-				Scheduler.Cycles += 4 + CPUTiming.ROMFetch(S: 7, N: 1, I: 3, C: 4, B: 2);
+				Scheduler.Cycles += 4 + CPUTiming.ROMFetch(7, 1, 3, 4, 2);
 				ctx.R0 = ctx.R2;
 				// Slot address is menu + 232 + index * 24, built as ((index << 1) + index) << 3;
 				// index 2 gives menu + 280. The index is the word at menu + 224.
@@ -228,11 +228,11 @@ public static partial class Funcs {
 				Memory.Write32(target + 8u, ctx.R5);
 				Scheduler.Cycles -= CPUTiming.SequentialSaving( target, 3 );
 				ctx.R1 = target + 12u;
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				ctx.R14 = 0x8024565u;
 				Funcs.ResetUnusedInputStruct( ctx );
 				if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024564u )) { return; }
-				Scheduler.Cycles += 1 + CPUTiming.ROMFetch(S: 4, N: 0, I: 1, C: 0, B: 1);
+				Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
 				ctx.R0 = Loads.Word(ctx.R4, 553722113u);
 				uint windows = ctx.R0;
 				uint windowsEnd = windows + 232u;
@@ -243,19 +243,19 @@ public static partial class Funcs {
 				ctx.N = false;
 				ctx.Z = false;
 				ctx.R2 = 1u;
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				ctx.R14 = 0x8024571u;
 				// Arguments: R0 = windows + 232, R1 = 1, R2 = 1. This is the same call made by
 				// ResetAndShowWindows.
 				Funcs.ShowWindows( ctx );
 				if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024570u )) { return; }
-				Scheduler.Cycles += 1 + CPUTiming.ROMFetch(S: 0, N: 0, I: 2, C: 0, B: 1);
+				Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 2, 0, 1);
 				ctx.R0 = Loads.Word(ctx.R4, 4282122043u);
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				ctx.R14 = 0x8024577u;
 				Funcs.MemoryFree( ctx );
 				if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024576u )) { return; }
-				Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+				Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 				ctx.N = false;
 				ctx.Z = true;
 				ctx.R0 = 0u;
@@ -263,7 +263,7 @@ public static partial class Funcs {
 				// takes the empty branch and frees nothing.
 				Memory.Write32(ctx.R4, ctx.R0);
 			}
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 0, N: 0, I: 1, C: 1, B: 1);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
 			ctx.R4 = Memory.Read32(ctx.R13, 1191200512u);
 			ctx.R5 = Memory.Read32(ctx.R13 + 4u, 1191200512u);
 			Scheduler.Cycles -= CPUTiming.SequentialSaving( ctx.R13, 2 );
@@ -282,7 +282,7 @@ public static partial class Funcs {
 
 		public static void RecruitedMonSummaryMenu_ResetAndShowWindows( RecompContext ctx ) {
 			uint _branch_address = ctx.R14 & ~(uint)(1u);
-			Scheduler.Cycles += 8 + CPUTiming.ROMFetch(S: 6, N: 7, I: 5, C: 8, B: 0);
+			Scheduler.Cycles += 8 + CPUTiming.ROMFetch(6, 7, 5, 8, 0);
 			if (Scheduler.Cycles >= Scheduler.NextEvent) { Recomp.HandleEvents( ctx ); }
 			uint frame = ctx.R13 - 8u;
 			Memory.Write32(frame, ctx.R4);
@@ -315,11 +315,11 @@ public static partial class Funcs {
 			ctx.V = (int)((left ^ sum) & (right ^ sum)) < 0;
 			ctx.R0 = sum;
 			Memory.Write8(ctx.R0, (byte)ctx.R2);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x80245b1u;
 			Funcs.ResetUnusedInputStruct( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x80245b0u )) { return; }
-			Scheduler.Cycles += 1 + CPUTiming.ROMFetch(S: 4, N: 0, I: 1, C: 0, B: 1);
+			Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
 			ctx.R0 = Loads.Word(ctx.R4, 553722113u);
 			uint windows = ctx.R0;
 			uint windowsEnd = windows + 232u;
@@ -330,11 +330,11 @@ public static partial class Funcs {
 			ctx.N = false;
 			ctx.Z = false;
 			ctx.R2 = 1u;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x80245bdu;
 			Funcs.ShowWindows( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x80245bcu )) { return; }
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 0, N: 0, I: 1, C: 1, B: 1);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
 			ctx.R4 = Memory.Read32(ctx.R13, 1191200512u);
 			ctx.R13 += 4u;
 			ctx.R0 = Memory.Read32(ctx.R13, 0u);
@@ -351,7 +351,7 @@ public static partial class Funcs {
 
 		public static void RecruitedMonSummaryMenu_ShowSummaryWindow( RecompContext ctx ) {
 			uint _branch_address = ctx.R14 & ~(uint)(1u);
-			Scheduler.Cycles += 5 + CPUTiming.ROMFetch(S: 8, N: 2, I: 6, C: 2, B: 4);
+			Scheduler.Cycles += 5 + CPUTiming.ROMFetch(8, 2, 6, 2, 4);
 			if (Scheduler.Cycles >= Scheduler.NextEvent) { Recomp.HandleEvents( ctx ); }
 			uint frame = ctx.R13 - 8u;
 			Memory.Write32(frame, ctx.R4);
@@ -385,11 +385,11 @@ public static partial class Funcs {
 			ctx.R4 = field;
 			ctx.R4 = Loads.Word(ctx.R4, 4033605739u);
 			Memory.Write32(ctx.R13, ctx.R4);
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x80245f9u;
 			Funcs.ShowPokemonSummaryWindow( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x80245f8u )) { return; }
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 1, N: 0, I: 1, C: 1, B: 1);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
 			// Drops the outgoing argument word before restoring R4 and the return address,
 			// matching the push order.
 			ctx.R13 += 4u;
@@ -409,7 +409,7 @@ public static partial class Funcs {
 
 		public static void RecruitedMonSummaryMenu_InitSummaryMenu( RecompContext ctx ) {
 			uint _branch_address = ctx.R14 & ~(uint)(1u);
-			Scheduler.Cycles += 3 + CPUTiming.ROMFetch(S: 5, N: 5, I: 5, C: 2, B: 1);
+			Scheduler.Cycles += 3 + CPUTiming.ROMFetch(5, 5, 5, 2, 1);
 			if (Scheduler.Cycles >= Scheduler.NextEvent) { Recomp.HandleEvents( ctx ); }
 			uint frame = ctx.R13 - 12u;
 			Memory.Write32(frame, ctx.R4);
@@ -438,12 +438,12 @@ public static partial class Funcs {
 			ctx.N = false;
 			ctx.Z = false;
 			ctx.R2 = 1u;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x8024625u;
 			// Arguments: R0 = menu, R1 = 3, R2 = 1, R3 = the word at menu + 224.
 			Funcs.CreateMenuOnWindow( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024624u )) { return; }
-			Scheduler.Cycles += 4 + CPUTiming.ROMFetch(S: 6, N: 1, I: 4, C: 1, B: 4);
+			Scheduler.Cycles += 4 + CPUTiming.ROMFetch(6, 1, 4, 1, 4);
 			// R4 still holds 33796780 after the call because callees preserve R4 under the ARM
 			// calling convention. R4 is reused for the entry pointer only from here on.
 			ctx.R0 = Loads.Word(ctx.R4, 894186828u);
@@ -468,11 +468,11 @@ public static partial class Funcs {
 			ctx.N = false;
 			ctx.Z = false;
 			ctx.R0 = 7u;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x8024641u;
 			Funcs.CheckQuest( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x8024640u )) { return; }
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 7, N: 0, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(7, 0, 0, 0, 0);
 			ctx.R2 = ctx.R0;
 			// Shifting left then right by 24 zero-extends the low byte of the quest result, so
 			// 0x1FF becomes 0xFF.
@@ -485,12 +485,12 @@ public static partial class Funcs {
 			ctx.C = false;
 			ctx.V = false;
 			ctx.R1 = mon;
-			Scheduler.Cycles += CPUTiming.ROMFetch(S: 1, N: 1, I: 0, C: 0, B: 0);
+			Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
 			ctx.R14 = 0x802464fu;
 			// Arguments: R0 = menu + 76, R1 = the table entry, R2 = the quest byte.
 			Funcs.SetMonSummaryInfo( ctx );
 			if (Recomp.IsUnwinding && !Recomp.TryResumeAt( 0x802464eu )) { return; }
-			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(S: 0, N: 0, I: 1, C: 1, B: 1);
+			Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
 			ctx.R4 = Memory.Read32(ctx.R13, 1191200512u);
 			ctx.R5 = Memory.Read32(ctx.R13 + 4u, 1191200512u);
 			Scheduler.Cycles -= CPUTiming.SequentialSaving( ctx.R13, 2 );

@@ -124,7 +124,7 @@ public static unsafe partial class Funcs {
                 if ((_targetAddress & ~1U) is >= 134416402U and < 134416460U) {
                     throw Recomp.JumpError("sub_8030810", 134416454U, _targetAddress);
                 }
-                if (Recomp.IndirectJump(ctx, _targetAddress)) {
+                { Recomp.IndirectJump(ctx, _targetAddress);
                     return;
                 }
             }
@@ -255,7 +255,7 @@ public static unsafe partial class Funcs {
                 if ((_targetAddress & ~1U) is >= 134416462U and < 134416532U) {
                     throw Recomp.JumpError("sub_803084C", 134416522U, _targetAddress);
                 }
-                if (Recomp.IndirectJump(ctx, _targetAddress)) {
+                { Recomp.IndirectJump(ctx, _targetAddress);
                     return;
                 }
             }
@@ -277,7 +277,7 @@ public static unsafe partial class Funcs {
                 if ((ctx.R14 & ~1U) is >= 134416534U and < 134416544U) {
                     throw Recomp.JumpError("sub_8030894", 134416536U, ctx.R14);
                 }
-                if (Recomp.IndirectJump(ctx, ctx.R14)) {
+                { Recomp.IndirectJump(ctx, ctx.R14);
                     return;
                 }
             }
@@ -426,7 +426,7 @@ public static unsafe partial class Funcs {
                 if ((_targetAddress & ~1U) is >= 134416546U and < 134416684U) {
                     throw Recomp.JumpError("sub_80308A0", 134416676U, _targetAddress);
                 }
-                if (Recomp.IndirectJump(ctx, _targetAddress)) {
+                { Recomp.IndirectJump(ctx, _targetAddress);
                     return;
                 }
             }

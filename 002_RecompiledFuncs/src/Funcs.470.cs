@@ -7,7 +7,7 @@ public static partial class Funcs {
         public static void sub_8030A74(RecompContext ctx) {
             // Bit 0 marks Thumb state and is cleared before comparing with the popped target.
             uint returnAddress = ctx.R14 & ~1u;
-            global::AGBModern.Scheduler.Cycles += 3 + CPUTiming.ROMFetch(EWramCycles: 2, IWramCycles: 2, VRAMCycles: 2, ROMCycles: 2, ROMSCycles: 1);
+            global::AGBModern.Scheduler.Cycles += 3 + CPUTiming.ROMFetch(2, 2, 2, 2, 1);
             if (global::AGBModern.Scheduler.Cycles >= global::AGBModern.Scheduler.NextEvent) Recomp.HandleEvents(ctx);
 
             uint savedSp = ctx.R13;
@@ -34,17 +34,17 @@ public static partial class Funcs {
             // This is an unsigned higher-than test. Any category above 7, including ones that are
             // negative as signed, skips the scan and returns 0.
             if (ctx.C && !ctx.Z) {
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 0, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 1, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 1, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
-                global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(EWramCycles: 2, IWramCycles: 1, VRAMCycles: 2, ROMCycles: 0, ROMSCycles: 2);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
                 ctx.R0 = ctx.R0 << 2;
                 ctx.R1 = 0x8030a80u;
                 ctx.R0 = ctx.R0 + ctx.R1;
                 ctx.R0 = Loads.Word(ctx.R0, 0u);
                 uint tableTarget = ctx.R0;
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 1, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // Each case is an entry read from the ROM table. An address not listed here
                 // throws.
                 switch (tableTarget & ~1u) {
@@ -60,7 +60,7 @@ public static partial class Funcs {
                 }
             }
 
-            global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 0, VRAMCycles: 1, ROMCycles: 1, ROMSCycles: 1);
+            global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
             uint count = ctx.R2;
             uint addend = 0x0u;
             uint sum = count + addend;
@@ -96,13 +96,13 @@ public static partial class Funcs {
         }
 
         private static void sub_8030A74_CollectSlots(RecompContext ctx, uint kind, bool matchAnyNonZero, bool addExitCycles) {
-            global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(EWramCycles: 3, IWramCycles: 2, VRAMCycles: 1, ROMCycles: 1, ROMSCycles: 1);
+            global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 2, 1, 1, 1);
             ctx.R1 = 0x0u;
             ctx.R5 = 0x203b480u;
             ctx.R4 = 0x203b320u;
             ctx.R3 = 0x0u;
             while (true) {
-                global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 0, VRAMCycles: 2, ROMCycles: 0, ROMSCycles: 2);
+                global::AGBModern.Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2);
                 // This check runs on every record so scheduled events still fire during a long
                 // scan.
                 if (global::AGBModern.Scheduler.Cycles >= global::AGBModern.Scheduler.NextEvent) Recomp.HandleEvents(ctx);
@@ -122,9 +122,9 @@ public static partial class Funcs {
                 }
 
                 if (!matches) {
-                    global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 1, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
+                    global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    global::AGBModern.Scheduler.Cycles += 1 + CPUTiming.ROMFetch(EWramCycles: 0, IWramCycles: 1, VRAMCycles: 2, ROMCycles: 0, ROMSCycles: 1);
+                    global::AGBModern.Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 1, 2, 0, 1);
                     ctx.R0 = Loads.Word(ctx.R4, 1879142401u);
                     ctx.R0 = ctx.R0 + ctx.R2;
                     // The list starts at the same block whose word at +0x20 holds the category.
@@ -134,7 +134,7 @@ public static partial class Funcs {
                     ctx.R2 = ctx.R2 + 0x1u;
                 }
 
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 4, IWramCycles: 0, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 ctx.R3 = ctx.R3 + 0x30u;
                 ctx.R1 = ctx.R1 + 0x1u;
                 uint index = ctx.R1;
@@ -148,12 +148,12 @@ public static partial class Funcs {
                 if (!ctx.Z && ctx.N == ctx.V) {
                     break;
                 }
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 1, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
             // Every category except 7 charges these exit cycles.
             if (addExitCycles) {
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 0, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
-                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(EWramCycles: 1, IWramCycles: 1, VRAMCycles: 0, ROMCycles: 0, ROMSCycles: 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                global::AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
         }
     }
