@@ -17,7 +17,7 @@ namespace RecompiledFuncs {
                 // before leaving.
                 uint _a = ctx.R14 & ~1u;
                 
-                Cycles += 3 + CPUTiming.ROMFetch(pc: 4, code: 2, data: 2, data32: 2, count: 1);
+                Cycles += 3 + CPUTiming.ROMFetch(4, 2, 2, 2, 1);
                 // Pending scheduled events are handled before any guest memory is touched.
                 if (Cycles >= NextEvent) Recomp.HandleEvents(ctx);
                 
@@ -52,7 +52,7 @@ namespace RecompiledFuncs {
                     ctx.R5 = ctx.R2;
                     ctx.R5 = ctx.R5 + 8;
                 }
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 2, code: 0, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
                 ctx.R0 = Read8(ctx.R2, 0x28082808);
                 // Subtracting 1 before the unsigned compare with 8 admits only stored bytes 1..9.
                 // Byte 0 becomes 0xFFFFFFFF, which compares higher, so it leaves through L22 with
@@ -72,7 +72,7 @@ namespace RecompiledFuncs {
                     Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L22;
                 }
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 2, code: 1, data: 2, data32: 0, count: 2);
+                Cycles += 2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
                 // Each table entry is a 4-byte code address. Index 3 reads 0x8031620 + 12 =
                 // 0x803162C.
                 ctx.R0 = ctx.R0 << 2;
@@ -121,7 +121,7 @@ namespace RecompiledFuncs {
                 throw Recomp.SwitchError("UpdateHelperPelipperText", 0x8031614, tmp_15);
             L0:
                 ;
-                Cycles += 4 + CPUTiming.ROMFetch(pc: 2, code: 2, data: 1, data32: 3, count: 1);
+                Cycles += 4 + CPUTiming.ROMFetch(2, 2, 1, 3, 1);
                 ctx.R0 = 0x80E0C4C;
                 // In the menu cases R2 receives the word at offset 4 of the structure, the same
                 // word the text-only cases compare.
@@ -132,7 +132,7 @@ namespace RecompiledFuncs {
                 goto L18;
             L1:
                 ;
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 1, code: 0, data: 1, data32: 1, count: 1);
+                Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
                 ctx.R0 = Loads.Word(ctx.R3, 0x28102810);
                 ctx.R0 = Loads.Word(ctx.R0 + 4, 0xD00DD00D);
                 // This chain tests the word at offset 4. A value of 16 takes the block after this
@@ -194,30 +194,30 @@ namespace RecompiledFuncs {
                     goto L22;
                 L2:
                     ;
-                    Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                    Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                     ctx.R0 = 0x80E0C70;
                     Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L20;
                 }
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E0DD0;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L3:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E0ED8;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L4:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E10C8;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L5:
                 ;
-                Cycles += 4 + CPUTiming.ROMFetch(pc: 2, code: 2, data: 1, data32: 3, count: 1);
+                Cycles += 4 + CPUTiming.ROMFetch(2, 2, 1, 3, 1);
                 ctx.R0 = 0x80E0C4C;
                 ctx.R1 = Loads.Word(ctx.R3, 0x4B024B02);
                 ctx.R2 = Loads.Word(ctx.R1 + 4, 0xE060E060);
@@ -226,7 +226,7 @@ namespace RecompiledFuncs {
                 goto L18;
             L6:
                 ;
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 2, code: 0, data: 1, data32: 1, count: 1);
+                Cycles += 2 + CPUTiming.ROMFetch(2, 0, 1, 1, 1);
                 ctx.R0 = Loads.Word(ctx.R3, 0x380A380A);
                 ctx.R0 = Loads.Word(ctx.R0 + 4, 0x28042804);
                 // The same bound test applies here. Values 10..14 of the word at offset 4 give
@@ -247,7 +247,7 @@ namespace RecompiledFuncs {
                     Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L22;
                 }
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 2, code: 1, data: 2, data32: 0, count: 2);
+                Cycles += 2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
                 ctx.R0 = ctx.R0 << 2;
                 ctx.R1 = 0x80316C4;
                 ctx.R0 = ctx.R0 + ctx.R1;
@@ -275,37 +275,37 @@ namespace RecompiledFuncs {
                 throw Recomp.SwitchError("UpdateHelperPelipperText", 0x80316BC, tmp_36);
             L7:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E120C;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L8:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E136C;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L9:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E1420;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L10:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E157C;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L11:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E169C;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L12:
                 ;
-                Cycles += 4 + CPUTiming.ROMFetch(pc: 2, code: 2, data: 1, data32: 3, count: 1);
+                Cycles += 4 + CPUTiming.ROMFetch(2, 2, 1, 3, 1);
                 ctx.R0 = 0x80E17C8;
                 ctx.R1 = Loads.Word(ctx.R3, 0x4B024B02);
                 ctx.R2 = Loads.Word(ctx.R1 + 4, 0xE02AE02A);
@@ -314,7 +314,7 @@ namespace RecompiledFuncs {
                 goto L18;
             L13:
                 ;
-                Cycles += 4 + CPUTiming.ROMFetch(pc: 2, code: 2, data: 1, data32: 3, count: 1);
+                Cycles += 4 + CPUTiming.ROMFetch(2, 2, 1, 3, 1);
                 ctx.R0 = 0x80E183C;
                 ctx.R1 = Loads.Word(ctx.R3, 0x4B024B02);
                 ctx.R2 = Loads.Word(ctx.R1 + 4, 0xE020E020);
@@ -323,7 +323,7 @@ namespace RecompiledFuncs {
                 goto L18;
             L14:
                 ;
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 1, code: 0, data: 1, data32: 1, count: 1);
+                Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
                 ctx.R0 = Loads.Word(ctx.R3, 0x28012801);
                 ctx.R0 = Loads.Word(ctx.R0 + 4, 0xD00BD00B);
                 // This has the same shape for values 0, 1 and 2. A value of 1 takes the block
@@ -376,24 +376,24 @@ namespace RecompiledFuncs {
                     goto L22;
                 L15:
                     ;
-                    Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                    Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                     ctx.R0 = 0x80E1868;
                     Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L20;
                 }
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E1A30;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L16:
                 ;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
                 ctx.R0 = 0x80E1AD8;
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto L20;
             L17:
                 ;
-                Cycles += 4 + CPUTiming.ROMFetch(pc: 2, code: 2, data: 0, data32: 3, count: 1);
+                Cycles += 4 + CPUTiming.ROMFetch(2, 2, 0, 3, 1);
                 ctx.R0 = 0x80E0C4C;
                 ctx.R1 = Loads.Word(ctx.R3, 0x4B074B07);
                 ctx.R2 = Loads.Word(ctx.R1 + 4, 0x24002400);
@@ -431,7 +431,7 @@ namespace RecompiledFuncs {
                 goto L22;
             L19:
                 ;
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 1, code: 0, data: 1, data32: 1, count: 1);
+                Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
                 ctx.R0 = Loads.Word(ctx.R3, 0x28062806);
                 ctx.R0 = Loads.Word(ctx.R0 + 4, 0xD002D002);
                 // Only 6 and 9 produce a call here. A value of 6 falls through into L20 with its
@@ -457,13 +457,13 @@ namespace RecompiledFuncs {
                     Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L22;
                 }
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 1, code: 1, data: 0, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(1, 1, 0, 0, 1);
                 ctx.R0 = 0x80E1B88;
             L20:
                 ;
                 // This is shared by the text-only cases. R0 already holds the chosen text address,
                 // R1 is 0, and R2 receives R5 unchanged, which may be 0.
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 4, code: 1, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(4, 1, 1, 0, 1);
                 ctx.R3 = 0x10D;
                 ctx.R1 = 0x0;
                 uint tmp_60 = ctx.R5;
@@ -486,7 +486,7 @@ namespace RecompiledFuncs {
                 ;
                 // This repeats the L20 argument setup instead of jumping there, because this call
                 // needs its own return address 0x80317B1. From there control goes straight to L22.
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 5, code: 2, data: 1, data32: 1, count: 1);
+                Cycles += 2 + CPUTiming.ROMFetch(5, 2, 1, 1, 1);
                 ctx.R0 = 0x80E1D84;
                 ctx.R3 = 0x10D;
                 ctx.R1 = 0x0;
@@ -504,7 +504,7 @@ namespace RecompiledFuncs {
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80317B0)) return;
             L22:
                 ;
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 1, code: 0, data: 1, data32: 1, count: 1);
+                Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
                 // Dropping the 20-byte argument area first leaves R13 pointing at the saved R4 and
                 // R5 again.
                 ctx.R13 = ctx.R13 + 20;
@@ -541,7 +541,7 @@ namespace RecompiledFuncs {
             public static void UpdateHelperPelipperState(RecompContext ctx) {
                 uint _a = ctx.R14 & ~1u;
 
-                Cycles += 2 + CPUTiming.ROMFetch(pc: 1, code: 2, data: 2, data32: 3, count: 0);
+                Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 3, 0);
                 if (Cycles >= NextEvent) Recomp.HandleEvents(ctx);
 
                 uint _b = ctx.R13;
@@ -563,7 +563,7 @@ namespace RecompiledFuncs {
                 ctx.R14 = 0x80317D1;
                 Funcs.UpdateHelperPelipperText(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80317D0)) return;
-                Cycles += 1 + CPUTiming.ROMFetch(pc: 0, code: 0, data: 1, data32: 0, count: 1);
+                Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
                 uint _c = ctx.R13;
                 uint addr = _c;
                 ctx.R0 = Read32(addr + 0, 0xB32CB32C);

@@ -1,12 +1,8 @@
 using LibRecomp;
-using static LibRecomp.Helpers;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using System.Runtime.CompilerServices;
 using AGBModern;
-using static AGBModern.PPUHelpers;
-using static AGBModern.FlashHelpers;
-using static LibRecomp.Intrinsics;
 using System;
 namespace RecompiledFuncs;
 
@@ -131,9 +127,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x0800226Eu < 0x032u)
                 {
                     throw Recomp.JumpError(
-                        funcName: "UpdateScriptVarWithImmediate",
-                        returnPoint: 0x8002296u + 8,
-                        target: _target);
+                        "UpdateScriptVarWithImmediate",
+                        0x8002296u + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }
@@ -261,9 +257,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x080022A2u < 0x046u)
                 {
                     throw Recomp.JumpError(
-                        funcName: "UpdateScriptVarWithVar",
-                        returnPoint: 0x80022DEu + 8,
-                        target: _target);
+                        "UpdateScriptVarWithVar",
+                        0x80022DEu + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }
@@ -307,9 +303,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x080022EAu < 0x00Cu)
                 {
                     throw Recomp.JumpError(
-                        funcName: "FlagJudge",
-                        returnPoint: 0x80022ECu + 8,
-                        target: _target);
+                        "FlagJudge",
+                        0x80022ECu + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }
@@ -388,9 +384,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x080022FAu < 0x01Eu)
                 {
                     throw Recomp.JumpError(
-                        funcName: "JudgeVarWithImmediate",
-                        returnPoint: 0x800230Eu + 8,
-                        target: _target);
+                        "JudgeVarWithImmediate",
+                        0x800230Eu + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }
@@ -499,9 +495,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x0800231Au < 0x038u)
                 {
                     throw Recomp.JumpError(
-                        funcName: "JudgeVarWithVar",
-                        returnPoint: 0x8002348u + 8,
-                        target: _target);
+                        "JudgeVarWithVar",
+                        0x8002348u + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }
@@ -575,9 +571,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x08002356u < 0x01Eu)
                 {
                     throw Recomp.JumpError(
-                        funcName: "sub_8002354",
-                        returnPoint: 0x8002366u + 8,
-                        target: _target);
+                        "sub_8002354",
+                        0x8002366u + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }
@@ -639,9 +635,9 @@ public static partial class Funcs
                 if ((_target & ~1u) - 0x08002376u < 0x01Eu)
                 {
                     throw Recomp.JumpError(
-                        funcName: "sub_8002374",
-                        returnPoint: 0x8002386u + 8,
-                        target: _target);
+                        "sub_8002374",
+                        0x8002386u + 8,
+                        _target);
                 }
                 Recomp.IndirectJump(ctx, _target);
             }

@@ -12,7 +12,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_80356A0(RecompContext ctx) {
             uint saved_lr = (ctx.R14 & ~1u);
-            Scheduler.Cycles += 8 + CPUTiming.ROMFetch(instructionCount: 5, nonSequentialCount: 4, sequentialCount: 2, pageCrossings: 7, additionalInternalCycles: 1); // sub_80356A0 has instruction(s) at 0x80356A0-0x8035752
+            Scheduler.Cycles += 8 + CPUTiming.ROMFetch(5, 4, 2, 7, 1); // sub_80356A0 has instruction(s) at 0x80356A0-0x8035752
             // Pending scheduler events are handled before any of the routine's memory accesses.
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx); // budget: 8 cycles (sub_80356A0 function header)
             uint push_base = ctx.R13;
@@ -46,9 +46,9 @@ public static partial class Funcs {
             // signed, skips the jump table. It goes straight to the script-variable check at
             // _Label_8035734.
             if (ctx.C && !ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 1, sequentialCount: 2, pageCrossings: 0, additionalInternalCycles: 2);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
                 // Jump-table entries are four bytes each, starting at 0x80356D4. State 2 reads its
                 // target from 0x80356DC, and state 4 reads it from 0x80356E4.
                 ctx.R0 = ctx.R0 << 2; // 0x80356BA
@@ -66,12 +66,12 @@ public static partial class Funcs {
                 {   // 0x80356C2
                     // mov pc, r0
                     var target = ctx.R0 & ~1u; // 0x80356C2
-                    Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     // Only the targets listed here are run. A table entry pointing anywhere else
                     // throws a switch error instead of continuing.
                     switch (target) { // 0x80356C2
                         case 0x80356E8: // 0x80356E8
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                             {   // 0x80356E8
                                 var lhs = ctx.R3;
                                 var rhs = 0u;
@@ -82,16 +82,16 @@ public static partial class Funcs {
                             }
                             // A zero table value stores state 4 without looking at R4.
                             if (!ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
-                                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 1, sequentialCount: 2, pageCrossings: 0, additionalInternalCycles: 1);
+                                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 1, 2, 0, 1);
                                 ctx.R1 = Loads.Word(ctx.R2, 1611161608u); // 0x80356EC
                                 ctx.R0 = 4; // 0x80356EE
                                 Memory.Write32(ctx.R1, ctx.R0); // 0x80356F0
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto _Label_8035734; // 0x80356F2
                             }
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                             {   // 0x80356F4
                                 var lhs = ctx.R4;
                                 var rhs = ctx.R3;
@@ -102,16 +102,16 @@ public static partial class Funcs {
                             }
                             // When R4 exactly equals the table value, state 2 is stored.
                             if (!ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
-                                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 1, sequentialCount: 2, pageCrossings: 0, additionalInternalCycles: 1);
+                                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 1, 2, 0, 1);
                                 ctx.R1 = Loads.Word(ctx.R2, 1611161608u); // 0x80356F8
                                 ctx.R0 = 2; // 0x80356FA
                                 Memory.Write32(ctx.R1, ctx.R0); // 0x80356FC
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto _Label_8035734; // 0x80356FE
                             }
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 3, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                             // After this AND, R3 equals R4 only when every set bit of R4 is also
                             // set in R3. For R3 = 0x0003 and R4 = 0x0001 the test passes. For R4 =
                             // 0x0004 it fails and state 3 is stored.
@@ -124,10 +124,10 @@ public static partial class Funcs {
                                 ctx.V = (((ctx.R3 ^ ctx.R4) & (ctx.R3 ^ diff)) >> 31) != 0; // 0x8035702
                             }
                             if (!ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto _Label_8035728; // 0x8035704
                             }
-                            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 0, sequentialCount: 1, pageCrossings: 1, additionalInternalCycles: 1);
+                            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
                             ctx.R1 = Loads.Word(ctx.R2, 671098880u); // 0x8035706
                             ctx.R0 = Loads.Word(ctx.R1 + 4, 3507671314u); // 0x8035708
                             {   // 0x803570A
@@ -140,25 +140,25 @@ public static partial class Funcs {
                             // When R4's bits are all in R3, the state is left as it is while the
                             // word at offset 4 is nonzero. A zero there stores state 3.
                             if (!ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto _Label_8035734; // 0x803570C
                             }
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             // Jumps past the reload at _Label_8035728 because R1 already holds the
                             // state-block pointer loaded at 0x8035706. Both labels end by storing
                             // state 3.
                             goto _Label_803572A; // 0x803570E
                         case 0x8035710: // 0x8035710
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                             ctx.Z = ctx.R4 == 0; // 0x8035710
                             // A zero halfword at 0x20255F0 stores state 1 and advances the table
                             // index at offset 4. The next call therefore compares against the
                             // following halfword.
                             if (!ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
-                                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 2, sequentialCount: 3, pageCrossings: 1, additionalInternalCycles: 1);
+                                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 2, 3, 1, 1);
                                 ctx.R1 = Loads.Word(ctx.R2, 1611161608u); // 0x8035714
                                 ctx.R0 = 1; // 0x8035716
                                 Memory.Write32(ctx.R1, ctx.R0); // 0x8035718
@@ -174,10 +174,10 @@ public static partial class Funcs {
                                 }
                                 // str r0, [r1, #0x4]
                                 Memory.Write32(ctx.R1 + 4, ctx.R0); // 0x803571E
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto _Label_8035734; // 0x8035720
                             }
-                            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 3, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                             ctx.R3 = ctx.R3 & ctx.R4; // 0x8035722
                             {   // 0x8035724
                                 // cmp r3, r4
@@ -189,7 +189,7 @@ public static partial class Funcs {
                             // A nonzero R4 whose bits are all in R3 keeps the current state.
                             // Otherwise the break below leads to state 3.
                             if (ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto _Label_8035734; // 0x8035726
                             }
                             // Leaving the switch falls into _Label_8035728. So a nonzero R4 with a
@@ -207,17 +207,17 @@ public static partial class Funcs {
                             throw Recomp.SwitchError("sub_80356A0", 0x80356C2, ctx.R0);
                     }
                     _Label_8035728: // @0x8035728
-                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 1);
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 0, 0, 1);
                     ctx.R1 = Loads.Word(ctx.R2, 1611161608u); // 0x8035728
                     _Label_803572A: // @0x803572A
-                    Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 1, pageCrossings: 0, additionalInternalCycles: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 1, 0, 0);
                     ctx.R0 = 3; // 0x803572A
                     Memory.Write32(ctx.R1, ctx.R0); // 0x803572C
-                    Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto _Label_8035734; // 0x803572E
                     _Label_8035730: // @0x8035730
                     {
-                        Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                         // mov r0, #0x3
                         var valueR0 = 3u; // 0x8035730
                         {   // 0x8035730
@@ -225,7 +225,7 @@ public static partial class Funcs {
                             ctx.Z = valueR0 == 0; // 0x8035730
                         }
                         ctx.R0 = valueR0; // 0x8035730
-                        Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         // This entry returns 3 at once, bypassing the script-variable check and
                         // leaving the state word untouched.
                         goto _LRetTrampoline_803574E; // 0x8035732
@@ -235,7 +235,7 @@ public static partial class Funcs {
             // Every state path that does not return early ends here. The call gets R0 = 0 and R1 =
             // 0x39. A zero result returns 0, and a nonzero result stores state 3 and returns 2.
             _Label_8035734: // @0x8035734
-            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 4, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R0 = 0; // 0x8035734
             {
                 // mov r1, #0x39
@@ -246,7 +246,7 @@ public static partial class Funcs {
                 }
                 ctx.R1 = valueR1; // 0x8035736
             }
-            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // The return address is the instruction after the call, 0x803573C, with bit 0 set to
             // mark Thumb state.
             uint hydra_lr17_11 = 0x803573D;
@@ -255,7 +255,7 @@ public static partial class Funcs {
             // If an unwind is in progress and cannot resume at 0x803573C, this frame returns at
             // once. The rest of the routine, including the stack restore, does not run.
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803573C)) return;
-            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
             {   // 0x803573C
                 var lhs = ctx.R0;
                 var rhs = 0u;
@@ -265,9 +265,9 @@ public static partial class Funcs {
                 ctx.V = (((ctx.R0 ^ 0) & (ctx.R0 ^ diff)) >> 31) != 0; // 0x803573C
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 // mov r0, #0
                 var valueR0 = 0u; // 0x8035740
                 {   // 0x8035740
@@ -275,10 +275,10 @@ public static partial class Funcs {
                     ctx.Z = valueR0 == 0; // 0x8035740
                 }
                 ctx.R0 = valueR0; // 0x8035740
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto _LRetTrampoline_803574E; // 0x8035742
             }
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 2, sequentialCount: 1, pageCrossings: 1, additionalInternalCycles: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 1, 1, 1);
             // R1 was overwritten with the call argument, so the state-block pointer is reloaded
             // from 0x203B344.
             ctx.R0 = 0x203B344; // 0x8035744
@@ -288,7 +288,7 @@ public static partial class Funcs {
             // This is reached both from the jump table and by falling through from the store
             // above. Either way the routine returns 2.
             _Label_803574C: // @0x803574C
-            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             {
                 // mov r0, #0x2
                 var valueR0 = 2u; // 0x803574C
@@ -299,7 +299,7 @@ public static partial class Funcs {
                 ctx.R0 = valueR0; // 0x803574C
             }
             _LRetTrampoline_803574E: // @0x803574E
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 0, sequentialCount: 1, pageCrossings: 1, additionalInternalCycles: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             // The return address is popped into R1, not PC, so R0 keeps the result of 0, 2 or 3.
             uint pop_src = ctx.R13;
             ctx.R4 = Memory.Read32(pop_src, 1191724808u); // 0x803574E
@@ -324,7 +324,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_8035758(RecompContext ctx) {
             uint saved_lr = (ctx.R14 & ~1u);
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 2, sequentialCount: 1, pageCrossings: 2, additionalInternalCycles: 0); // sub_8035758 has instruction(s) at 0x8035758-0x803576E
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 2, 0); // sub_8035758 has instruction(s) at 0x8035758-0x803576E
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx); // budget: 2 cycles (sub_8035758 function header)
             uint push_base = ctx.R13;
             Memory.Write32(push_base - 8, ctx.R4);
@@ -342,17 +342,17 @@ public static partial class Funcs {
                 ctx.V = (((ctx.R0 ^ 0) & (ctx.R0 ^ diff)) >> 31) != 0; // 0x803575E
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 uint hydra_lr0_6 = 0x8035767;
                 ctx.R14 = hydra_lr0_6 | 1u;
                 // R0 still holds the pointer read from 0x203B344, and that pointer is the block
                 // handed to MemoryFree.
                 Funcs.MemoryFree(ctx); // 0x8035762
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x8035766)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // mov r0, #0
                 var valueR0 = 0u; // 0x8035766
                 {   // 0x8035766
@@ -364,7 +364,7 @@ public static partial class Funcs {
                 // str r0, [r4, #0]
                 Memory.Write32(ctx.R4, ctx.R0); // 0x8035768
             }
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 0, sequentialCount: 1, pageCrossings: 1, additionalInternalCycles: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             uint pop_src = ctx.R13;
             ctx.R4 = Memory.Read32(pop_src, 1191200512u); // 0x803576A
             ctx.R13 = pop_src + 4;
@@ -386,7 +386,7 @@ public static partial class Funcs {
         /// </summary>
         public static void InitMainMenu(RecompContext ctx) {
             uint saved_lr = (ctx.R14 & ~1u);
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 2, sequentialCount: 1, pageCrossings: 2, additionalInternalCycles: 0); // InitMainMenu has instruction(s) at 0x8035774-0x80357C6
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 2, 0); // InitMainMenu has instruction(s) at 0x8035774-0x80357C6
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx); // budget: 2 cycles (InitMainMenu function header)
             uint push_base = ctx.R13;
             Memory.Write32(push_base - 12, ctx.R4);
@@ -404,9 +404,9 @@ public static partial class Funcs {
                 ctx.V = (((ctx.R0 ^ 0) & (ctx.R0 ^ diff)) >> 31) != 0; // 0x803577A
             }
             if (!ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 4, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 // mov r0, #0x40
                 var valueR0 = 64u; // 0x803577E
                 {   // 0x803577E
@@ -421,13 +421,13 @@ public static partial class Funcs {
                     ctx.Z = valueR1 == 0; // 0x8035780
                 }
                 ctx.R1 = valueR1; // 0x8035780
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 uint hydra_lr1_12 = 0x8035787;
                 ctx.R14 = hydra_lr1_12 | 1u;
                 // Called with R0 = 64 and R1 = 8. The returned R0 is stored as the block pointer.
                 Funcs.MemoryAlloc(ctx); // 0x8035782
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x8035786)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 3, nonSequentialCount: 1, sequentialCount: 1, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 1, 0, 0);
                 Memory.Write32(ctx.R5, ctx.R0); // 0x8035786
                 ctx.R1 = 0; // 0x8035788
                 // mov r2, #0x40
@@ -437,7 +437,7 @@ public static partial class Funcs {
                     ctx.Z = valueR2 == 0; // 0x803578A
                 }
                 ctx.R2 = valueR2; // 0x803578A
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 uint hydra_lr2_15 = 0x8035791;
                 ctx.R14 = hydra_lr2_15 | 1u;
                 // Receives the new block, 0 and 64 in R0, R1 and R2. Only a freshly allocated
@@ -445,7 +445,7 @@ public static partial class Funcs {
                 Funcs.MemoryFill8(ctx); // 0x803578C
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x8035790)) return;
             }
-            Scheduler.Cycles += 4 + CPUTiming.ROMFetch(instructionCount: 3, nonSequentialCount: 7, sequentialCount: 8, pageCrossings: 5, additionalInternalCycles: 1);
+            Scheduler.Cycles += 4 + CPUTiming.ROMFetch(3, 7, 8, 5, 1);
             ctx.R0 = Loads.Word(ctx.R5, 1610702849u); // 0x8035790
             ctx.R1 = 65500; // 0x8035792
             Memory.Write32(ctx.R0, ctx.R1); // 0x8035794
@@ -487,13 +487,13 @@ public static partial class Funcs {
             }
             // strb r4, [r0, #0x0]
             Memory.Write8(ctx.R0, (byte)ctx.R4); // 0x80357B6
-            Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             uint hydra_lr3_25 = 0x80357BD;
             ctx.R14 = hydra_lr3_25 | 1u;
             // At this call R0 holds block + 45, and R4 and R5 hold 0 and 0x203B348.
             Funcs.sub_8035DA0(ctx); // 0x80357B8
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80357BC)) return;
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 1, sequentialCount: 2, pageCrossings: 2, additionalInternalCycles: 1);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(0, 1, 2, 2, 1);
             // R0 is not kept across the call, so the block pointer is read again before the byte
             // at offset 58 is cleared.
             ctx.R0 = Loads.Word(ctx.R5, 1879339012u); // 0x80357BC
@@ -532,7 +532,7 @@ public static partial class Funcs {
         /// </summary>
         public static void DeleteMainMenu(RecompContext ctx) {
             uint saved_lr = (ctx.R14 & ~1u);
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 2, sequentialCount: 1, pageCrossings: 2, additionalInternalCycles: 0); // DeleteMainMenu has instruction(s) at 0x80357D0-0x80357E6
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 2, 0); // DeleteMainMenu has instruction(s) at 0x80357D0-0x80357E6
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx); // budget: 2 cycles (DeleteMainMenu function header)
             uint push_base = ctx.R13;
             Memory.Write32(push_base - 8, ctx.R4);
@@ -550,15 +550,15 @@ public static partial class Funcs {
                 ctx.V = (((ctx.R0 ^ 0) & (ctx.R0 ^ diff)) >> 31) != 0; // 0x80357D6
             }
             if (ctx.Z) {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             } else {
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 2, nonSequentialCount: 0, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 uint hydra_lr0_6 = 0x80357DF;
                 ctx.R14 = hydra_lr0_6 | 1u;
                 Funcs.MemoryFree(ctx); // 0x80357DA
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x80357DE)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(instructionCount: 1, nonSequentialCount: 1, sequentialCount: 0, pageCrossings: 0, additionalInternalCycles: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // mov r0, #0
                 var valueR0 = 0u; // 0x80357DE
                 {   // 0x80357DE
@@ -571,7 +571,7 @@ public static partial class Funcs {
                 // str r0, [r4, #0]
                 Memory.Write32(ctx.R4, ctx.R0); // 0x80357E0
             }
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(instructionCount: 0, nonSequentialCount: 0, sequentialCount: 1, pageCrossings: 1, additionalInternalCycles: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             uint pop_src = ctx.R13;
             ctx.R4 = Memory.Read32(pop_src, 1191200512u); // 0x80357E2
             ctx.R13 = pop_src + 4;

@@ -349,7 +349,7 @@ namespace RecompiledFuncs
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     return;
                 }
-                Scheduler.Cycles += CPUTiming.ROMFetch(lastEntry ? 1 : 2, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(lastEntry ? 1u : 2u, 0, 0, 0, 0);
                 ctx.R4 = ctx.R4 + offset;
                 if (!lastEntry)
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);

@@ -115,7 +115,7 @@ namespace RecompiledFuncs {
                 }
 
                 void Fetch(int arg1, int arg2, int arg3, int arg4, int arg5) {
-                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(arg1, arg2, arg3, arg4, arg5);
+                    AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch((uint)arg1, (uint)arg2, (uint)arg3, (uint)arg4, (uint)arg5);
                 }
 
                 void PollEvents() {

@@ -16,7 +16,7 @@ namespace RecompiledFuncs
                 // The entry link register, with the Thumb bit cleared, is the expected return. Any
                 // other popped address is followed as an indirect jump.
                 var __target = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(r:2, s:2, n:1, i:3, p:0);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(2, 2, 1, 3, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint tmp = ctx.R13;
                 Memory.Write32(tmp - 4, ctx.R14); ctx.R13 = tmp - 4;
@@ -32,8 +32,8 @@ namespace RecompiledFuncs
                 bool resultSet = false;
                 // C set and Z clear means R0 > 4 unsigned. Larger values, and values that are
                 // negative when read as signed, skip the table and return 0.
-                if (ctx.C && !ctx.Z) { Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); } else {
-                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:2, s:1, n:2, i:0, p:2);
+                if (ctx.C && !ctx.Z) { Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); } else {
+                    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 1, 2, 0, 2);
                     // Each table entry is one word. Index 2, for example, reads the entry at
                     // 0x803A8D8 + 8 = 0x803A8E0.
                     ctx.R0 = ctx.R0 << 2;
@@ -42,14 +42,14 @@ namespace RecompiledFuncs
                     ctx.N = _r >> 31 != 0; ctx.Z = _r == 0; ctx.C = _r < _o0;
                     ctx.V = ((_o0 ^ _r) & (_o1 ^ _r)) >> 31 != 0; ctx.R0 = _r;
                     ctx.R0 = Loads.Word(ctx.R0, 0x0);
-                    uint _v = ctx.R0; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0);
+                    uint _v = ctx.R0; Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     switch (_v & ~1u) {
                         // R14 holds the return address plus 1 for Thumb state. If unwinding cannot
                         // resume at the call site, this function stops here.
-                        case 0x803A8EC: Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A8F1; Funcs.sub_803AAC4(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A8F0)) return; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); break;
-                        case 0x803A8F2: Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A8F7; Funcs.sub_803AB34(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A8F6)) return; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); break;
-                        case 0x803A8F8: Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A8FD; Funcs.sub_803ABAC(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A8FC)) return; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); break;
-                        case 0x803A8FE: Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); uint _la0 = 3u; ctx.N = _la0 >> 31 != 0; ctx.Z = _la0 == 0; ctx.R0 = _la0; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); resultSet = true; break;
+                        case 0x803A8EC: Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A8F1; Funcs.sub_803AAC4(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A8F0)) return; Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); break;
+                        case 0x803A8F2: Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A8F7; Funcs.sub_803AB34(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A8F6)) return; Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); break;
+                        case 0x803A8F8: Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A8FD; Funcs.sub_803ABAC(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A8FC)) return; Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); break;
+                        case 0x803A8FE: Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); uint _la0 = 3u; ctx.N = _la0 >> 31 != 0; ctx.Z = _la0 == 0; ctx.R0 = _la0; Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); resultSet = true; break;
                         // Only these four targets are handled. Any other table word throws instead
                         // of jumping.
                         default: throw Recomp.SwitchError("sub_803A8B8", 0x803A8CC, _v);
@@ -57,9 +57,9 @@ namespace RecompiledFuncs
                 }
                 // After a handler returns, R0 is forced to 0. Only the 0x803A8FE entry returns 3.
                 if (!resultSet) {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:0, n:0, i:0, p:0); uint _la1 = 0u; ctx.N = _la1 >> 31 != 0; ctx.Z = _la1 == 0; ctx.R0 = _la1;
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0); uint _la1 = 0u; ctx.N = _la1 >> 31 != 0; ctx.Z = _la1 == 0; ctx.R0 = _la1;
                 }
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(r:0, s:0, n:1, i:0, p:1); uint _tmp0 = ctx.R13;
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1); uint _tmp0 = ctx.R13;
                 uint _a0 = _tmp0; ctx.R1 = Memory.Read32(_a0, 0xB510B510); ctx.R13 = _tmp0 + 4;
                 Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R1, (ctx.R1 & 1u) != 0u);
                 if ((ctx.R1 & ~1u) != __target) {
@@ -76,7 +76,7 @@ namespace RecompiledFuncs
             public static void sub_803A908(RecompContext ctx)
             {
                 var __target = ctx.R14 & ~1u;
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:2, s:2, n:1, i:2, p:0);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 2, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint tmp = ctx.R13; uint sp = tmp - 8;
                 Memory.Write32(sp, ctx.R4); Memory.Write32(sp + 4, ctx.R14);
@@ -86,14 +86,14 @@ namespace RecompiledFuncs
                 uint _lhs = ctx.R0; uint _rhs = 0u; uint _res = _lhs - _rhs;
                 ctx.N = _res >> 31 != 0; ctx.Z = _res == 0; ctx.C = _lhs >= _rhs; ctx.V = ((_lhs ^ _rhs) & (_lhs ^ _res)) >> 31 != 0;
                 // A zero pointer skips both the free and the clear.
-                if (ctx.Z) { Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); } else {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A917; Funcs.MemoryFree(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A916)) return;
+                if (ctx.Z) { Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); } else {
+                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A917; Funcs.MemoryFree(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A916)) return;
                     // Clearing the pointer after the free means a repeat call finds zero and does
                     // not free the same block again.
-                    Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); uint _lb = 0u; ctx.N = _lb >> 31 != 0; ctx.Z = _lb == 0; ctx.R0 = _lb; Memory.Write32(ctx.R4, ctx.R0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); uint _lb = 0u; ctx.N = _lb >> 31 != 0; ctx.Z = _lb == 0; ctx.R0 = _lb; Memory.Write32(ctx.R4, ctx.R0);
                 }
                 // This pops the saved R4, then pops the return address into R0.
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:0, s:0, n:1, i:1, p:1); uint tmp2 = ctx.R13; uint _a2 = tmp2; ctx.R4 = Memory.Read32(_a2, 0x47004700); ctx.R13 = tmp2 + 4;
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1); uint tmp2 = ctx.R13; uint _a2 = tmp2; ctx.R4 = Memory.Read32(_a2, 0x47004700); ctx.R13 = tmp2 + 4;
                 uint tmp3 = ctx.R13; uint _a3 = tmp3; ctx.R0 = Memory.Read32(_a3, 0xB3F4B3F4); ctx.R13 = tmp3 + 4;
                 Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, (ctx.R0 & 1u) != 0u);
                 if ((ctx.R0 & ~1u) != __target) {
@@ -107,7 +107,7 @@ namespace RecompiledFuncs
             public static void sub_803A924(RecompContext ctx)
             {
                 var __target = ctx.R14 & ~1u;
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:1, s:2, n:2, i:3, p:0);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 3, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint tmp = ctx.R13;
                 Memory.Write32(tmp - 4, ctx.R14); ctx.R13 = tmp - 4;
@@ -116,9 +116,9 @@ namespace RecompiledFuncs
                 // This stores the caller's R0 into the first field of the structure. sub_803A93C
                 // compares that field with 2, so the store must come before the call.
                 Memory.Write32(ctx.R1, ctx.R0);
-                Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A931; Funcs.sub_803A93C(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A930)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A935; Funcs.sub_803A9AC(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A934)) return;
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(r:0, s:0, n:1, i:0, p:1); uint tmp2 = ctx.R13; uint _a2 = tmp2; ctx.R0 = Memory.Read32(_a2, 0xB3F4B3F4); ctx.R13 = tmp2 + 4;
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A931; Funcs.sub_803A93C(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A930)) return;
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A935; Funcs.sub_803A9AC(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A934)) return;
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1); uint tmp2 = ctx.R13; uint _a2 = tmp2; ctx.R0 = Memory.Read32(_a2, 0xB3F4B3F4); ctx.R13 = tmp2 + 4;
                 Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, (ctx.R0 & 1u) != 0u);
                 if ((ctx.R0 & ~1u) != __target) {
                     // 0x803A926 + 22 = 0x803A93C, so only returns into this body throw.
@@ -131,7 +131,7 @@ namespace RecompiledFuncs
             public static void sub_803A93C(RecompContext ctx)
             {
                 var __target = ctx.R14 & ~1u;
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:3, s:2, n:1, i:2, p:0);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 2, 1, 2, 0);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 uint tmp = ctx.R13; uint sp = tmp - 20;
                 // R4 through R7 are pushed because both the copy loop and the single-slot copy
@@ -145,19 +145,19 @@ namespace RecompiledFuncs
                 uint _oa = ctx.R0; uint _ob = 156u; uint _r = _oa + _ob;
                 ctx.N = _r >> 31 != 0; ctx.Z = _r == 0; ctx.C = _r < _oa;
                 ctx.V = ((_oa ^ _r) & (_ob ^ _r)) >> 31 != 0; ctx.R0 = _r;
-                Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A949; Funcs.RestoreSavedWindows(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A948)) return;
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A949; Funcs.RestoreSavedWindows(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A948)) return;
                 // R4 still holds 0x203B3F4 here, because the callee preserves R4 under the ARM
                 // calling convention.
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:1, s:0, n:1, i:1, p:1); ctx.R1 = Loads.Word(ctx.R4, 0x28022802);
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1); ctx.R1 = Loads.Word(ctx.R4, 0x28022802);
                 ctx.R0 = Loads.Word(ctx.R1, 0xD10BD10B);
                 uint _lc = ctx.R0 - 2u; ctx.Z = _lc == 0;
                 if (!ctx.Z) {
-                    Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     // The base pointer moves to R12 because R4 is reused for the template address.
                     // R3 is the byte offset and R2 is the pass counter.
-                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(r:3, s:1, n:1, i:0, p:1); ctx.R12 = ctx.R4; ctx.R4 = 0x80E7E8C; ctx.R3 = 0; ctx.R2 = 3;
+                    Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 1, 1, 0, 1); ctx.R12 = ctx.R4; ctx.R4 = 0x80E7E8C; ctx.R3 = 0; ctx.R2 = 3;
                     do {
-                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(r:6, s:0, n:2, i:3, p:2);
+                        Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 0, 2, 3, 2);
                         // Events are serviced on every pass, so a long copy does not let the cycle
                         // count run past the next event.
                         if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
@@ -182,10 +182,10 @@ namespace RecompiledFuncs
                         // N != V is a signed less-than-zero test on R2. R2 counts 3 down to -1, so
                         // the loop runs four times and fills the slots at +156, +180, +204 and
                         // +228.
-                        if (ctx.N != ctx.V) break; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0);
+                        if (ctx.N != ctx.V) break; Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } while (true);
                 } else {
-                    Scheduler.Cycles += 3 + CPUTiming.ROMFetch(r:2, s:1, n:1, i:4, p:1);
+                    Scheduler.Cycles += 3 + CPUTiming.ROMFetch(2, 1, 1, 4, 1);
                     // Offset 204 is 156 + 2 * 24, the third 24-byte slot. In this branch only that
                     // slot gets the template at 0x80E7EA4, and the other slots keep whatever they
                     // held.
@@ -200,18 +200,18 @@ namespace RecompiledFuncs
                     Scheduler.Cycles -= CPUTiming.SequentialSaving(_src2Addr, 3); ctx.R0 = _src2 + 12u;
                     uint _dst2 = ctx.R1; uint _dst2Addr = _dst2;
                     Memory.Write32(_dst2Addr, ctx.R5); Memory.Write32(_dst2Addr + 4, ctx.R6); Memory.Write32(_dst2Addr + 8, ctx.R7);
-                    Scheduler.Cycles -= CPUTiming.SequentialSaving(_dst2Addr, 3); ctx.R1 = _dst2 + 12u; Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0);
+                    Scheduler.Cycles -= CPUTiming.SequentialSaving(_dst2Addr, 3); ctx.R1 = _dst2 + 12u; Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
                 // Templates are written before ShowWindows reads the same area at +156.
-                Scheduler.Cycles += CPUTiming.ROMFetch(r:2, s:0, n:0, i:0, p:0); Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A98F; Funcs.ResetUnusedInputStruct(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A98E)) return;
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:5, s:1, n:1, i:1, p:1); ctx.R0 = 0x203B3F4;
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0); Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A98F; Funcs.ResetUnusedInputStruct(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A98E)) return;
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(5, 1, 1, 1, 1); ctx.R0 = 0x203B3F4;
                 ctx.R0 = Loads.Word(ctx.R0, 0x21012101);
                 uint _windowBase = ctx.R0; uint _windowOffset = 156u; uint _windowSum = _windowBase + _windowOffset; ctx.C = _windowSum < _windowBase;
                 ctx.V = ((_windowBase ^ _windowSum) & (_windowOffset ^ _windowSum)) >> 31 != 0; ctx.R0 = _windowSum;
                 // R0 is the window base, and R1 and R2 are both passed as 1.
                 ctx.R1 = 1; uint _one = 1u; ctx.N = _one >> 31 != 0; ctx.Z = _one == 0; ctx.R2 = _one;
-                Scheduler.Cycles += CPUTiming.ROMFetch(r:1, s:1, n:0, i:0, p:0); ctx.R14 = 0x803A99D; Funcs.ShowWindows(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A99C)) return;
-                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(r:0, s:0, n:1, i:1, p:1); uint tmp2 = ctx.R13; uint _a2 = tmp2;
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0); ctx.R14 = 0x803A99D; Funcs.ShowWindows(ctx); if (Recomp.IsUnwinding && !Recomp.TryResumeAt(0x803A99C)) return;
+                Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1); uint tmp2 = ctx.R13; uint _a2 = tmp2;
                 // Four registers restored means 16 bytes. The next pop takes the return address.
                 ctx.R4 = Memory.Read32(_a2, 0x47004700); ctx.R5 = Memory.Read32(_a2 + 4, 0x47004700); ctx.R6 = Memory.Read32(_a2 + 8, 0x47004700); ctx.R7 = Memory.Read32(_a2 + 12, 0x47004700);
                 Scheduler.Cycles -= CPUTiming.SequentialSaving(_a2, 4); ctx.R13 = tmp2 + 16;

@@ -15,7 +15,7 @@ public static unsafe partial class Funcs
             // Return address with bit 0 cleared. If the popped target equals it, the routine
             // simply returns to its C# caller instead of jumping.
             uint ctrRts_1 = ctx.R14 & ~(uint)1;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 2, accessIdx: 0);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 2, 0);
             // Pending scheduler events run before the body once the cycle count reaches NextEvent.
             // The loop bodies check again on every pass.
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
@@ -25,39 +25,39 @@ public static unsafe partial class Funcs
             ctx.R0 = (uint)(33746068);
             // Four consecutive words, 33746068 through 33746080, are each passed to CloseFile in
             // R0, in address order.
-            ctx.R0 = Word(ctx.R0, accessIdx: 4227595259);
-            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+            ctx.R0 = Word(ctx.R0, 4227595259);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // R14 gets the odd return address after the call, and TryResumeAt takes the same
             // address with bit 0 clear, for example 134472223 and 134472222.
             ctx.R14 = (uint)(134472223);
             Funcs.CloseFile(ctx);
             // While unwinding, the routine leaves unless execution can resume at this call site.
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472222)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 1, 2, 1, accessIdx: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 1, 2, 1, 1);
             ctx.R0 = (uint)(33746072);
-            ctx.R0 = Word(ctx.R0, accessIdx: 4227333111);
-            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+            ctx.R0 = Word(ctx.R0, 4227333111);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = (uint)(134472231);
             Funcs.CloseFile(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472230)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 1, 2, 1, accessIdx: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 1, 2, 1, 1);
             ctx.R0 = (uint)(33746076);
-            ctx.R0 = Word(ctx.R0, accessIdx: 4227070963);
-            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+            ctx.R0 = Word(ctx.R0, 4227070963);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = (uint)(134472239);
             Funcs.CloseFile(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472238)) return;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 1, 2, 1, accessIdx: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 1, 2, 1, 1);
             ctx.R0 = (uint)(33746080);
-            ctx.R0 = Word(ctx.R0, accessIdx: 4226808815);
-            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+            ctx.R0 = Word(ctx.R0, 4226808815);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = (uint)(134472247);
             Funcs.CloseFile(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472246)) return;
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, accessIdx: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
             uint estackaddr_35 = ctx.R13;
             uint strTmp_0 = estackaddr_35;
-            ctx.R0 = Memory.Read32(strTmp_0, accessIdx: 0);
+            ctx.R0 = Memory.Read32(strTmp_0, 0);
             ctx.R13 = (estackaddr_35 + 4);
             uint jptmp_0 = ctx.R0;
             Scheduler.Cycles += CPUTiming.JumpCycles(jptmp_0, jptmp_0 % 2 != 0);
@@ -77,7 +77,7 @@ public static unsafe partial class Funcs
         public static void nullsub_56(RecompContext ctx)
         {
             uint ctrRts_3 = ctx.R14 & ~(uint)1;
-            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, accessIdx: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint jptmp_1 = ctx.R14;
             Scheduler.Cycles += CPUTiming.JumpCycles(jptmp_1, jptmp_1 % 2 != 0);
@@ -90,7 +90,7 @@ public static unsafe partial class Funcs
         public static void sub_803E250(RecompContext ctx)
         {
             uint ctrRts_5 = ctx.R14 & ~(uint)1;
-            Scheduler.Cycles += 19 + CPUTiming.ROMFetch(41, 26, 20, 13, accessIdx: 9);
+            Scheduler.Cycles += 19 + CPUTiming.ROMFetch(41, 26, 20, 13, 9);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint estackaddr_89 = ctx.R13;
             uint strTmp_1 = (estackaddr_89 - 20);
@@ -127,11 +127,11 @@ public static unsafe partial class Funcs
             ctx.R0 = (uint)(33746408);
             Memory.Write16(ctx.R0, (ushort)ctx.R1);
             ctx.R5 = (uint)(33746368);
-            ctx.R0 = Halfword((ctx.R5 + 6), accessIdx: 471473178);
+            ctx.R0 = Halfword((ctx.R5 + 6), 471473178);
             ctx.R3 = 15;
             ctx.R2 = ctx.R3;
             ctx.R2 &= ctx.R0;
-            ctx.R4 = Halfword(ctx.R5, accessIdx: 470293512);
+            ctx.R4 = Halfword(ctx.R5, 470293512);
             // The masks 65279, 65023, 62463, 61439, 57343 and 16383 clear bits 8 to 15 between
             // them, so only the low byte of halfword 0 survives.
             ctx.R1 = (uint)(65279);
@@ -168,9 +168,9 @@ public static unsafe partial class Funcs
             ctx.R2 &= ctx.R0;
             Memory.Write16((ctx.R5 + 6), (ushort)ctx.R2);
             ctx.R2 = (uint)(33746360);
-            ctx.R0 = Halfword((ctx.R2 + 6), accessIdx: 2282784784);
+            ctx.R0 = Halfword((ctx.R2 + 6), 2282784784);
             ctx.R3 &= ctx.R0;
-            ctx.R0 = Halfword(ctx.R2, accessIdx: 1213548629);
+            ctx.R0 = Halfword(ctx.R2, 1213548629);
             ctx.R1 &= ctx.R0;
             ctx.R0 = (uint)(65023);
             ctx.R1 &= ctx.R0;
@@ -199,7 +199,7 @@ public static unsafe partial class Funcs
             ctx.R8 = ctx.R0;
             while (true)
             {
-                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(14, 6, 5, 1, accessIdx: 3);
+                Scheduler.Cycles += 4 + CPUTiming.ROMFetch(14, 6, 5, 1, 3);
                 if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                 ctx.R1 = 0;
                 ctx.R9 = ctx.R1;
@@ -235,11 +235,11 @@ public static unsafe partial class Funcs
                 ctx.R4 = ctx.R5 + ctx.R1;
                 while (true)
                 {
-                    Scheduler.Cycles += 23 + CPUTiming.ROMFetch(46, 21, 20, 11, accessIdx: 13);
+                    Scheduler.Cycles += 23 + CPUTiming.ROMFetch(46, 21, 20, 11, 13);
                     if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
                     ctx.R7 = ctx.R10;
                     ctx.R2 = ctx.R5 + ctx.R7;
-                    ctx.R1 = Halfword(ctx.R3, accessIdx: 1074282504);
+                    ctx.R1 = Halfword(ctx.R3, 1074282504);
                     ctx.R0 = (uint)(65279);
                     ctx.R0 &= ctx.R1;
                     ctx.R1 = (uint)(65023);
@@ -251,7 +251,7 @@ public static unsafe partial class Funcs
                     ctx.R1 = (uint)(57343);
                     ctx.R0 &= ctx.R1;
                     Memory.Write16(ctx.R3, (ushort)ctx.R0);
-                    ctx.R1 = Word(ctx.R4, accessIdx: 1077493817);
+                    ctx.R1 = Word(ctx.R4, 1077493817);
                     ctx.R7 = 3;
                     ctx.R1 &= ctx.R7;
                     // Bits 14 and 15 take the low two bits of the source word. For example, source
@@ -261,7 +261,7 @@ public static unsafe partial class Funcs
                     ctx.R0 &= ctx.R7;
                     ctx.R0 |= ctx.R1;
                     Memory.Write16(ctx.R3, (ushort)ctx.R0);
-                    ctx.R1 = Halfword((ctx.R3 + 2), accessIdx: 1074282504);
+                    ctx.R1 = Halfword((ctx.R3 + 2), 1074282504);
                     // 49663 clears bits 9 through 13 before the top two bits are replaced.
                     ctx.R0 = (uint)(49663);
                     ctx.R0 &= ctx.R1;
@@ -269,7 +269,7 @@ public static unsafe partial class Funcs
                     ctx.R1 = (uint)(135225884);
                     ctx.R1 += 4;
                     ctx.R2 += ctx.R1;
-                    ctx.R1 = Word(ctx.R2, accessIdx: 1074872337);
+                    ctx.R1 = Word(ctx.R2, 1074872337);
                     ctx.R2 = 3;
                     ctx.R1 &= ctx.R2;
                     ctx.R1 <<= 14;
@@ -279,10 +279,10 @@ public static unsafe partial class Funcs
                     // Halfword +4 ends as the low 10 bits of the source word with bits 10 and 11
                     // forced on and bits 12 to 15 cleared, so none of its old bits survive. For
                     // example, source 1029 gives 5 | 3072 = 3077.
-                    ctx.R1 = Word(ctx.R6, accessIdx: 1073823745);
+                    ctx.R1 = Word(ctx.R6, 1073823745);
                     ctx.R0 = (uint)(1023);
                     ctx.R1 &= ctx.R0;
-                    ctx.R2 = Halfword((ctx.R3 + 4), accessIdx: 33554944);
+                    ctx.R2 = Halfword((ctx.R3 + 4), 33554944);
                     ctx.R0 = (uint)(252);
                     ctx.R0 <<= 8;
                     ctx.R0 &= ctx.R2;
@@ -297,7 +297,7 @@ public static unsafe partial class Funcs
                     ctx.R1 = 4095;
                     ctx.R0 &= ctx.R1;
                     Memory.Write16((ctx.R3 + 4), (ushort)ctx.R0);
-                    ctx.R1 = Halfword((ctx.R3 + 6), accessIdx: 1074282504);
+                    ctx.R1 = Halfword((ctx.R3 + 6), 1074282504);
                     // Clears bits 0 and 1 of halfword +6.
                     ctx.R0 = (uint)(65534);
                     ctx.R0 &= ctx.R1;
@@ -315,8 +315,8 @@ public static unsafe partial class Funcs
                     ctx.R1 += ctx.R0;
                     ctx.R0 = (uint)(135225836);
                     ctx.R1 = ctx.R0 + ctx.R1;
-                    ctx.R0 = Word(ctx.R1, accessIdx: 1611161608);
-                    ctx.R1 = Word((ctx.R13 + 4), accessIdx: 822882572);
+                    ctx.R0 = Word(ctx.R1, 1611161608);
+                    ctx.R1 = Word((ctx.R13 + 4), 822882572);
                     Memory.Write32(ctx.R1, ctx.R0);
                     ctx.R1 += 12;
                     uint estackaddr_207 = ctx.R13;
@@ -341,11 +341,11 @@ public static unsafe partial class Funcs
                     {
                         break;
                     }
-                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 }
 
-                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, accessIdx: 1);
-                ctx.R1 = Word(ctx.R13, accessIdx: 687941889);
+                Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
+                ctx.R1 = Word(ctx.R13, 687941889);
                 ctx.R8 = ctx.R1;
                 uint cmpTmp_1 = ctx.R1;
                 uint cmpRes_1 = cmpTmp_1 - 1;
@@ -358,20 +358,20 @@ public static unsafe partial class Funcs
                 {
                     break;
                 }
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
 
-            Scheduler.Cycles += 7 + CPUTiming.ROMFetch(9, 7, 4, 6, accessIdx: 2);
+            Scheduler.Cycles += 7 + CPUTiming.ROMFetch(9, 7, 4, 6, 2);
             ctx.R2 = 0;
             ctx.R3 = (uint)(33797144);
-            ctx.R0 = Word(ctx.R3, accessIdx: 419436800);
+            ctx.R0 = Word(ctx.R3, 419436800);
             ctx.R4 = (uint)(98839);
             ctx.R0 += ctx.R4;
             ctx.R1 = 1;
             Memory.Write8(ctx.R0, (byte)ctx.R1);
             // The base pointer at 33797144 is reloaded because R0 was overwritten by the first
             // sum. Bytes at base+98839 and base+98840 are both set to 1.
-            ctx.R0 = Word(ctx.R3, accessIdx: 432019904);
+            ctx.R0 = Word(ctx.R3, 432019904);
             ctx.R7 = (uint)(98840);
             uint addSrc_0 = ctx.R0;
             uint addOp_0 = ctx.R7;
@@ -389,17 +389,17 @@ public static unsafe partial class Funcs
             ctx.N = false;
             ctx.Z = true;
             ctx.R3 = 0;
-            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             ctx.R14 = (uint)(134472683);
             Funcs.SetBGPaletteBufferColorRGB(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472682)) return;
-            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(3, 0, 2, 1, accessIdx: 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(3, 0, 2, 1, 2);
             ctx.R13 += 8;
             uint estackaddr_215 = ctx.R13;
             uint strTmp_3 = estackaddr_215;
-            ctx.R3 = Memory.Read32(strTmp_3, accessIdx: 1184974497);
-            ctx.R4 = Memory.Read32((strTmp_3 + 4), accessIdx: 1184974497);
-            ctx.R5 = Memory.Read32((strTmp_3 + 8), accessIdx: 1184974497);
+            ctx.R3 = Memory.Read32(strTmp_3, 1184974497);
+            ctx.R4 = Memory.Read32((strTmp_3 + 4), 1184974497);
+            ctx.R5 = Memory.Read32((strTmp_3 + 8), 1184974497);
             Scheduler.Cycles -= CPUTiming.SequentialSaving(strTmp_3, 3);
             ctx.R13 = (estackaddr_215 + 12);
             ctx.R8 = ctx.R3;
@@ -407,15 +407,15 @@ public static unsafe partial class Funcs
             ctx.R10 = ctx.R5;
             uint estackaddr_246 = ctx.R13;
             uint strTmp_3_1 = estackaddr_246;
-            ctx.R4 = Memory.Read32(strTmp_3_1, accessIdx: 1191200512);
-            ctx.R5 = Memory.Read32((strTmp_3_1 + 4), accessIdx: 1191200512);
-            ctx.R6 = Memory.Read32((strTmp_3_1 + 8), accessIdx: 1191200512);
-            ctx.R7 = Memory.Read32((strTmp_3_1 + 12), accessIdx: 1191200512);
+            ctx.R4 = Memory.Read32(strTmp_3_1, 1191200512);
+            ctx.R5 = Memory.Read32((strTmp_3_1 + 4), 1191200512);
+            ctx.R6 = Memory.Read32((strTmp_3_1 + 8), 1191200512);
+            ctx.R7 = Memory.Read32((strTmp_3_1 + 12), 1191200512);
             Scheduler.Cycles -= CPUTiming.SequentialSaving(strTmp_3_1, 4);
             ctx.R13 = (estackaddr_246 + 16);
             uint estackaddr_256 = ctx.R13;
             uint strTmp_4 = estackaddr_256;
-            ctx.R0 = Memory.Read32(strTmp_4, accessIdx: 0);
+            ctx.R0 = Memory.Read32(strTmp_4, 0);
             ctx.R13 = (estackaddr_256 + 4);
             uint jptmp_2 = ctx.R0;
             Scheduler.Cycles += CPUTiming.JumpCycles(jptmp_2, jptmp_2 % 2 != 0);
@@ -434,7 +434,7 @@ public static unsafe partial class Funcs
         public static void DungeonRunFrameActions(RecompContext ctx)
         {
             uint ctrRts_8 = ctx.R14 & ~(uint)1;
-            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 2, 1, accessIdx: 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 2, 1, 1);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint estackaddr_270 = ctx.R13;
             Memory.Write32((estackaddr_270 - 4), ctx.R14);
@@ -442,12 +442,12 @@ public static unsafe partial class Funcs
             // R0 is saved in R1 because the flag byte is read into R0.
             ctx.R1 = ctx.R0;
             ctx.R0 = (uint)(33797132);
-            ctx.R0 = Memory.Read8(ctx.R0, accessIdx: 3490041861);
+            ctx.R0 = Memory.Read8(ctx.R0, 3490041861);
             ctx.Z = ctx.R0 == 0;
             if (ctx.Z)
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
-                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, accessIdx: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 uint movSrc_1 = ctx.R1;
                 // Adding zero copies R1 into R0 and sets N and Z from it. C and V always come out
                 // false.
@@ -457,14 +457,14 @@ public static unsafe partial class Funcs
                 ctx.C = movRes_1 < movSrc_1;
                 ctx.V = (int)((movSrc_1 ^ movRes_1) & movRes_1) < 0;
                 ctx.R0 = movRes_1;
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = (uint)(134472843);
                 Funcs.sub_803E668(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472842)) return;
             }
             else
             {
-                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, accessIdx: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 uint movSrc_0 = ctx.R1;
                 uint movRes_0 = movSrc_0 + 0;
                 ctx.N = (int)movRes_0 < 0;
@@ -472,17 +472,17 @@ public static unsafe partial class Funcs
                 ctx.C = movRes_0 < movSrc_0;
                 ctx.V = (int)((movSrc_0 ^ movRes_0) & movRes_0) < 0;
                 ctx.R0 = movRes_0;
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = (uint)(134472831);
                 Funcs.sub_803E490(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134472830)) return;
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, accessIdx: 0);
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, accessIdx: 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, accessIdx: 1);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 0, 1);
             uint estackaddr_282 = ctx.R13;
             uint strTmp_5 = estackaddr_282;
-            ctx.R0 = Memory.Read32(strTmp_5, accessIdx: 0);
+            ctx.R0 = Memory.Read32(strTmp_5, 0);
             ctx.R13 = (estackaddr_282 + 4);
             uint jptmp_3 = ctx.R0;
             Scheduler.Cycles += CPUTiming.JumpCycles(jptmp_3, jptmp_3 % 2 != 0);

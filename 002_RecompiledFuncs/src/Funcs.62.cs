@@ -159,7 +159,7 @@ public static partial class Funcs
                     // 0x92 << 2 gives 0x248 (584), passed as R1 with R2 = 31 and R3 = 0.
                     ctx.R1 = 0x92u;
                     {
-                        uint r = ctx.R1 << 0x2u; ctx.C = (ctx.R1 & 0x40000000u) != 0; ctx.R1 = r;
+                        uint r = ctx.R1 << 0x2; ctx.C = (ctx.R1 & 0x40000000u) != 0; ctx.R1 = r;
                     }
                     ctx.R2 = 0x1fu;
                     {
@@ -214,7 +214,7 @@ public static partial class Funcs
                         Scheduler.Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                         ctx.R1 = 0x92u;
                         {
-                            uint r = ctx.R1 << 0x2u; ctx.C = (ctx.R1 & 0x40000000u) != 0; ctx.R1 = r;
+                            uint r = ctx.R1 << 0x2; ctx.C = (ctx.R1 & 0x40000000u) != 0; ctx.R1 = r;
                         }
                         ctx.R2 = 0x1fu;
                         {

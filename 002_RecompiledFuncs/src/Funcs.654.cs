@@ -25,7 +25,7 @@ public static partial class Funcs
             AGBModern.Memory.Write32(temp1 + 8, ctx.R6);
             AGBModern.Memory.Write32(temp1 + 12, ctx.R7);
             AGBModern.Memory.Write32(temp1 + 16, ctx.R14);
-            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp1, (uint)5);
+            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp1, 5);
             ctx.R13 = temp0 - 20;
             // R4–R7 were already pushed, so copying R8–R10 into R5–R7 loses nothing. Pushing them
             // keeps their values for the epilogue.
@@ -37,7 +37,7 @@ public static partial class Funcs
             AGBModern.Memory.Write32(temp3, ctx.R5);
             AGBModern.Memory.Write32(temp3 + 4, ctx.R6);
             AGBModern.Memory.Write32(temp3 + 8, ctx.R7);
-            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp3, (uint)3);
+            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp3, 3);
             ctx.R13 = temp2 - 12;
             ctx.R13 = ctx.R13 - 24;
             ctx.R8 = ctx.R0;
@@ -410,7 +410,7 @@ public static partial class Funcs
             ctx.R3 = AGBModern.Memory.Read32(temp5, 1184974497);
             ctx.R4 = AGBModern.Memory.Read32(temp5 + 4, 1184974497);
             ctx.R5 = AGBModern.Memory.Read32(temp5 + 8, 1184974497);
-            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp5, (uint)3);
+            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp5, 3);
             ctx.R13 = temp4 + 12;
             ctx.R8 = ctx.R3;
             ctx.R9 = ctx.R4;
@@ -421,7 +421,7 @@ public static partial class Funcs
             ctx.R5 = AGBModern.Memory.Read32(temp7 + 4, 1191200512);
             ctx.R6 = AGBModern.Memory.Read32(temp7 + 8, 1191200512);
             ctx.R7 = AGBModern.Memory.Read32(temp7 + 12, 1191200512);
-            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp7, (uint)4);
+            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp7, 4);
             ctx.R13 = temp6 + 16;
             uint temp8 = ctx.R13;
             uint temp9 = temp8;
@@ -456,7 +456,7 @@ public static partial class Funcs
             AGBModern.Memory.Write32(temp1, ctx.R4);
             AGBModern.Memory.Write32(temp1 + 4, ctx.R5);
             AGBModern.Memory.Write32(temp1 + 8, ctx.R14);
-            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp1, (uint)3);
+            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp1, 3);
             ctx.R13 = temp0 - 12;
             ctx.R13 = ctx.R13 - 4;
             ctx.R4 = ctx.R1;
@@ -487,7 +487,7 @@ public static partial class Funcs
             uint temp4 = temp3;
             ctx.R4 = AGBModern.Memory.Read32(temp4, 1191200512);
             ctx.R5 = AGBModern.Memory.Read32(temp4 + 4, 1191200512);
-            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp4, (uint)2);
+            AGBModern.Scheduler.Cycles -= LibRecomp.CPUTiming.SequentialSaving(temp4, 2);
             ctx.R13 = temp3 + 8;
             uint temp5 = ctx.R13;
             uint temp6 = temp5;

@@ -98,7 +98,7 @@ public static partial class Funcs
             if ((ctx.R0 & ~1u) != (LR & ~1u))
             {
                 if ((ctx.R0 & ~1u) - 0x08008336 < 54)
-                    throw Recomp.JumpError(function: "sub_8008334", source: 0x0800836A, target: ctx.R0);
+                    throw Recomp.JumpError("sub_8008334", 0x0800836A, ctx.R0);
                 Recomp.IndirectJump(ctx, ctx.R0);
             }
         }
@@ -156,7 +156,7 @@ public static partial class Funcs
             if ((ctx.R0 & ~1u) != (LR & ~1u))
             {
                 if ((ctx.R0 & ~1u) - 0x0800836E < 26)
-                    throw Recomp.JumpError(function: "DisplayMonPortraitSpriteFlipped", source: 0x08008382, target: ctx.R0);
+                    throw Recomp.JumpError("DisplayMonPortraitSpriteFlipped", 0x08008382, ctx.R0);
                 Recomp.IndirectJump(ctx, ctx.R0);
             }
         }
@@ -510,7 +510,7 @@ public static partial class Funcs
             if ((ctx.R0 & ~1u) != (LR & ~1u))
             {
                 if ((ctx.R0 & ~1u) - 0x0800838E < 218)
-                    throw Recomp.JumpError(function: "DisplayMonPortraitFlipped", source: 0x08008466, target: ctx.R0);
+                    throw Recomp.JumpError("DisplayMonPortraitFlipped", 0x08008466, ctx.R0);
                 Recomp.IndirectJump(ctx, ctx.R0);
             }
         }
@@ -550,7 +550,7 @@ public static partial class Funcs
             if ((ctx.R0 & ~1u) != (LR & ~1u))
             {
                 if ((ctx.R0 & ~1u) - 0x08049822 < 30)
-                    throw Recomp.JumpError(function: "sub_8049820", source: 0x08049834, target: ctx.R0);
+                    throw Recomp.JumpError("sub_8049820", 0x08049834, ctx.R0);
                 Recomp.IndirectJump(ctx, ctx.R0);
             }
         }
@@ -626,7 +626,7 @@ public static partial class Funcs
             if ((ctx.R0 & ~1u) != (LR & ~1u))
             {
                 if ((ctx.R0 & ~1u) - 0x08049842 < 66)
-                    throw Recomp.JumpError(function: "sub_8049840", source: 0x08049878, target: ctx.R0);
+                    throw Recomp.JumpError("sub_8049840", 0x08049878, ctx.R0);
                 Recomp.IndirectJump(ctx, ctx.R0);
             }
         }

@@ -72,7 +72,7 @@ public static partial class Funcs {
         Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
         // The grid starts at sp+16: 15 columns × 15 cells × 32 bytes = 7200, ending exactly at
         // sp+7216 where the arrays begin.
-        ctx.R0 = unchecked(ctx.R13 - -16);
+        ctx.R0 = unchecked((uint)(ctx.R13 - -16));
         ctx.R1 = ctx.R5;
         ctx.R2 = unchecked(ctx.R4 + 0);
         ctx.N = unchecked((int)ctx.R2) < 0; ctx.Z = ctx.R2 == 0; ctx.C = ctx.R2 < ctx.R4; ctx.V = ((ctx.R4 ^ ctx.R2) & (0u ^ ctx.R2)) >> 31 != 0; 
@@ -87,7 +87,7 @@ public static partial class Funcs {
         ctx.R0 = LibRecomp.Loads.Word(ctx.R0, 1455642307u);
         ctx.R3 = 1;
         ctx.R3 = unchecked((uint)(int)(sbyte)Read8(ctx.R0 + ctx.R3, 472456233u));
-        ctx.R0 = unchecked(ctx.R13 - -16);
+        ctx.R0 = unchecked((uint)(ctx.R13 - -16));
         ctx.R1 = ctx.R5;
         ctx.R2 = unchecked(ctx.R4 + 0);
         ctx.N = unchecked((int)ctx.R2) < 0; ctx.Z = ctx.R2 == 0; ctx.C = ctx.R2 < ctx.R4; ctx.V = ((ctx.R4 ^ ctx.R2) & (0u ^ ctx.R2)) >> 31 != 0; 
@@ -126,7 +126,7 @@ public static partial class Funcs {
                     ctx.R1 = 1;
                     ctx.R0 = unchecked(ctx.R0 << 5);
                     ctx.R0 = unchecked(ctx.R0 + ctx.R13);
-                    ctx.R0 = unchecked(ctx.R0 - -16);
+                    ctx.R0 = unchecked((uint)(ctx.R0 - -16));
                     ctx.R8 = ctx.R4;
                     // Sets byte +27 to 1 in each cell of the column, counting R8 down from R4. It
                     // is entered only when R4 >= 1 (signed), so the countdown never starts at 0.
@@ -206,7 +206,7 @@ public static partial class Funcs {
                 ctx.R0 = unchecked(ctx.R0 + ctx.R8);
                 ctx.R0 = unchecked(ctx.R0 << 5);
                 ctx.R0 = unchecked(ctx.R0 + ctx.R13);
-                ctx.R0 = unchecked(ctx.R0 - -16);
+                ctx.R0 = unchecked((uint)(ctx.R0 - -16));
                 ctx.R0 = (uint)Read8(unchecked(ctx.R0 + 10), 3504853223u);
                 ctx.Z = ctx.R0 == 0;
                 if (ctx.Z) {
@@ -239,7 +239,7 @@ public static partial class Funcs {
         ctx.R3 = unchecked(ctx.R3 + ctx.R13);
         ctx.R3 = LibRecomp.Loads.Word(ctx.R3, 2818877444u);
         Write32(unchecked(ctx.R13 + 12), ctx.R3);
-        ctx.R0 = unchecked(ctx.R13 - -16);
+        ctx.R0 = unchecked((uint)(ctx.R13 - -16));
         ctx.R1 = ctx.R5;
         ctx.R2 = unchecked(ctx.R4 + 0);
         ctx.N = unchecked((int)ctx.R2) < 0; ctx.Z = ctx.R2 == 0; ctx.C = ctx.R2 < ctx.R4; ctx.V = ((ctx.R4 ^ ctx.R2) & (0u ^ ctx.R2)) >> 31 != 0; 
@@ -275,7 +275,7 @@ public static partial class Funcs {
             ctx.R1 = unchecked(ctx.R1 + ctx.R13);
             ctx.R1 = LibRecomp.Loads.Word(ctx.R1, 2818877444u);
             Write32(unchecked(ctx.R13 + 4), ctx.R1);
-            ctx.R0 = unchecked(ctx.R13 - -16);
+            ctx.R0 = unchecked((uint)(ctx.R13 - -16));
             ctx.R1 = ctx.R5;
             ctx.R2 = ctx.R4;
             ctx.R3 = unchecked(ctx.R6 + 0);
@@ -289,7 +289,7 @@ public static partial class Funcs {
             Write32(ctx.R13, ctx.R7);
             ctx.R0 = 1;
             Write32(unchecked(ctx.R13 + 4), ctx.R0);
-            ctx.R0 = unchecked(ctx.R13 - -16);
+            ctx.R0 = unchecked((uint)(ctx.R13 - -16));
             ctx.R1 = ctx.R5;
             ctx.R2 = unchecked(ctx.R4 + 0);
             ctx.N = unchecked((int)ctx.R2) < 0; ctx.Z = ctx.R2 == 0; ctx.C = ctx.R2 < ctx.R4; ctx.V = ((ctx.R4 ^ ctx.R2) & (0u ^ ctx.R2)) >> 31 != 0; 
@@ -300,7 +300,7 @@ public static partial class Funcs {
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134531266u)) { return; }
             Cycles += CPUTiming.ROMFetch(5, 1, 1, 0, 0);
             Write32(ctx.R13, ctx.R7);
-            ctx.R0 = unchecked(ctx.R13 - -16);
+            ctx.R0 = unchecked((uint)(ctx.R13 - -16));
             ctx.R1 = ctx.R5;
             ctx.R2 = unchecked(ctx.R4 + 0);
             ctx.N = unchecked((int)ctx.R2) < 0; ctx.Z = ctx.R2 == 0; ctx.C = ctx.R2 < ctx.R4; ctx.V = ((ctx.R4 ^ ctx.R2) & (0u ^ ctx.R2)) >> 31 != 0; 
@@ -317,7 +317,7 @@ public static partial class Funcs {
         ctx.R0 = unchecked(ctx.R0 - ctx.R6);
         ctx.R0 = unchecked(ctx.R0 << 5);
         ctx.R0 = unchecked(ctx.R0 + ctx.R13);
-        ctx.R0 = unchecked(ctx.R0 - -16);
+        ctx.R0 = unchecked((uint)(ctx.R0 - -16));
         ctx.R2 = ctx.R8;
         ctx.R1 = unchecked(ctx.R2 << 5);
         var r0_356 = unchecked(ctx.R0 + ctx.R1);

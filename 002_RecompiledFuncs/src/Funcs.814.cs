@@ -13,7 +13,7 @@ public static partial class Funcs
         public static void sub_805EC2C(RecompContext ctx)
         {
             uint returnAddress = ctx.R14 & 0xFFFFFFFEu;
-            Scheduler.Cycles += CPUTiming.ROMFetch(6f, 2f, 2f, wait32: false, waitState: false);
+            Scheduler.Cycles += CPUTiming.ROMFetch(6, 2, 2, 0u, 0u);
             if (Scheduler.Cycles >= Scheduler.NextEvent)
             {
                 Recomp.HandleEvents(ctx);
@@ -37,14 +37,14 @@ public static partial class Funcs
             // The helper receives the address of the stack slot holding the packed word, not the
             // value.
             ctx.R1 = ctx.R13;
-            Scheduler.Cycles += CPUTiming.ROMFetch(1f, 1f, 0f, wait32: false, waitState: false);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0u, 0u);
             ctx.R14 = 134605889u;
             Funcs.sub_8070564(ctx);
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134605888u))
             {
                 return;
             }
-            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3f, 0f, 1f, false, true);
+            Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0u, 1u);
             ctx.R0 <<= 24;
             result = ctx.R0 >> 24;
             ctx.N = (int)result < 0;

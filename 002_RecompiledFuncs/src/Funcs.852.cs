@@ -17,7 +17,7 @@ public static partial class Funcs {
             // The entry return address without bit 0. If the address popped at the end matches it,
             // the plain C# return already resumes the caller and no jump is made.
             uint funcStart = ctx.R14 & ~1U;
-            ulong cycles = Scheduler.Cycles + (ulong)2 + CPUTiming.ROMFetch(13, 12, 11, 1, 1);
+            long cycles = Scheduler.Cycles + 2 + CPUTiming.ROMFetch(13, 12, 11, 1, 1);
             Scheduler.Cycles = cycles;
             // Events are checked only here and at the head of each loop, so an open menu still
             // services them once per pass or frame.
@@ -101,7 +101,7 @@ public static partial class Funcs {
             // One pass per opening of the menu. A pass repeats only when it ends with result 2,
             // after the description is shown.
             while (true) {
-                cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
+                cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
                 Scheduler.Cycles = cycles;
                 if (Scheduler.Cycles >= Scheduler.NextEvent) {
                     Recomp.HandleEvents(ctx);
@@ -128,7 +128,7 @@ public static partial class Funcs {
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134629440u)) {
                     return;
                 }
-                cycles = Scheduler.Cycles + (ulong)7 + CPUTiming.ROMFetch(4, 3, 8, 9, 5);
+                cycles = Scheduler.Cycles + 7 + CPUTiming.ROMFetch(4, 3, 8, 9, 5);
                 Scheduler.Cycles = cycles;
                 ctx.R0 = 6u;
                 // Every template field set here lies within sp+96..191, which the memset just
@@ -292,7 +292,7 @@ public static partial class Funcs {
                     // Down and up are tested independently in the same frame. With both bits set,
                     // the cursor moves down and then up, ending where it started, and the cursor
                     // sound plays twice.
-                    cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
+                    cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
                     Scheduler.Cycles = cycles;
                     ctx.R2 = ctx.R8;
                     ctx.R1 = Loads.Halfword(ctx.R2 + 4, 1074282504u);
@@ -342,7 +342,7 @@ public static partial class Funcs {
                             return;
                         }
                     }
-                    cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
+                    cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
                     Scheduler.Cycles = cycles;
                     ctx.R0 = ctx.R8;
                     ctx.R1 = Loads.Halfword(ctx.R0 + 4, 1074282504u);
@@ -392,7 +392,7 @@ public static partial class Funcs {
                             return;
                         }
                     }
-                    cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
+                    cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
                     Scheduler.Cycles = cycles;
                     ctx.R2 = ctx.R8;
                     ctx.R1 = Loads.Halfword(ctx.R2 + 2, 1074282504u);
@@ -408,7 +408,7 @@ public static partial class Funcs {
                         Scheduler.Cycles = cycles;
                     }
                     else {
-                        cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
+                        cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
                         Scheduler.Cycles = cycles;
                         ctx.R0 = ctx.R5;
                         ctx.R0 += 41;
@@ -422,7 +422,7 @@ public static partial class Funcs {
                         }
                     }
                     if (checkSelection) {
-                        cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
+                        cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(2, 0, 1, 0, 1);
                         Scheduler.Cycles = cycles;
                         ctx.R1 = 24u;
                         // The cursor index is sign-extended, so 0xFFFF reads as -1 and never
@@ -451,7 +451,7 @@ public static partial class Funcs {
                             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134629634u)) {
                                 return;
                             }
-                            cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(0, 0, 2, 0, 1);
+                            cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(0, 0, 2, 0, 1);
                             Scheduler.Cycles = cycles;
                             ctx.R0 = Loads.Word(ctx.R13 + 204, 4170905754u);
                             cycles = Scheduler.Cycles + CPUTiming.ROMFetch(1, 1, 0, 0, 0);
@@ -473,7 +473,7 @@ public static partial class Funcs {
                             itemChosen = true;
                             break;
                         }
-                        cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(1, 0, 2, 0, 1);
+                        cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(1, 0, 2, 0, 1);
                         Scheduler.Cycles = cycles;
                         uint indexOffset = 24u;
                         ctx.N = (int)indexOffset < 0;
@@ -504,7 +504,7 @@ public static partial class Funcs {
                             Scheduler.Cycles = cycles;
                         }
                         else {
-                            cycles = Scheduler.Cycles + (ulong)4 + CPUTiming.ROMFetch(4, 1, 4, 0, 4);
+                            cycles = Scheduler.Cycles + 4 + CPUTiming.ROMFetch(4, 1, 4, 0, 4);
                             Scheduler.Cycles = cycles;
                             // The action block is the word at R7+112 plus 68.
                             ctx.R4 = Loads.Word(ctx.R7 + 112, 1225345289u);
@@ -576,7 +576,7 @@ public static partial class Funcs {
                             return;
                         }
                     }
-                    cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
+                    cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
                     Scheduler.Cycles = cycles;
                     ctx.R0 = ctx.R8;
                     ctx.R1 = Loads.Halfword(ctx.R0 + 2, 1074282504u);
@@ -596,7 +596,7 @@ public static partial class Funcs {
                     }
                     // 33746490 is R5+42, the byte after the flag tested at +41. A nonzero value
                     // closes the menu as a cancel.
-                    cycles = Scheduler.Cycles + (ulong)2 + CPUTiming.ROMFetch(2, 1, 1, 1, 1);
+                    cycles = Scheduler.Cycles + 2 + CPUTiming.ROMFetch(2, 1, 1, 1, 1);
                     Scheduler.Cycles = cycles;
                     ctx.R1 = 33746490u;
                     ctx.R0 = Memory.Read8(ctx.R1, 3499872411u);
@@ -631,7 +631,7 @@ public static partial class Funcs {
                     ctx.Z = resultCancelled == 0;
                     ctx.R4 = resultCancelled;
                 }
-                cycles = Scheduler.Cycles + (ulong)1 + CPUTiming.ROMFetch(1, 1, 2, 0, 1);
+                cycles = Scheduler.Cycles + 1 + CPUTiming.ROMFetch(1, 1, 2, 0, 1);
                 Scheduler.Cycles = cycles;
                 // This is the same address as R5. Drawing the cursor and running one more frame
                 // happen on every exit path, including result 2 before the menu reopens.
@@ -691,7 +691,7 @@ public static partial class Funcs {
             if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134629768u)) {
                 return;
             }
-            cycles = Scheduler.Cycles + (ulong)3 + CPUTiming.ROMFetch(3, 0, 2, 1, 2);
+            cycles = Scheduler.Cycles + 3 + CPUTiming.ROMFetch(3, 0, 2, 1, 2);
             Scheduler.Cycles = cycles;
             ctx.R13 += 228;
             uint highPopSp = ctx.R13;

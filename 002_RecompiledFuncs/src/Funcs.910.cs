@@ -28,20 +28,20 @@ public static partial class Funcs {
             ctx.R7 = ctx.R0;
             // r6 is the pointer at offset 0x70 of the entity. All the byte fields below are
             // relative to it.
-            ctx.R6 = Loads.Word(ctx.R7 + 0x70, sourceAddress: 0x30643064);
+            ctx.R6 = Loads.Word(ctx.R7 + 0x70, 0x30643064);
             ctx.R0 = ctx.R6;
             ctx.R0 = ctx.R0 + 0x64;
             ctx.R1 = ctx.R6;
             ctx.R1 = ctx.R1 + 0x62;
-            ctx.R2 = Memory.Read8(ctx.R0, sourceAddress: 0x428A428A);
-            ctx.R1 = Memory.Read8(ctx.R1, sourceAddress: 0xD03CD03C);
+            ctx.R2 = Memory.Read8(ctx.R0, 0x428A428A);
+            ctx.R1 = Memory.Read8(ctx.R1, 0xD03CD03C);
             uint temp_r2_5 = ctx.R2 - ctx.R1;
             ctx.Z = temp_r2_5 == 0;
             // Everything up to the wake-up call runs only when the bytes at +0x64 and +0x62
             // differ. Equal bytes go straight to the tail write.
             if (ctx.Z == false) {
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
-                ctx.R0 = Memory.Read8(ctx.R6 + 0x7, sourceAddress: 0xD12ED12E);
+                ctx.R0 = Memory.Read8(ctx.R6 + 0x7, 0xD12ED12E);
                 uint temp_r0_2 = ctx.R0;
                 ctx.Z = temp_r0_2 == 0;
                 // A nonzero byte at +0x7 skips the +0x13C and icon work and goes to the camera
@@ -77,7 +77,7 @@ public static partial class Funcs {
                     ctx.C = temp_r5 < temp_r6;
                     ctx.V = (((int)(temp_r6 ^ temp_r5) & (int)(temp_r0_1 ^ temp_r5)) < 0);
                     ctx.R5 = temp_r5;
-                    ctx.R4 = Loads.Word(ctx.R5, sourceAddress: 0x210A210A);
+                    ctx.R4 = Loads.Word(ctx.R5, 0x210A210A);
                     // IntToFixedPoint gets its output slot in r0 and the integer in r1. The result
                     // is read back from sp before the subtraction.
                     ctx.R0 = ctx.R13;
@@ -93,7 +93,7 @@ public static partial class Funcs {
                     // call.
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(unchecked((uint)0x806A71E))) return;
                     Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
-                    ctx.R2 = Loads.Word(ctx.R13, sourceAddress: 0x1C211C21);
+                    ctx.R2 = Loads.Word(ctx.R13, 0x1C211C21);
                     // FixedPoint_Subtract gets the destination slot sp+4 in r0, the old +0x13C
                     // word in r1 and the converted 10 in r2. The result is then read from sp+4.
                     ctx.R0 = ctx.R13 + 0x4;
@@ -110,7 +110,7 @@ public static partial class Funcs {
                     Funcs.FixedPoint_Subtract(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(unchecked((uint)0x806A728))) return;
                     Scheduler.Cycles += 1 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
-                    ctx.R0 = Loads.Word(ctx.R13 + 0x4, sourceAddress: 0xE00AE00A);
+                    ctx.R0 = Loads.Word(ctx.R13 + 0x4, 0xE00AE00A);
                     Memory.Write32(ctx.R5, ctx.R0);
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L1_806A798;
@@ -139,7 +139,7 @@ public static partial class Funcs {
                         ctx.R0 = 0x9E;
                         ctx.R0 = ctx.R0 << 1;
                         ctx.R1 = ctx.R6 + ctx.R0;
-                        ctx.R0 = Loads.Word(ctx.R13 + 0x8, sourceAddress: 0x48054805);
+                        ctx.R0 = Loads.Word(ctx.R13 + 0x8, 0x48054805);
                         Memory.Write32(ctx.R1, ctx.R0);
                     }
                     else {
@@ -150,10 +150,10 @@ public static partial class Funcs {
                     // The icon refresh runs only when the byte at offset 0x676 of the structure
                     // pointed to by 0x203B418 is nonzero.
                     ctx.R0 = 0x203B418;
-                    ctx.R0 = Loads.Word(ctx.R0, sourceAddress: 0x18401840);
+                    ctx.R0 = Loads.Word(ctx.R0, 0x18401840);
                     ctx.R1 = 0x676;
                     ctx.R0 = ctx.R0 + ctx.R1;
-                    ctx.R0 = Memory.Read8(ctx.R0, sourceAddress: 0xD011D011);
+                    ctx.R0 = Memory.Read8(ctx.R0, 0xD011D011);
                     uint temp_r0_5 = ctx.R0;
                     uint temp_r1_14 = 0x0;
                     uint temp_r1_15 = temp_r0_5 - temp_r1_14;
@@ -242,7 +242,7 @@ public static partial class Funcs {
             Scheduler.Cycles += 1 + CPUTiming.ROMFetch(5, 0, 1, 0, 1);
             ctx.R0 = ctx.R6;
             ctx.R0 = ctx.R0 + 0x60;
-            ctx.R0 = Memory.Read8(ctx.R0, sourceAddress: 0x40014001);
+            ctx.R0 = Memory.Read8(ctx.R0, 0x40014001);
             uint temp_r0_13 = ctx.R0;
             uint temp_r1_18 = 0x1;
             uint temp_r1_19 = temp_r1_18 & temp_r0_13;
@@ -255,7 +255,7 @@ public static partial class Funcs {
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1);
                 ctx.R0 = ctx.R6;
                 ctx.R0 = ctx.R0 + 0x62;
-                ctx.R1 = Memory.Read8(ctx.R0, sourceAddress: 0xE001E001);
+                ctx.R1 = Memory.Read8(ctx.R0, 0xE001E001);
                 uint temp_r0_14 = ctx.R0;
                 uint temp_r0_15 = 0x2;
                 uint temp_r0_16 = temp_r0_14 + temp_r0_15;
@@ -286,15 +286,15 @@ public static partial class Funcs {
             ctx.R13 = ctx.R13 + 0xC;
             uint temp_r13_3 = ctx.R13;
             uint temp_r3 = temp_r13_3;
-            ctx.R4 = Memory.Read32(temp_r3 + 0x0, sourceAddress: 0x47004700);
-            ctx.R5 = Memory.Read32(temp_r3 + 0x4, sourceAddress: 0x47004700);
-            ctx.R6 = Memory.Read32(temp_r3 + 0x8, sourceAddress: 0x47004700);
-            ctx.R7 = Memory.Read32(temp_r3 + 0xC, sourceAddress: 0x47004700);
+            ctx.R4 = Memory.Read32(temp_r3 + 0x0, 0x47004700);
+            ctx.R5 = Memory.Read32(temp_r3 + 0x4, 0x47004700);
+            ctx.R6 = Memory.Read32(temp_r3 + 0x8, 0x47004700);
+            ctx.R7 = Memory.Read32(temp_r3 + 0xC, 0x47004700);
             Scheduler.Cycles -= CPUTiming.SequentialSaving(temp_r3, 4);
             ctx.R13 = temp_r13_3 + 0x10;
             uint temp_r13_4 = ctx.R13;
             uint temp_r3_2 = temp_r13_4;
-            ctx.R0 = Memory.Read32(temp_r3_2 + 0x0, sourceAddress: 0xB530B530);
+            ctx.R0 = Memory.Read32(temp_r3_2 + 0x0, 0xB530B530);
             ctx.R13 = temp_r13_4 + 0x4;
             uint temp_r0_21 = ctx.R0;
             Scheduler.Cycles += CPUTiming.JumpCycles(temp_r0_21, (temp_r0_21 & 1) != 0);
@@ -331,14 +331,14 @@ public static partial class Funcs {
             // Checked on every pass so scheduled events still run during the loop.
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             ctx.R0 = 0x203B418;
-            ctx.R0 = Loads.Word(ctx.R0, sourceAddress: 0x4A0E4A0E);
+            ctx.R0 = Loads.Word(ctx.R0, 0x4A0E4A0E);
             // Slot pointers are 4 bytes apart from offset 0x1357C. For example, slot 2 is read
             // from base + 0x1357C + 8 = base + 0x13584.
             ctx.R1 = ctx.R5 << 2;
             ctx.R2 = 0x1357C;
             ctx.R0 = ctx.R0 + ctx.R2;
             ctx.R0 = ctx.R0 + ctx.R1;
-            ctx.R4 = Loads.Word(ctx.R0, sourceAddress: 0xF7DAF7DA);
+            ctx.R4 = Loads.Word(ctx.R0, 0xF7DAF7DA);
             uint temp_r0_2 = ctx.R4;
             uint temp_r1 = 0x0;
             uint temp_r1_2 = temp_r0_2 + temp_r1;
@@ -362,9 +362,9 @@ public static partial class Funcs {
             }
             else {
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2);
-                ctx.R2 = Loads.Word(ctx.R4 + 0x70, sourceAddress: 0x5E505E50);
+                ctx.R2 = Loads.Word(ctx.R4 + 0x70, 0x5E505E50);
                 ctx.R1 = 0xC;
-                ctx.R0 = Loads.SignedHalfword(ctx.R2 + ctx.R1, sourceAddress: 0xDD04DD04);
+                ctx.R0 = Loads.SignedHalfword(ctx.R2 + ctx.R1, 0xDD04DD04);
                 uint temp_r0_3 = ctx.R0;
                 uint temp_r1_4 = 0x1;
                 uint temp_r1_5 = temp_r0_3 - temp_r1_4;
@@ -416,13 +416,13 @@ public static partial class Funcs {
             Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             uint temp_r13 = ctx.R13;
             uint temp_r3 = temp_r13;
-            ctx.R4 = Memory.Read32(temp_r3 + 0x0, sourceAddress: 0x47004700);
-            ctx.R5 = Memory.Read32(temp_r3 + 0x4, sourceAddress: 0x47004700);
+            ctx.R4 = Memory.Read32(temp_r3 + 0x0, 0x47004700);
+            ctx.R5 = Memory.Read32(temp_r3 + 0x4, 0x47004700);
             Scheduler.Cycles -= CPUTiming.SequentialSaving(temp_r3, 2);
             ctx.R13 = temp_r13 + 0x8;
             uint temp_r13_2 = ctx.R13;
             uint temp_r3_2 = temp_r13_2;
-            ctx.R0 = Memory.Read32(temp_r3_2 + 0x0, sourceAddress: 0x0);
+            ctx.R0 = Memory.Read32(temp_r3_2 + 0x0, 0x0);
             ctx.R13 = temp_r13_2 + 0x4;
             uint temp_r0_8 = ctx.R0;
             Scheduler.Cycles += CPUTiming.JumpCycles(temp_r0_8, (temp_r0_8 & 1) != 0);

@@ -141,7 +141,7 @@ public static partial class Funcs {
             ctx.R13 = ctx.R13 + 16U;
             ctx.R0 = Memory.Read32(ctx.R13 + 0U, 0U);
             ctx.R13 = ctx.R13 + 4U;
-            Scheduler.Cycles += CPUTiming.JumpCycles(newPC: ctx.R0, thumb: ((ctx.R0 & 1U) != 0));
+            Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, ((ctx.R0 & 1U) != 0));
             // A popped address equal to the caller's LR is an ordinary return; an address inside
             // this routine's own span throws, and any other address is dispatched indirectly.
             if((ctx.R0 & ~1U) == temp_lr_to_return) return;
@@ -231,7 +231,7 @@ public static partial class Funcs {
             ctx.R13 = ctx.R13 + 12U;
             ctx.R0 = Memory.Read32(ctx.R13 + 0U, 0U);
             ctx.R13 = ctx.R13 + 4U;
-            Scheduler.Cycles += CPUTiming.JumpCycles(newPC: ctx.R0, thumb: ((ctx.R0 & 1U) != 0));
+            Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, ((ctx.R0 & 1U) != 0));
             if((ctx.R0 & ~1U) == temp_lr_to_return) return;
             if((ctx.R0 & ~1U) >= (134673190 & ~1U) && (ctx.R0 & ~1U) < ((134673190 & ~1U) + 72)) throw Recomp.JumpError("DealDamageToEntity_Async", 134673260U, ctx.R0);
             Recomp.IndirectJump(ctx, ctx.R0);
@@ -454,7 +454,7 @@ public static partial class Funcs {
             ctx.R13 = ctx.R13 + 16U;
             ctx.R0 = Memory.Read32(ctx.R13 + 0U, 3044062576U);
             ctx.R13 = ctx.R13 + 4U;
-            Scheduler.Cycles += CPUTiming.JumpCycles(newPC: ctx.R0, thumb: ((ctx.R0 & 1U) != 0));
+            Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, ((ctx.R0 & 1U) != 0));
             if((ctx.R0 & ~1U) == temp_lr_to_return) return;
             if((ctx.R0 & ~1U) >= (134673266 & ~1U) && (ctx.R0 & ~1U) < ((134673266 & ~1U) + 222)) throw Recomp.JumpError("sub_806F370_Async", 134673486U, ctx.R0);
             Recomp.IndirectJump(ctx, ctx.R0);

@@ -25,7 +25,7 @@ public static partial class Funcs {
             Memory.Write32(sp + 16U, ctx.R14);
             // The five stores are consecutive words, so the sequential saving for that run is
             // taken back off the cycle count. The four loads in the epilogue do the same.
-            Scheduler.Cycles -= CPUTiming.SequentialSaving(sp, 5U);
+            Scheduler.Cycles -= CPUTiming.SequentialSaving(sp, 5);
             ctx.R13 = sp0 - 20U;
 
             // Null means a call inside the body was unwinding and could not resume here. The
@@ -71,7 +71,7 @@ public static partial class Funcs {
                 ctx.R5 = Memory.Read32(address + 4U, 1191724808U);
                 ctx.R6 = Memory.Read32(address + 8U, 1191724808U);
                 ctx.R7 = Memory.Read32(address + 12U, 1191724808U);
-                Scheduler.Cycles -= CPUTiming.SequentialSaving(sp1, 4U);
+                Scheduler.Cycles -= CPUTiming.SequentialSaving(sp1, 4);
                 ctx.R13 = sp1 + 16U;
             }
             {

@@ -14,7 +14,7 @@ public static partial class Funcs {
             // The caller's return address with the Thumb bit cleared. The popped return address is
             // compared against it at the end to tell a plain return from a redirected one.
             uint savedReturnAddress = ctx.R14 & 0xFFFFFFFE;
-            Scheduler.Cycles += 2 + (ulong)CPUTiming.ROMFetch(2, 2, 5, 0, 2);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 5, 0, 2);
             // Pending scheduler events run before any emulated memory access in this function.
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             {
@@ -31,7 +31,7 @@ public static partial class Funcs {
                 Memory.Write32(r13mod10m0 + 16, ctx.R14);
                 // The store was charged as separate accesses, so the discount for five sequential
                 // words is taken back here.
-                Scheduler.Cycles -= (ulong)CPUTiming.SequentialSaving(r13mod10m0, 5);
+                Scheduler.Cycles -= CPUTiming.SequentialSaving(r13mod10m0, 5);
                 ctx.R13 = r13mod10 - 20;
                 // mov r7, r8
                 ctx.R7 = ctx.R8;
@@ -65,7 +65,7 @@ public static partial class Funcs {
                 ctx.R1 = imm1;
                 // ldrsh r0, [r0, r1]
                 ctx.R0 = Loads.SignedHalfword(ctx.R0 + ctx.R1, 0xF87FF87F);
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // Return address for the call, with bit 0 set to stay in Thumb state.
                 ctx.R14 = 0x807122B;
                 // bl GetCrossableTerrain
@@ -79,7 +79,7 @@ public static partial class Funcs {
                 // early exit leaves it 0. The target cell is the entity's halfwords at +4 and +6
                 // plus the signed pair in the 4-byte entry for the raw direction. Example:
                 // direction 3 reads 0x80F4454 and 0x80F4456.
-                Scheduler.Cycles += (ulong)(5 + CPUTiming.ROMFetch(10, 2, 5, 1, 4));
+                Scheduler.Cycles += (5 + CPUTiming.ROMFetch(10, 2, 5, 1, 4));
                 // lsls r0, r0, #24
                 ctx.R0 <<= 24;
                 // lsrs r6, r0, #24
@@ -125,7 +125,7 @@ public static partial class Funcs {
                 ctx.C = addRes1 < addLhs1;
                 ctx.V = (int)((addLhs1 ^ addRes1) & (addRhs1 ^ addRes1)) < 0;
                 ctx.R1 = addRes1;
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 // GetTile receives the target X in R0 and the target Y in R1.
                 ctx.R14 = 0x8071253;
                 // bl GetTile
@@ -134,7 +134,7 @@ public static partial class Funcs {
                     return;
                 // From here on, R5 is the target tile pointer. It is still that tile when +16 is
                 // read near the end.
-                Scheduler.Cycles += (ulong)(1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1));
                 // mov r5, r0
                 ctx.R5 = ctx.R0;
                 // ldrh r1, [r5]
@@ -153,15 +153,15 @@ public static partial class Funcs {
                 ctx.V = (int)((cmpLhs1 ^ cmpRhs1) & (cmpLhs1 ^ cmpRes1)) < 0;
                 // bne .L2
                 if (ctx.Z) {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 0, 0, 0, 0);
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L2;
                 }
                 // Tiles with bit 0x40 set are rejected only when the gDungeon byte at +1649 is
                 // zero and IQ skill 15 is enabled.
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 // movs r0, #64
                 ctx.R0 = 64;
                 // ands r0, r1
@@ -169,9 +169,9 @@ public static partial class Funcs {
                 ctx.Z = ctx.R0 == 0;
                 // beq past the impossible-tile check
                 if (ctx.Z) {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += (ulong)(4 + CPUTiming.ROMFetch(3, 2, 2, 2, 2));
+                    Scheduler.Cycles += (4 + CPUTiming.ROMFetch(3, 2, 2, 2, 2));
                     // ldr r0, .L177 (gDungeon)
                     ctx.R0 = 0x203B418;
                     ctx.R0 = Loads.Word(ctx.R0, 0x18401840);
@@ -183,9 +183,9 @@ public static partial class Funcs {
                     // cmp r0, #0
                     ctx.Z = ctx.R0 == 0;
                     if (!ctx.Z) {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                         // adds r0, r4, #0
                         uint copy1 = ctx.R4;
                         uint copyZero1 = 0;
@@ -198,7 +198,7 @@ public static partial class Funcs {
                         ctx.N = (int)imm2 < 0;
                         ctx.Z = imm2 == 0;
                         ctx.R1 = imm2;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         ctx.R14 = 0x807127F;
                         // bl IqSkillIsEnabled
                         IqSkillIsEnabled(ctx);
@@ -206,7 +206,7 @@ public static partial class Funcs {
                             return;
                         // Only the low byte of the boolean result counts. For example, 0x100
                         // shifts to 0 and is treated as false.
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                         // lsls r0, r0, #24
                         ctx.R0 <<= 24;
                         // cmp r0, #0
@@ -218,25 +218,25 @@ public static partial class Funcs {
                         ctx.V = (int)((cmpLhs2 ^ cmpRhs2) & (cmpLhs2 ^ cmpRes2)) < 0;
                         // bne .L2
                         if (ctx.Z) {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 0, 0, 0, 0);
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             goto L2;
                         }
                     }
                 }
                 // A nonzero word at tile +20 matters here only when IQ skill 14 is enabled.
                 // Without that skill, this occupant check is skipped entirely.
-                Scheduler.Cycles += (ulong)(1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1));
                 // ldr r0, [r5, #20]
                 ctx.R0 = Loads.Word(ctx.R5 + 20, 0xD015D015);
                 // cmp r0, #0
                 ctx.Z = ctx.R0 == 0;
                 if (ctx.Z) {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                     // adds r0, r4, #0
                     uint copy2 = ctx.R4;
                     uint copyZero2 = 0;
@@ -249,13 +249,13 @@ public static partial class Funcs {
                     ctx.N = (int)imm3 < 0;
                     ctx.Z = imm3 == 0;
                     ctx.R1 = imm3;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 0x8071295;
                     // bl IqSkillIsEnabled
                     IqSkillIsEnabled(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681236))
                         return;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                     // lsls r0, r0, #24
                     ctx.R0 <<= 24;
                     // cmp r0, #0
@@ -267,27 +267,27 @@ public static partial class Funcs {
                     ctx.C = cmpLhs3 >= cmpRhs3;
                     ctx.V = (int)((cmpLhs3 ^ cmpRhs3) & (cmpLhs3 ^ cmpRes3)) < 0;
                     if (ctx.Z) {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += (ulong)(1 + CPUTiming.ROMFetch(0, 0, 2, 0, 1));
+                        Scheduler.Cycles += (1 + CPUTiming.ROMFetch(0, 0, 2, 0, 1));
                         // ldr r0, [r5, #20]
                         ctx.R0 = Loads.Word(ctx.R5 + 20, 0xFF2CFF2C);
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         ctx.R14 = 0x80712A1;
                         // bl GetEntityType
                         GetEntityType(ctx);
                         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681248))
                             return;
                         // Only an occupant of entity type 2 can reject the move on this path.
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                         // cmp r0, #2
                         uint entityTypeDiff = ctx.R0 - 2;
                         ctx.Z = entityTypeDiff == 0;
                         if (!ctx.Z) {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
                             // That occupant blocks if its byte at +32 is nonzero.
-                            Scheduler.Cycles += (ulong)(2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2));
+                            Scheduler.Cycles += (2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2));
                             // ldr r0, [r5, #20]
                             ctx.R0 = Loads.Word(ctx.R5 + 20, 0x78007800);
                             // adds r0, #32
@@ -303,12 +303,12 @@ public static partial class Funcs {
                             ctx.V = (int)((cmpLhs4 ^ cmpRhs4) & (cmpLhs4 ^ cmpRes4)) < 0;
                             // bne .L2
                             if (!ctx.Z) {
-                                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto L2;
                             }
                             // Otherwise the move is rejected if the moving entity's info byte at
                             // +232 equals 3.
-                            Scheduler.Cycles += (ulong)(2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2));
+                            Scheduler.Cycles += (2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2));
                             // ldr r0, [r4, #112]
                             ctx.R0 = Loads.Word(ctx.R4 + 112, 0x78007800);
                             // adds r0, #232
@@ -324,7 +324,7 @@ public static partial class Funcs {
                             ctx.V = (int)((cmpLhs5 ^ cmpRhs5) & (cmpLhs5 ^ cmpRes5)) < 0;
                             // beq .L2
                             if (ctx.Z) {
-                                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 goto L2;
                             }
                         }
@@ -333,7 +333,7 @@ public static partial class Funcs {
                 // When the tile flags' low two bits equal 2, a byte table lookup follows. The
                 // index is the signed halfword at gDungeon+14862, so a negative index reads below
                 // 0x810ACC0.
-                Scheduler.Cycles += (ulong)(1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1));
+                Scheduler.Cycles += (1 + CPUTiming.ROMFetch(3, 0, 1, 0, 1));
                 // ldrh r1, [r5]
                 ctx.R1 = Loads.Halfword(ctx.R5, 0x40084008);
                 // movs r0, #3
@@ -349,9 +349,9 @@ public static partial class Funcs {
                 ctx.C = cmpLhs6 >= cmpRhs6;
                 ctx.V = (int)((cmpLhs6 ^ cmpRhs6) & (cmpLhs6 ^ cmpRes6)) < 0;
                 if (!ctx.Z) {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
-                    Scheduler.Cycles += (ulong)(6 + CPUTiming.ROMFetch(5, 3, 3, 3, 3));
+                    Scheduler.Cycles += (6 + CPUTiming.ROMFetch(5, 3, 3, 3, 3));
                     ctx.R1 = 0x810ACC0;
                     // ldr r0, (gDungeon)
                     ctx.R0 = 0x203B418;
@@ -373,9 +373,9 @@ public static partial class Funcs {
                     ctx.C = cmpLhs7 >= cmpRhs7;
                     ctx.V = (int)((cmpLhs7 ^ cmpRhs7) & (cmpLhs7 ^ cmpRes7)) < 0;
                     if (!ctx.Z) {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                         // adds r0, r4, #0
                         uint copy3 = ctx.R4;
                         uint copyZero3 = 0;
@@ -388,14 +388,14 @@ public static partial class Funcs {
                         ctx.N = (int)imm4 < 0;
                         ctx.Z = imm4 == 0;
                         ctx.R1 = imm4;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         // A table byte of 1 together with IQ skill 20 rejects the move.
                         ctx.R14 = 0x80712E1;
                         // bl IqSkillIsEnabled
                         IqSkillIsEnabled(ctx);
                         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681312))
                             return;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                         // lsls r0, r0, #24
                         ctx.R0 <<= 24;
                         // cmp r0, #0
@@ -408,21 +408,21 @@ public static partial class Funcs {
                         ctx.V = (int)((cmpLhs8 ^ cmpRhs8) & (cmpLhs8 ^ cmpRes8)) < 0;
                         // bne .L2
                         if (!ctx.Z) {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             goto L2;
                         }
                     }
                 }
                 // During a fixed-room boss fight, R6 keeps the terrain value and none of the
                 // overrides below apply.
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x80712EB;
                 // bl IsCurrentFixedRoomBossFight
                 IsCurrentFixedRoomBossFight(ctx);
                 if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681322))
                     return;
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 // lsls r0, r0, #24
                 ctx.R0 <<= 24;
                 // cmp r0, #0
@@ -433,11 +433,11 @@ public static partial class Funcs {
                 ctx.C = cmpLhs9 >= cmpRhs9;
                 ctx.V = (int)((cmpLhs9 ^ cmpRhs9) & (cmpLhs9 ^ cmpRes9)) < 0;
                 if (!ctx.Z) {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
                     // An info byte at +228 equal to 3 forces R6 to 3 without checking the held
                     // item.
-                    Scheduler.Cycles += (ulong)(2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2));
+                    Scheduler.Cycles += (2 + CPUTiming.ROMFetch(1, 0, 2, 0, 2));
                     // ldr r0, [r4, #112]
                     ctx.R0 = Loads.Word(ctx.R4 + 112, 0x78007800);
                     // adds r0, #228
@@ -452,9 +452,9 @@ public static partial class Funcs {
                     ctx.C = cmpLhs10 >= cmpRhs10;
                     ctx.V = (int)((cmpLhs10 ^ cmpRhs10) & (cmpLhs10 ^ cmpRes10)) < 0;
                     if (ctx.Z) {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                         // adds r0, r4, #0
                         uint copy4 = ctx.R4;
                         uint copyZero4 = 0;
@@ -467,14 +467,14 @@ public static partial class Funcs {
                         ctx.N = (int)imm5 < 0;
                         ctx.Z = imm5 == 0;
                         ctx.R1 = imm5;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         // Holding item 9 also forces R6 to 3.
                         ctx.R14 = 0x8071303;
                         // bl HasHeldItem
                         HasHeldItem(ctx);
                         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681346))
                             return;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                         // lsls r0, r0, #24
                         ctx.R0 <<= 24;
                         // cmp r0, #0
@@ -485,19 +485,19 @@ public static partial class Funcs {
                         ctx.C = cmpLhs11 >= cmpRhs11;
                         ctx.V = (int)((cmpLhs11 ^ cmpRhs11) & (cmpLhs11 ^ cmpRes11)) < 0;
                         if (ctx.Z) {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             goto L0;
                         }
                     }
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                     // movs r6, #3
                     ctx.R6 = 3;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L1;
                     // Without the item, IQ skill 12 sets R6 to 2. Failing that, IQ skill 13
                     // decides, and with neither skill R6 keeps the terrain value.
                     L0: ;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                     // adds r0, r4, #0
                     uint copy5 = ctx.R4;
                     uint copyZero5 = 0;
@@ -510,13 +510,13 @@ public static partial class Funcs {
                     ctx.N = (int)imm6 < 0;
                     ctx.Z = imm6 == 0;
                     ctx.R1 = imm6;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     ctx.R14 = 0x8071329;
                     // bl IqSkillIsEnabled
                     IqSkillIsEnabled(ctx);
                     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681384))
                         return;
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                     // lsls r0, r0, #24
                     ctx.R0 <<= 24;
                     // cmp r0, #0
@@ -527,9 +527,9 @@ public static partial class Funcs {
                     ctx.C = cmpLhs12 >= cmpRhs12;
                     ctx.V = (int)((cmpLhs12 ^ cmpRhs12) & (cmpLhs12 ^ cmpRes12)) < 0;
                     if (!ctx.Z) {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(4, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                         // adds r0, r4, #0
                         uint copy6 = ctx.R4;
                         uint copyZero6 = 0;
@@ -542,13 +542,13 @@ public static partial class Funcs {
                         ctx.N = (int)imm7 < 0;
                         ctx.Z = imm7 == 0;
                         ctx.R1 = imm7;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         ctx.R14 = 0x8071337;
                         // bl IqSkillIsEnabled
                         IqSkillIsEnabled(ctx);
                         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134681398))
                             return;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(3, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                         // lsls r0, r0, #24
                         ctx.R0 <<= 24;
                         // cmp r0, #0
@@ -559,12 +559,12 @@ public static partial class Funcs {
                         ctx.C = cmpLhs13 >= cmpRhs13;
                         ctx.V = (int)((cmpLhs13 ^ cmpRhs13) & (cmpLhs13 ^ cmpRes13)) < 0;
                         if (ctx.Z) {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             goto L1;
                         }
                         // With skill 13, even directions get R6 = 3 and odd directions get R6 = 2.
                         // The R6 = 3 store runs first and is overwritten on the odd path.
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(5, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
                         // movs r0, #1
                         ctx.R0 = 1;
                         // ands r0, r7
@@ -579,19 +579,19 @@ public static partial class Funcs {
                         ctx.C = cmpLhs14 >= cmpRhs14;
                         ctx.V = (int)((cmpLhs14 ^ cmpRhs14) & (cmpLhs14 ^ cmpRes14)) < 0;
                         if (ctx.Z) {
-                            Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             goto L1;
                         }
                     }
                     // Shared by skill 12 and odd directions under skill 13.
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                     // movs r6, #2
                     ctx.R6 = 2;
                 }
                 // Reloads the moving entity's own cell, not the target, so the permission bits
                 // come from the tile being left.
                 L1: ;
-                Scheduler.Cycles += (ulong)(2 + CPUTiming.ROMFetch(1, 0, 3, 0, 2));
+                Scheduler.Cycles += (2 + CPUTiming.ROMFetch(1, 0, 3, 0, 2));
                 // movs r1, #4
                 ctx.R1 = 4;
                 // ldrsh r0, [r4, r1]
@@ -603,7 +603,7 @@ public static partial class Funcs {
                 ctx.R2 = imm8;
                 // ldrsh r1, [r4, r2]
                 ctx.R1 = Loads.SignedHalfword(ctx.R4 + ctx.R2, 0xF8FCF8FC);
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 ctx.R14 = 0x8071355;
                 // bl GetTile
                 GetTile(ctx);
@@ -612,7 +612,7 @@ public static partial class Funcs {
                 // The byte read is at tile + 10 + R6, so R6 = 2 reads +12. It is ANDed with the
                 // mask selected by the low three bits of the direction. Example: direction 9 uses
                 // mask index 1. A zero result rejects the move.
-                Scheduler.Cycles += (ulong)(3 + CPUTiming.ROMFetch(7, 1, 2, 1, 2));
+                Scheduler.Cycles += (3 + CPUTiming.ROMFetch(7, 1, 2, 1, 2));
                 // adds r0, #10
                 ctx.R0 = ctx.R0 + 10;
                 // adds r0, r0, r6
@@ -639,11 +639,11 @@ public static partial class Funcs {
                 ctx.C = cmpLhs15 >= cmpRhs15;
                 ctx.V = (int)((cmpLhs15 ^ cmpRhs15) & (cmpLhs15 ^ cmpRes15)) < 0;
                 if (ctx.Z) {
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 } else {
                     // With the permission bit set, the target tile's word at +16 decides. Zero
                     // allows the move; nonzero reports a blocker.
-                    Scheduler.Cycles += (ulong)(1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1));
+                    Scheduler.Cycles += (1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1));
                     // ldr r0, [r5, #16]
                     ctx.R0 = Loads.Word(ctx.R5 + 16, 0xD103D103);
                     // cmp r0, #0
@@ -654,22 +654,22 @@ public static partial class Funcs {
                     ctx.C = cmpLhs16 >= cmpRhs16;
                     ctx.V = (int)((cmpLhs16 ^ cmpRhs16) & (cmpLhs16 ^ cmpRes16)) < 0;
                     if (!ctx.Z) {
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
                         // This is the only path that returns 1, and it leaves the output flag at
                         // 0.
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                         // movs r0, #1
                         uint imm9 = 1;
                         ctx.N = (int)imm9 < 0;
                         ctx.Z = imm9 == 0;
                         ctx.R0 = imm9;
-                        Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         goto L3;
                     }
                     // A blocker sets the output flag to 1, and the function still returns 0
                     // through L2.
-                    Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(2, 1, 0, 0, 0);
+                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 0, 0, 0);
                     // movs r0, #1
                     ctx.R0 = 1;
                     // mov r3, r8
@@ -679,7 +679,7 @@ public static partial class Funcs {
                 }
                 // All rejections meet here with R0 = 0.
                 L2: ;
-                Scheduler.Cycles += (ulong)CPUTiming.ROMFetch(1, 0, 0, 0, 0);
+                Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 // movs r0, #0
                 uint imm10 = 0;
                 ctx.N = (int)imm10 < 0;
@@ -687,7 +687,7 @@ public static partial class Funcs {
                 ctx.R0 = imm10;
                 L3: ;
                 // pop {r3}
-                Scheduler.Cycles += (ulong)(3 + CPUTiming.ROMFetch(0, 0, 2, 1, 2));
+                Scheduler.Cycles += (3 + CPUTiming.ROMFetch(0, 0, 2, 1, 2));
                 // Restore happens in reverse push order: R8 first, then R4 to R7, then the return
                 // address.
                 uint r13mod12 = ctx.R13;
@@ -703,7 +703,7 @@ public static partial class Funcs {
                 ctx.R5 = Memory.Read32(r13mod13p0 + 4, 0x47084708);
                 ctx.R6 = Memory.Read32(r13mod13p0 + 8, 0x47084708);
                 ctx.R7 = Memory.Read32(r13mod13p0 + 12, 0x47084708);
-                Scheduler.Cycles -= (ulong)CPUTiming.SequentialSaving(r13mod13p0, 4);
+                Scheduler.Cycles -= CPUTiming.SequentialSaving(r13mod13p0, 4);
                 ctx.R13 = r13mod13 + 16;
                 // pop {r1}
                 uint r13mod14 = ctx.R13;
@@ -714,7 +714,7 @@ public static partial class Funcs {
                 ctx.R13 = r13mod14 + 4;
                 // bx r1
                 uint r1bx = ctx.R1;
-                Scheduler.Cycles += (ulong)(CPUTiming.JumpCycles(r1bx, (r1bx & 1) != 0));
+                Scheduler.Cycles += (CPUTiming.JumpCycles(r1bx, (r1bx & 1) != 0));
                 // A popped address matching the entry return address is an ordinary return to the
                 // recompiled caller.
                 if ((r1bx & ~1u) != savedReturnAddress)

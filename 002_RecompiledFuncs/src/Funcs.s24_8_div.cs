@@ -41,7 +41,7 @@ public static partial class Funcs {
                     goto L_s24_8_div_f0;
                 }
             }
-            Scheduler.Cycles += (ulong)(1) + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
+            Scheduler.Cycles += (1) + CPUTiming.ROMFetch(1, 1, 1, 0, 1);
             // The saturated value jumps straight to the epilogue, so it stays positive even for a
             // negative dividend.
             ctx.R0 = 0x7fffffffu;
@@ -138,7 +138,7 @@ public static partial class Funcs {
                 ctx.R0 = _result;
             }
         L_u24_8_div:
-            Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             ctx.R4 = Memory.Read32(ctx.R13 + 0, 0x47084708u);
             ctx.R5 = Memory.Read32(ctx.R13 + 4, 0x47084708u);
             Scheduler.Cycles -= CPUTiming.SequentialSaving(ctx.R13, 2);

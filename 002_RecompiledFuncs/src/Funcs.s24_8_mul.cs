@@ -134,7 +134,7 @@ public static partial class Funcs {
                 ctx.R0 = _result;
             }
         L_u24_8_mul:
-            Scheduler.Cycles += (ulong)2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
+            Scheduler.Cycles += 2 + CPUTiming.ROMFetch(0, 0, 1, 1, 1);
             ctx.R4 = Memory.Read32(ctx.R13 + 0, 0x47084708u);
             ctx.R5 = Memory.Read32(ctx.R13 + 4, 0x47084708u);
             Scheduler.Cycles -= CPUTiming.SequentialSaving(ctx.R13, 2);

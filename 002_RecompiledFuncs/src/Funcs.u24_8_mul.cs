@@ -200,7 +200,7 @@ public static partial class Funcs {
                 ctx.R0 = _result;
             }
         L_u24_8_mul_ret:
-            Scheduler.Cycles += (ulong)3 + CPUTiming.ROMFetch(1, 0, 2, 1, 2);
+            Scheduler.Cycles += 3 + CPUTiming.ROMFetch(1, 0, 2, 1, 2);
             // R3 and R4 are used to restore R8/R9, so R3 is not returned to the caller intact.
             ctx.R3 = Memory.Read32(ctx.R13 + 0, 0x46a146a1u);
             ctx.R4 = Memory.Read32(ctx.R13 + 4, 0x46a146a1u);

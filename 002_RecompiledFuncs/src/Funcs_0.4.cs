@@ -58,7 +58,7 @@ public static partial class Funcs {
             ctx.R0 = 4 & 0xFFFFFFFF;
 
             // ldrsh r1,[r4,r0]
-            ctx.R1 = (uint)Loads.SignedHalfword(address: ctx.R4 + ctx.R0, instructionPointer: 0x23042304);
+            ctx.R1 = (uint)Loads.SignedHalfword(ctx.R4 + ctx.R0, 0x23042304);
 
             // mov r2,r10
             ctx.R2 = ctx.R10;
@@ -67,7 +67,7 @@ public static partial class Funcs {
             ctx.R3 = 4 & 0xFFFFFFFF;
 
             // ldrsh r0,[r2,r3]
-            ctx.R0 = (uint)Loads.SignedHalfword(address: ctx.R2 + ctx.R3, instructionPointer: 0x2A002A00);
+            ctx.R0 = (uint)Loads.SignedHalfword(ctx.R2 + ctx.R3, 0x2A002A00);
 
             // subs r2,r1,r0
             ctx.R2 = unchecked(ctx.R1 - ctx.R0);
@@ -97,7 +97,7 @@ public static partial class Funcs {
             ctx.R6 = 6 & 0xFFFFFFFF;
 
             // ldrsh r1,[r4,r6]
-            ctx.R1 = (uint)Loads.SignedHalfword(address: ctx.R4 + ctx.R6, instructionPointer: 0x26062606);
+            ctx.R1 = (uint)Loads.SignedHalfword(ctx.R4 + ctx.R6, 0x26062606);
 
             // mov r3,r10
             ctx.R3 = ctx.R10;
@@ -106,7 +106,7 @@ public static partial class Funcs {
             ctx.R6 = 6 & 0xFFFFFFFF;
 
             // ldrsh r0,[r3,r6]
-            ctx.R0 = (uint)Loads.SignedHalfword(address: ctx.R3 + ctx.R6, instructionPointer: 0x2E002E00);
+            ctx.R0 = (uint)Loads.SignedHalfword(ctx.R3 + ctx.R6, 0x2E002E00);
 
             // subs r6,r1,r0
             ctx.R6 = unchecked(ctx.R1 - ctx.R0);
@@ -266,13 +266,13 @@ public static partial class Funcs {
             ctx.R0 = 4 & 0xFFFFFFFF;
 
             // ldrsh r5,[r4,r0]
-            ctx.R5 = (uint)Loads.SignedHalfword(address: ctx.R4 + ctx.R0, instructionPointer: 0x5E645E64);
+            ctx.R5 = (uint)Loads.SignedHalfword(ctx.R4 + ctx.R0, 0x5E645E64);
 
             // movs r1,#0x6
             ctx.R1 = 6 & 0xFFFFFFFF;
 
             // ldrsh r4,[r4,r1]
-            ctx.R4 = (uint)Loads.SignedHalfword(address: ctx.R4 + ctx.R1, instructionPointer: 0xB800B8);
+            ctx.R4 = (uint)Loads.SignedHalfword(ctx.R4 + ctx.R1, 0xB800B8);
 
             // ldr r1,=0x80F4448
             ctx.R1 = 0x80F4448 & 0xFFFFFFFF;
@@ -286,7 +286,7 @@ public static partial class Funcs {
             // movs r3,#0x0
             // ldrsh r2,[r0,r3]
             ctx.R3 = 0 & 0xFFFFFFFF;
-            ctx.R2 = (uint)Loads.SignedHalfword(address: ctx.R0 + ctx.R3, instructionPointer: 0x22022202);
+            ctx.R2 = (uint)Loads.SignedHalfword(ctx.R0 + ctx.R3, 0x22022202);
 
             // mov r9,r2
             ctx.R9 = ctx.R2;
@@ -294,7 +294,7 @@ public static partial class Funcs {
             // movs r2,#0x2
             // ldrsh r1,[r0,r2]
             ctx.R2 = 0x2 & 0xFFFFFFFF;
-            ctx.R1 = (uint)Loads.SignedHalfword(address: ctx.R0 + ctx.R2, instructionPointer: 0x27002700);
+            ctx.R1 = (uint)Loads.SignedHalfword(ctx.R0 + ctx.R2, 0x27002700);
 
             // mov r8,r1
             ctx.R8 = ctx.R1;
@@ -340,7 +340,7 @@ public static partial class Funcs {
             // ldrh r1,[r2]
             Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
             ctx.R2 = ctx.R0;
-            ctx.R1 = Loads.Halfword(address: ctx.R2, instructionPointer: 0x40084008);
+            ctx.R1 = Loads.Halfword(ctx.R2, 0x40084008);
 
             // movs r0,#0x3
             ctx.R0 = 3 & 0xFFFFFFFF;
@@ -364,7 +364,7 @@ public static partial class Funcs {
             Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
 
             // ldr r0,[r2,#0x10]
-            ctx.R0 = Loads.Word(address: ctx.R2 + 0x10, instructionPointer: 0xD0DED0DE);
+            ctx.R0 = Loads.Word(ctx.R2 + 0x10, 0xD0DED0DE);
 
             // cmp r0,r10
             {
@@ -636,7 +636,7 @@ public static partial class Funcs {
             ctx.R1 = 345 & 0xFFFFFFFF;
 
             // ldrb r0,[r5,r1]
-            ctx.R0 = (uint)Memory.Read8(address: ctx.R5 + ctx.R1, instructionPointer: 0xD117D117);
+            ctx.R0 = (uint)Memory.Read8(ctx.R5 + ctx.R1, 0xD117D117);
 
             // cmp r0,#0x0
             {
@@ -700,7 +700,7 @@ public static partial class Funcs {
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(5, 1, 3, 0, 2);
 
                 // ldr r5,[r4,#0x70]
-                ctx.R5 = Loads.Word(address: ctx.R4 + 0x70, instructionPointer: 0x30483048);
+                ctx.R5 = Loads.Word(ctx.R4 + 0x70, 0x30483048);
 
                 // mov r0,r5
                 ctx.R0 = ctx.R5;
@@ -709,7 +709,7 @@ public static partial class Funcs {
                 ctx.R0 = unchecked(ctx.R0 + 72);
 
                 // ldrb r1,[r0]
-                ctx.R1 = (uint)Memory.Read8(address: ctx.R0, instructionPointer: 0x90009000);
+                ctx.R1 = (uint)Memory.Read8(ctx.R0, 0x90009000);
 
                 // movs r0,#0x0
                 ctx.R0 = 0 & 0xFFFFFFFF;
@@ -855,13 +855,13 @@ public static partial class Funcs {
                 Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 0, 2, 0, 2);
 
                 // ldr r0,[r4,#0x70]
-                ctx.R0 = Loads.Word(address: ctx.R4 + 0x70, instructionPointer: 0x78017801);
+                ctx.R0 = Loads.Word(ctx.R4 + 0x70, 0x78017801);
 
                 // adds r0,#0x48
                 ctx.R0 = unchecked(ctx.R0 + 72);
 
                 // ldrb r1,[r0]
-                ctx.R1 = (uint)Memory.Read8(address: ctx.R0, instructionPointer: 0xF7EDF7ED);
+                ctx.R1 = (uint)Memory.Read8(ctx.R0, 0xF7EDF7ED);
 
                 // adds r0,r4,#0x0
                 {

@@ -156,7 +156,7 @@ public static partial class Funcs
             ctx.R13 = R13_tmp_1 + 4;
             {
                 uint jumpTarget = ctx.R0;
-                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, isArm: ((jumpTarget & 1U) != 0));
+                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, ((jumpTarget & 1U) != 0));
                 // Returning to the caller's own address ends the routine normally; any other
                 // target is dispatched through IndirectJump.
                 if ((jumpTarget & ~1U) != nextOrderId)
@@ -278,7 +278,7 @@ public static partial class Funcs
             ctx.R13 = R13_tmp_1 + 4;
             {
                 uint jumpTarget = ctx.R0;
-                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, isArm: ((jumpTarget & 1U) != 0));
+                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, ((jumpTarget & 1U) != 0));
                 if ((jumpTarget & ~1U) != nextOrderId)
                 {
                     // Targets from 0x803025A to 0x80302A7 fall inside this routine's body and are
@@ -354,7 +354,7 @@ public static partial class Funcs
             ctx.R13 = R13_tmp_1 + 4;
             {
                 uint jumpTarget = ctx.R0;
-                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, isArm: ((jumpTarget & 1U) != 0));
+                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, ((jumpTarget & 1U) != 0));
                 if ((jumpTarget & ~1U) != nextOrderId)
                 {
                     // Targets from 0x80302AA to 0x80302C3 fall inside this routine's body and are
@@ -416,7 +416,7 @@ public static partial class Funcs
             ctx.R13 = R13_tmp_1 + 4;
             {
                 uint jumpTarget = ctx.R0;
-                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, isArm: ((jumpTarget & 1U) != 0));
+                Scheduler.Cycles += CPUTiming.JumpCycles(jumpTarget, ((jumpTarget & 1U) != 0));
                 if ((jumpTarget & ~1U) != nextOrderId)
                 {
                     // Targets from 0x80302C6 to 0x80302E7 fall inside this routine's body and are

@@ -20,7 +20,7 @@ public static partial class Funcs
         {
             // Bit 0 only marks Thumb state, so it is cleared before comparing against the popped
             // return target.
-            uint lr = (uint)ctx.R14 & ~UInt32.One;
+            uint lr = (uint)ctx.R14 & ~1u;
             Scheduler.Cycles += CPUTiming.ROMFetch(2, 1, 1, 0, 0);
             // Pending scheduler events run at entry once the cycle count reaches NextEvent, before
             // this routine changes any guest state.
@@ -297,11 +297,11 @@ public static partial class Funcs
             // 134358970 + 164) would land inside this routine and throws. The unsigned subtraction
             // wraps any lower target to a large value, so one compare checks both bounds. Any
             // other target goes through IndirectJump.
-            if ((target & ~UInt32.One) == lr)
+            if ((target & ~1u) == lr)
             {
                 return;
             }
-            else if ((target & ~UInt32.One) - 134358970 < 164)
+            else if ((target & ~1u) - 134358970 < 164)
             {
                 throw Recomp.JumpError("sub_80227B8", (uint)134359132, target);
             }
@@ -315,7 +315,7 @@ public static partial class Funcs
         /// </summary>
         public static void sub_8022860(RecompContext ctx)
         {
-            uint lr = (uint)ctx.R14 & ~UInt32.One;
+            uint lr = (uint)ctx.R14 & ~1u;
             Scheduler.Cycles += 3 + CPUTiming.ROMFetch(2, 2, 1, 3, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint current_sp = (uint)ctx.R13;
@@ -357,7 +357,7 @@ public static partial class Funcs
                 // The low bit of the loaded entry is masked before matching. A value matching none
                 // of the seven targets throws SwitchError.
                 ctx.R0 = Loads.Word(ctx.R0, 0);
-                var target = (uint)(ctx.R0 & ~UInt32.One);
+                var target = (uint)(ctx.R0 & ~1u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 switch (target)
                 {
@@ -462,11 +462,11 @@ case_134359298:
             Scheduler.Cycles += CPUTiming.JumpCycles(target_1, (target_1 & 1) != 0);
             // Same return check as above: the caller's LR returns, a target in [134359138,
             // 134359138 + 166) throws, and anything else goes through IndirectJump.
-            if ((target_1 & ~UInt32.One) == lr)
+            if ((target_1 & ~1u) == lr)
             {
                 return;
             }
-            else if ((target_1 & ~UInt32.One) - 134359138 < 166)
+            else if ((target_1 & ~1u) - 134359138 < 166)
             {
                 throw Recomp.JumpError("sub_8022860", (uint)134359302, target_1);
             }
@@ -479,7 +479,7 @@ case_134359298:
         /// </summary>
         public static void sub_8022908(RecompContext ctx)
         {
-            uint lr = (uint)ctx.R14 & ~UInt32.One;
+            uint lr = (uint)ctx.R14 & ~1u;
             Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 2, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint current_sp = (uint)ctx.R13;
@@ -534,11 +534,11 @@ case_134359298:
             Scheduler.Cycles += CPUTiming.JumpCycles(target, (target & 1) != 0);
             // The caller's LR returns, a target in [134359306, 134359306 + 26) throws, and
             // anything else goes through IndirectJump.
-            if ((target & ~UInt32.One) == lr)
+            if ((target & ~1u) == lr)
             {
                 return;
             }
-            else if ((target & ~UInt32.One) - 134359306 < 26)
+            else if ((target & ~1u) - 134359306 < 26)
             {
                 throw Recomp.JumpError("sub_8022908", (uint)134359326, target);
             }
@@ -552,7 +552,7 @@ case_134359298:
         /// </summary>
         public static void sub_8022924(RecompContext ctx)
         {
-            uint lr = (uint)ctx.R14 & ~UInt32.One;
+            uint lr = (uint)ctx.R14 & ~1u;
             Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 2, 2, 3, 0);
             if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
             uint current_sp = (uint)ctx.R13;
@@ -582,11 +582,11 @@ case_134359298:
             Scheduler.Cycles += CPUTiming.JumpCycles(target, (target & 1) != 0);
             // The caller's LR returns, a target in [134359334, 134359334 + 22) throws, and
             // anything else goes through IndirectJump.
-            if ((target & ~UInt32.One) == lr)
+            if ((target & ~1u) == lr)
             {
                 return;
             }
-            else if ((target & ~UInt32.One) - 134359334 < 22)
+            else if ((target & ~1u) - 134359334 < 22)
             {
                 throw Recomp.JumpError("sub_8022924", (uint)134359350, target);
             }

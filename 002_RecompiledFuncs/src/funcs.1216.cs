@@ -21,7 +21,7 @@ namespace RecompiledFuncs
                 uint primaryEntry = ctx.R14 & ~1u;
                 // Cycles are charged up front, so any event that falls due by then is serviced
                 // before the body reads memory.
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -87,7 +87,7 @@ namespace RecompiledFuncs
             public static void GetCanMoveFlag(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -127,7 +127,7 @@ namespace RecompiledFuncs
             public static void GetChanceAsleep(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -163,7 +163,7 @@ namespace RecompiledFuncs
             public static void GetWeight(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -200,7 +200,7 @@ namespace RecompiledFuncs
             public static void GetSize(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -236,7 +236,7 @@ namespace RecompiledFuncs
             public static void GetFriendArea(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -272,7 +272,7 @@ namespace RecompiledFuncs
             public static void GetBaseHP(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -308,7 +308,7 @@ namespace RecompiledFuncs
             public static void MonsterIDCanThrowItems(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(7, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(7, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -348,7 +348,7 @@ namespace RecompiledFuncs
             public static void GetUnk12(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -385,7 +385,7 @@ namespace RecompiledFuncs
             public static void GetPokemonEvolveFrom(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(7, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(7, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -425,7 +425,7 @@ namespace RecompiledFuncs
             public static void GetBaseOffensiveStat(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(9, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(9, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -469,7 +469,7 @@ namespace RecompiledFuncs
             public static void GetBaseDefensiveStat(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(9, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(9, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -509,7 +509,7 @@ namespace RecompiledFuncs
             public static void GetPokemonType(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -547,7 +547,7 @@ namespace RecompiledFuncs
             public static void GetPokemonAbility(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -586,7 +586,7 @@ namespace RecompiledFuncs
             public static void GetDexInternalNo(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(10, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(10, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -628,7 +628,7 @@ namespace RecompiledFuncs
             public static void GetRecruitRate(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(8, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 
@@ -669,7 +669,7 @@ namespace RecompiledFuncs
             public static void GetAlphabetParentNo(RecompContext ctx)
             {
                 uint primaryEntry = ctx.R14 & ~1u;
-                Scheduler.Cycles += 3UL + CPUTiming.ROMFetch(10, 1, 2, 1, 2);
+                Scheduler.Cycles += 3 + CPUTiming.ROMFetch(10, 1, 2, 1, 2);
                 if (Scheduler.Cycles >= Scheduler.NextEvent)
                     Recomp.HandleEvents(ctx);
 

@@ -300,7 +300,7 @@ public static partial class Funcs {
             ctx.R0 = Memory.Read32(tmp_56, 3036722432u);
             ctx.R13 = tmp_55 + 4;
             uint target_in_57 = ctx.R0;
-            uint cycle_inc_58 = CPUTiming.JumpCycles(target_in_57, (target_in_57 & 1u) != 0u);
+            uint cycle_inc_58 = (uint)CPUTiming.JumpCycles(target_in_57, (target_in_57 & 1u) != 0u);
             Scheduler.Cycles += cycle_inc_58;
             // The popped return address normally equals the R14 captured on entry, and the method
             // simply returns. Any other target goes through IndirectJump, except one inside the
@@ -377,7 +377,7 @@ public static partial class Funcs {
             ctx.R0 = Memory.Read32(tmp_70, 0u);
             ctx.R13 = tmp_69 + 4;
             uint target_in_71 = ctx.R0;
-            uint cycle_inc_72 = CPUTiming.JumpCycles(target_in_71, (target_in_71 & 1u) != 0u);
+            uint cycle_inc_72 = (uint)CPUTiming.JumpCycles(target_in_71, (target_in_71 & 1u) != 0u);
             Scheduler.Cycles += cycle_inc_72;
             if ((target_in_71 & ~1u) != jumpTarget_59) {
                 // Same return check as above, with a 36-byte window.
@@ -448,7 +448,7 @@ public static partial class Funcs {
             ctx.R0 = Memory.Read32(tmp_84, 0u);
             ctx.R13 = tmp_83 + 4;
             uint target_in_85 = ctx.R0;
-            uint cycle_inc_86 = CPUTiming.JumpCycles(target_in_85, (target_in_85 & 1u) != 0u);
+            uint cycle_inc_86 = (uint)CPUTiming.JumpCycles(target_in_85, (target_in_85 & 1u) != 0u);
             Scheduler.Cycles += cycle_inc_86;
             if ((target_in_85 & ~1u) != jumpTarget_73) {
                 // Same return check as above, with a 32-byte window.

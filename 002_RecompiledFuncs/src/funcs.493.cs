@@ -3,16 +3,10 @@ using System.Text.Json;
 using System.Numerics;
 using AGBModern;
 using LibRecomp;
-using LibRecomp.Types;
 
 using static LibRecomp.Recomp;
-using static LibRecomp.Helpers;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Compares;
-using static LibRecomp.Arithmetic;
-using static LibRecomp.Division;
-using static LibRecomp.Cpsr;
 using static LibRecomp.CPUTiming;
 
 
@@ -270,7 +264,7 @@ namespace RecompiledFuncs
                 Memory.Write32((uint)_29 + 8, ctx.R14);
                 // The three stores are consecutive words, so the cycle cost is reduced by the
                 // sequential-access saving.
-                Scheduler.Cycles -= SequentialSaving((uint)_29, 3u);
+                Scheduler.Cycles -= SequentialSaving((uint)_29, 3);
                 ctx.R13 = (uint)(_28 - 12);
                 uint _2a = 1u;
                 ctx.N = (int)_2a < 0;
@@ -504,7 +498,7 @@ namespace RecompiledFuncs
                 // order used on entry.
                 ctx.R4 = Memory.Read32((uint)_44, 1191200512u);
                 ctx.R5 = Memory.Read32((uint)_44 + 4, 1191200512u);
-                Scheduler.Cycles -= SequentialSaving((uint)_44, 2u);
+                Scheduler.Cycles -= SequentialSaving((uint)_44, 2);
                 ctx.R13 = (uint)(_43 + 8);
                 uint _45 = ctx.R13;
                 uint _46 = _45;

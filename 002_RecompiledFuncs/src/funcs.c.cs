@@ -21,7 +21,7 @@ namespace RecompiledFuncs
                     var temp__temp_lr = ((uint)(ctx.R14)) & 4294967294U;
                     // Entry cost is charged before the deadline check, so scheduler events that
                     // are due run before this function touches memory.
-                    AGBModern.Scheduler.Cycles += (ulong)(((int)(3)) + ((int)(ROMFetch(3, 2, 2, 2, 1))));
+                    AGBModern.Scheduler.Cycles += (((int)(3)) + ((int)(ROMFetch(3, 2, 2, 2, 1))));
                     if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
                     {
                         HandleEvents(ctx);
@@ -37,7 +37,7 @@ namespace RecompiledFuncs
                     AGBModern.Memory.Write32((((uint)(((uint)(temp__addr)) + 12))), ((uint)(ctx.R14)));
                     // The four stores are one sequential burst, so part of the per-access cost
                     // already charged is given back.
-                    AGBModern.Scheduler.Cycles -= (ulong)(SequentialSaving(temp__addr, 4));
+                    AGBModern.Scheduler.Cycles -= (SequentialSaving(temp__addr, 4));
                     ctx.R13 = (uint)((((uint)(temp__temp_sp)) - 16U));
                     // 8 bytes of outgoing argument space for sub_8012D60. It is released before
                     // the saved registers are read back.
@@ -68,9 +68,9 @@ namespace RecompiledFuncs
                     // straight to the epilogue.
                     if (!ctx.C || ctx.Z)
                     {
-                        AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                        AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
-                        AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(2, 1, 2, 0, 2))));
+                        AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(2, 1, 2, 0, 2))));
                         // Each table entry is a 4-byte code address, so the state is scaled to a
                         // byte offset. For example, state 3 reads the word at 134337484 + 12 =
                         // 134337496.
@@ -90,7 +90,7 @@ namespace RecompiledFuncs
                         ctx.R0 = Loads.Word(((uint)(ctx.R0)) + 0, 2991632976); 
 
                         var temp__jump_target = ((uint)(ctx.R0));
-                        AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                        AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                         // Bit 0 of a table entry marks Thumb code and is cleared before matching.
                         // Each case is one handler address; an address not listed throws instead
                         // of running unmatched code.
@@ -98,7 +98,7 @@ namespace RecompiledFuncs
                         {
                             case 134337536U:
                             {
-                                AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(1, 0, 1, 1, 1))));
+                                AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(1, 0, 1, 1, 1))));
                                 ctx.R0 = Loads.Word(((uint)(ctx.R6)) + 0, 754986240); 
 
                                 ctx.R5 = Loads.Word(((uint)(ctx.R0)) + 0, 3491221527); 
@@ -115,9 +115,9 @@ namespace RecompiledFuncs
                                 // runs first, and the shared call gets a zero sixth argument.
                                 if (ctx.Z)
                                 {
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(2, 0, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(2, 0, 0, 0, 0));
 
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                     ctx.R14 = 134337597U;
 
@@ -129,7 +129,7 @@ namespace RecompiledFuncs
                                     if (IsUnwinding && !TryResumeAt(134337596U))
                                         return;
 
-                                    AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(7, 0, 2, 2, 2))));
+                                    AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(7, 0, 2, 2, 2))));
                                     // The structure pointer is reloaded through R6 because the
                                     // call may have replaced it, and R2 is not preserved across
                                     // calls.
@@ -164,7 +164,7 @@ namespace RecompiledFuncs
 
                                     ctx.N = ((int)(ctx.R2)) < 0;
                                     ctx.Z = ctx.R2 == 0U;
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                     ctx.R14 = 134337623U;
 
@@ -172,12 +172,12 @@ namespace RecompiledFuncs
                                     if (IsUnwinding && !TryResumeAt(134337622U))
                                         return;
 
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 }
                                 else
                                 {
-                                    AGBModern.Scheduler.Cycles += (ulong)(((int)(1)) + ((int)(ROMFetch(5, 1, 1, 0, 1))));
+                                    AGBModern.Scheduler.Cycles += (((int)(1)) + ((int)(ROMFetch(5, 1, 1, 0, 1))));
                                     // R4 survives the call, so the same buffer address can be
                                     // stored into the structure afterwards.
                                     ctx.R4 = 33742744U; /* 33742744 */
@@ -196,14 +196,14 @@ namespace RecompiledFuncs
 
                                     ctx.N = ((int)(ctx.R2)) < 0;
                                     ctx.Z = ctx.R2 == 0U;
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                     ctx.R14 = 134337557U;
 
                                     Funcs.PrintColoredPokeNameToBuffer(ctx);
                                     if (IsUnwinding && !TryResumeAt(134337556U))
                                         return;
 
-                                    AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(5, 1, 4, 2, 2))));
+                                    AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(5, 1, 4, 2, 2))));
                                     ctx.R2 = Loads.Word(((uint)(ctx.R6)) + 0, 470817808); 
 
                                     // The buffer address is recorded at offset 24, and the address
@@ -237,7 +237,7 @@ namespace RecompiledFuncs
                                     ctx.Z = ctx.R2 == 0U;
                                     AGBModern.Memory.Write32((((uint)(ctx.R13 + 4))), ((uint)(ctx.R2))); 
 
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                     ctx.R14 = 134337585U;
 
@@ -245,19 +245,19 @@ namespace RecompiledFuncs
                                     if (IsUnwinding && !TryResumeAt(134337584U))
                                         return;
 
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                    AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                    AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 }
                                 break;
                             }
 
                             case 134337624U:
-                                AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(0, 0, 2, 1, 1))));
+                                AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(0, 0, 2, 1, 1))));
                                 ctx.R0 = Loads.Word(((uint)(ctx.R6)) + 0, 4026920965); 
 
                                 ctx.R0 = Loads.Word(((uint)(ctx.R0)) + 0, 4188862892); 
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337633U;
 
@@ -265,14 +265,14 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337632U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337634U:
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(2, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(2, 0, 0, 0, 0));
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337639U;
 
@@ -280,34 +280,34 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337638U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337640U:
-                                AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(0, 0, 2, 1, 1))));
+                                AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(0, 0, 2, 1, 1))));
                                 ctx.R0 = Loads.Word(((uint)(ctx.R6)) + 0, 4027117576); 
 
                                 ctx.R0 = Loads.Word(((uint)(ctx.R0)) + 0, 4249025858); 
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 ctx.R14 = 134337649U;
 
                                 Funcs.CreatePartyListMenu(ctx);
                                 if (IsUnwinding && !TryResumeAt(134337648U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337650U:
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(3, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(3, 0, 0, 0, 0));
                                 ctx.R0 = ((uint)(0U)); /* 0 */
 
                                 ctx.N = ((int)(ctx.R0)) < 0;
                                 ctx.Z = ctx.R0 == 0U;
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337657U;
 
@@ -315,19 +315,19 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337656U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337658U:
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(3, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(3, 0, 0, 0, 0));
                                 // Same menu as the previous case, selected by 1 in R0 instead of
                                 // 0.
                                 ctx.R0 = ((uint)(1U)); /* 0x00000001 */
 
                                 ctx.N = ((int)(ctx.R0)) < 0;
                                 ctx.Z = ctx.R0 == 0U;
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337665U;
 
@@ -335,12 +335,12 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337664U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337666U:
-                                AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(2, 0, 2, 0, 2))));
+                                AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(2, 0, 2, 0, 2))));
                                 ctx.R0 = Loads.Word(((uint)(ctx.R6)) + 0, 1581276736); 
 
                                 ctx.R1 = 4U;
@@ -352,7 +352,7 @@ namespace RecompiledFuncs
 
                                 ctx.N = ((int)(ctx.R1)) < 0;
                                 ctx.Z = ctx.R1 == 0U;
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337679U;
 
@@ -360,12 +360,12 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337678U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337680U:
-                                AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(0, 0, 3, 0, 2))));
+                                AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(0, 0, 3, 0, 2))));
                                 ctx.R0 = Loads.Word(((uint)(ctx.R6)) + 0, 1581276736); 
 
                                 ctx.R1 = 4U;
@@ -374,7 +374,7 @@ namespace RecompiledFuncs
 
                                 // Same sign-extended field at offset 4 is the only argument here.
                                 ctx.R0 = SignedHalfword(((uint)(((uint)(ctx.R0)) + ((uint)(ctx.R1)))), 4247387433);
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337691U;
 
@@ -382,12 +382,12 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337690U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337692U:
-                                AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(3, 0, 1, 1, 1))));
+                                AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(3, 0, 1, 1, 1))));
                                 ctx.R0 = Loads.Word(((uint)(ctx.R6)) + 0, 553722113); 
 
                                 // Byte at offset 6 is zero-extended into R0. R1 = 1 and R2 = 2
@@ -400,7 +400,7 @@ namespace RecompiledFuncs
 
                                 ctx.N = ((int)(ctx.R2)) < 0;
                                 ctx.Z = ctx.R2 == 0U;
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337705U;
 
@@ -408,17 +408,17 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337704U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337706U:
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(3, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(3, 0, 0, 0, 0));
                                 ctx.R0 = ((uint)(0U)); /* 0 */
 
                                 ctx.N = ((int)(ctx.R0)) < 0;
                                 ctx.Z = ctx.R0 == 0U;
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337713U;
 
@@ -426,14 +426,14 @@ namespace RecompiledFuncs
                                 if (IsUnwinding && !TryResumeAt(134337712U))
                                     return;
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                                 break;
 
                             case 134337714U:
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(2, 0, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(2, 0, 0, 0, 0));
 
-                                AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                                AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
 
                                 ctx.R14 = 134337719U;
 
@@ -453,11 +453,11 @@ namespace RecompiledFuncs
                     }
                     else
                     {
-                        AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 0, 0, 0, 0));
-                        AGBModern.Scheduler.Cycles += (ulong)(ROMFetch(1, 1, 0, 0, 0));
+                        AGBModern.Scheduler.Cycles += (ROMFetch(1, 0, 0, 0, 0));
+                        AGBModern.Scheduler.Cycles += (ROMFetch(1, 1, 0, 0, 0));
                     }
 
-                    AGBModern.Scheduler.Cycles += (ulong)(((int)(2)) + ((int)(ROMFetch(1, 0, 1, 1, 1))));
+                    AGBModern.Scheduler.Cycles += (((int)(2)) + ((int)(ROMFetch(1, 0, 1, 1, 1))));
                     // Freeing the argument area leaves SP pointing at the saved R4.
                     ctx.R13 = (uint)((((uint)(ctx.R13)) + 8U));
 
@@ -466,7 +466,7 @@ namespace RecompiledFuncs
                     ctx.R4 = AGBModern.Memory.Read32((((uint)(temp__addr_1))), 1191200512);
                     ctx.R5 = AGBModern.Memory.Read32((((uint)(((uint)(temp__addr_1)) + 4))), 1191200512);
                     ctx.R6 = AGBModern.Memory.Read32((((uint)(((uint)(temp__addr_1)) + 8))), 1191200512);
-                    AGBModern.Scheduler.Cycles -= (ulong)(SequentialSaving(temp__addr_1, 3));
+                    AGBModern.Scheduler.Cycles -= (SequentialSaving(temp__addr_1, 3));
 
                     ctx.R13 = (uint)((((uint)(temp__temp_sp_1)) + 12U));
 
@@ -480,7 +480,7 @@ namespace RecompiledFuncs
                     var temp__rnindex_3 = ((uint)(ctx.R0));
 
                     // Branch cost depends on the target address and its state bit.
-                    AGBModern.Scheduler.Cycles += (ulong)(JumpCycles(temp__rnindex_3, (temp__rnindex_3 & 1) != 0));
+                    AGBModern.Scheduler.Cycles += (JumpCycles(temp__rnindex_3, (temp__rnindex_3 & 1) != 0));
 
                     // When the popped address equals the entry link register with bit 0 cleared,
                     // this is an ordinary return to the managed caller. Only a changed return

@@ -19,7 +19,7 @@ public static partial class Original {
 public static void sub_8088484(RecompContext ctx) {
     uint r14_start = ctx.R14 & ~1u;
 L100000:
-    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(cycleFirst: 10, cycleSecond: 3, cycleWaitstate: 4, codeGenerationCycles: 1, shouldSaveGeneratedCycles: 1);
+    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(10, 3, 4, 1, 1);
     if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
     ctx.R13 = (uint)(ctx.R13 - 12);
 L100004:
@@ -63,15 +63,15 @@ L80884BC:
         ctx.C = (ctx.R0 & 0x80000000u) != 0u;
         ctx.R0 = val;
     }
-    Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 1, cycleSecond: 1, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
     ctx.R14 = 0x80884ABu;
     Funcs.PlaySoundEffect(ctx);
     if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134775978u)) return;
-    Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 1, cycleSecond: 0, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+    Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
 L80884D2:
     ctx.R4 = 0xFAu;
     while (true) {
-        Scheduler.Cycles += 1 + CPUTiming.ROMFetch(cycleFirst: 10, cycleSecond: 2, cycleWaitstate: 3, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 1);
+        Scheduler.Cycles += 1 + CPUTiming.ROMFetch(10, 2, 3, 0, 1);
         if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
 L80884D8:
         ctx.R0 = Loads.Word(ctx.R5 + 112u, 0x490049u);
@@ -100,18 +100,18 @@ L80884DE:
         }
         ctx.R3 = 0x1u;
         ctx.N = ((int)ctx.R3) < 0; ctx.Z = (ctx.R3) == 0;
-        Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 1, cycleSecond: 1, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 0x80884CDu;
         Funcs.SetDungeonBGColorRGB(ctx);
         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134776012u)) return;
-        Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 3, cycleSecond: 0, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+        Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
         ctx.R0 = 0x46u;
         ctx.N = ((short)ctx.R0) < 0; ctx.Z = (ctx.R0) == 0;
-        Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 1, cycleSecond: 1, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+        Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 0x80884D3u;
         Funcs.DungeonRunFrameActions(ctx);
         if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134776018u)) return;
-        Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 3, cycleSecond: 0, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+        Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
 L80884F0:
         ctx.R4 = ctx.R4 - 5;
         {
@@ -122,7 +122,7 @@ L80884F0:
             ctx.V = (int)((cv ^ co) & (cv ^ res)) < 0;
         }
         if (ctx.N == ctx.V) { // BGE
-            Scheduler.Cycles += CPUTiming.ROMFetch(cycleFirst: 1, cycleSecond: 1, cycleWaitstate: 0, codeGenerationCycles: 0, shouldSaveGeneratedCycles: 0);
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             {
 L80884F4_:
 ;
@@ -131,7 +131,7 @@ L80884F4_:
         }
         break;
     }
-    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(cycleFirst: 1, cycleSecond: 0, cycleWaitstate: 1, codeGenerationCycles: 1, shouldSaveGeneratedCycles: 1);
+    Scheduler.Cycles += 2 + CPUTiming.ROMFetch(1, 0, 1, 1, 1);
 L80884F8:
     ctx.R13 = (uint)(ctx.R13 + 4);
 L80884FA:

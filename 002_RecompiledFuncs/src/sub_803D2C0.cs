@@ -18,7 +18,7 @@ public static partial class Original
     public static void sub_803D2C0(RecompContext ctx)
     {
         uint returnAddress = ctx.R14 & ~1U;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)13, (ulong)2, (ulong)2, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(13, 2, 2, 0, 0);
         // Due scheduler events run before the body so they are not delayed past the cycle count
         // just charged.
         if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
@@ -32,7 +32,7 @@ public static partial class Original
         Memory.Write32(addr + 8, ctx.R6);
         Memory.Write32(addr + 12, ctx.R7);
         Memory.Write32(addr + 16, ctx.R14);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, (ulong)5);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, 5);
         ctx.R13 = sp - 20;
         // R8 and R9 are pushed by way of R6 and R7 because a Thumb push takes only low registers.
         ctx.R7 = ctx.R9;
@@ -41,7 +41,7 @@ public static partial class Original
         addr = sp - 8;
         Memory.Write32(addr, ctx.R6);
         Memory.Write32(addr + 4, ctx.R7);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, (ulong)2);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(addr, 2);
         ctx.R13 = sp - 8;
         ctx.R13 = ctx.R13 - 164;
         // R0 and R1 are kept in R9 and R6 because every call below overwrites R0 to R3.
@@ -62,7 +62,7 @@ public static partial class Original
         // reaches must already be zero.
         while (true)
         {
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)2, (ulong)1, (ulong)1, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(2, 1, 1, 0, 0);
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
             {
                 LibRecomp.Recomp.HandleEvents(ctx);
@@ -78,9 +78,9 @@ public static partial class Original
             {
                 break;
             }
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)4, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
         uint v3 = ctx.R4;
         uint v4 = 0;
         uint v5 = v3 + v4;
@@ -91,7 +91,7 @@ public static partial class Original
         ctx.N = (int)v6 < 0;
         ctx.Z = v6 == 0;
         ctx.R2 = v6;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         // R14 gets the return address with bit 0 set for Thumb. If the callee is unwinding and
         // cannot resume at this address, this routine returns at once and does not finish.
         ctx.R14 = 134468339;
@@ -101,7 +101,7 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)4, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
         ctx.R0 = ctx.R4;
         uint v7 = ctx.R6;
         uint v8 = 0;
@@ -111,7 +111,7 @@ public static partial class Original
         ctx.C = v9 < v7;
         ctx.V = (int)((v7 ^ v9) & (v8 ^ v9)) < 0;
         ctx.R1 = v9;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 134468347;
         // Serializes the caller's data, kept in R6, through the writer.
         Funcs.sub_8095824(ctx);
@@ -119,7 +119,7 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)3, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
         uint v13 = ctx.R4;
         uint v14 = 0;
         uint v15 = v13 + v14;
@@ -128,7 +128,7 @@ public static partial class Original
         ctx.C = v15 < v13;
         ctx.V = (int)((v13 ^ v15) & (v14 ^ v15)) < 0;
         ctx.R0 = v15;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 134468353;
         // The writer is finished before the checksum pass reads its buffer.
         Funcs.FinishBitSerializer(ctx);
@@ -136,13 +136,13 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
         ctx.R2 = 1;
         // Checksum over i = 1..33: sum += byte[i] + i, kept to 8 bits. With all 33 bytes zero the
         // sum is 1+2+...+33 = 561, stored as 561 mod 256 = 49.
         while (true)
         {
-            SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)8, (ulong)0, (ulong)1, (ulong)0, (ulong)1);
+            SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(8, 0, 1, 0, 1);
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
             {
                 LibRecomp.Recomp.HandleEvents(ctx);
@@ -165,9 +165,9 @@ public static partial class Original
             {
                 break;
             }
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)4, (ulong)1, (ulong)1, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(4, 1, 1, 0, 0);
         ctx.R0 = ctx.R13;
         // The checksum goes in byte 0, so sp..sp+33 form the 34 bytes passed on.
         Memory.Write8(ctx.R0, (byte)(ctx.R5));
@@ -181,7 +181,7 @@ public static partial class Original
         ctx.N = (int)v22 < 0;
         ctx.Z = v22 == 0;
         ctx.R2 = v22;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 134468387;
         // R1 still equals sp from the checksum loop. The call turns those 34 bytes into 54 bytes
         // at sp+36.
@@ -190,7 +190,7 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += (ulong)1 + CPUTiming.ROMFetch((ulong)3, (ulong)1, (ulong)1, (ulong)0, (ulong)1);
+        SchedulerT.Cycles += 1 + CPUTiming.ROMFetch(3, 1, 1, 0, 1);
         ctx.R2 = 0;
         ctx.R4 = ctx.R8;
         ctx.R5 = 0x080F43F0;
@@ -200,7 +200,7 @@ public static partial class Original
         // set.
         while (true)
         {
-            SchedulerT.Cycles += (ulong)2 + CPUTiming.ROMFetch((ulong)4, (ulong)0, (ulong)2, (ulong)1, (ulong)2);
+            SchedulerT.Cycles += 2 + CPUTiming.ROMFetch(4, 0, 2, 1, 2);
             if (AGBModern.Scheduler.Cycles >= AGBModern.Scheduler.NextEvent)
             {
                 LibRecomp.Recomp.HandleEvents(ctx);
@@ -223,16 +223,16 @@ public static partial class Original
             {
                 break;
             }
-            SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+            SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         }
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)5, (ulong)0, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
         ctx.R0 = ctx.R9;
         ctx.R1 = ctx.R8;
         uint v26 = 0x36;
         ctx.N = (int)v26 < 0;
         ctx.Z = v26 == 0;
         ctx.R2 = v26;
-        SchedulerT.Cycles += CPUTiming.ROMFetch((ulong)1, (ulong)1, (ulong)0, (ulong)0, (ulong)0);
+        SchedulerT.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
         ctx.R14 = 134468423;
         // The caller's buffer, kept in R9, must hold 54 bytes.
         Funcs.MemoryCopy8(ctx);
@@ -240,13 +240,13 @@ public static partial class Original
         {
             return;
         }
-        SchedulerT.Cycles += (ulong)3 + CPUTiming.ROMFetch((ulong)2, (ulong)0, (ulong)2, (ulong)1, (ulong)2);
+        SchedulerT.Cycles += 3 + CPUTiming.ROMFetch(2, 0, 2, 1, 2);
         ctx.R13 = ctx.R13 + 164;
         uint v27 = ctx.R13;
         uint v28 = v27;
         ctx.R3 = Memory.Read32(v28, 0x46A146A1);
         ctx.R4 = Memory.Read32(v28 + 4, 0x46A146A1);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v28, (ulong)2);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v28, 2);
         ctx.R13 = v27 + 8;
         ctx.R8 = ctx.R3;
         ctx.R9 = ctx.R4;
@@ -256,7 +256,7 @@ public static partial class Original
         ctx.R5 = Memory.Read32(v30 + 4, 0x47004700);
         ctx.R6 = Memory.Read32(v30 + 8, 0x47004700);
         ctx.R7 = Memory.Read32(v30 + 12, 0x47004700);
-        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v30, (ulong)4);
+        SchedulerT.Cycles -= CPUTiming.SequentialSaving(v30, 4);
         ctx.R13 = v29 + 16;
         uint v31 = ctx.R13;
         uint v32 = v31;
