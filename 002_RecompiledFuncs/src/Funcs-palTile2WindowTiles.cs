@@ -1,12 +1,7 @@
 using LibRecomp;
-using static AGBModern.Aliasing;
-using static LibRecomp.Floating;
 using static LibRecomp.Loads;
-using static LibRecomp.Helpers;
 using static LibRecomp.Stores;
-using static LibRecomp.Vectors;
 using static AGBModern.Memory;
-using static AGBModern.Memory.Helpers;
 using static AGBModern.Scheduler;
 
 namespace RecompiledFuncs;

@@ -1,18 +1,8 @@
 using LibRecomp;
-using static LibRecomp.Checks;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
-using static LibRecomp.Recomp.InstructionTable;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Scheduler;
-using static AGBModern.IRQ;
-using static AGBModern.Functions;
-using static AGBModern.Savedata;
-using static AGBModern.Graphics;
-using static AGBModern.LCD;
-using static AGBModern.RTC;
-using static AGBModern.DMA;
-using static AGBModern.Joypad;
 using static AGBModern.Memory;
 namespace RecompiledFuncs;
 

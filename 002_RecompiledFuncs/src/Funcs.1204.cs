@@ -1,16 +1,7 @@
 using System;
 using LibRecomp;
-using static AGBModern.Bios;
-using static AGBModern.Dma;
-using static AGBModern.Flash;
-using static AGBModern.InputManager;
-using static AGBModern.IntrWait;
-using static AGBModern.Irq;
-using static AGBModern.Math;
+using static LibRecomp.Flags;
 using static AGBModern.Memory;
-using static AGBModern.Sram;
-using static AGBModern.SymbolLookup;
-using static AGBModern.Timers;
 using static RecompiledFuncs.Funcs;
 
 namespace RecompiledFuncs;

@@ -1,4 +1,3 @@
-global using static AGBModern.InterpreterShared;
 using LibRecomp;
 using System;
 using System.Runtime.CompilerServices;

@@ -1,9 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Helpers;
-using LibRecomp.Attributes;
-using static AGBModern.Utility;
+using static LibRecomp.Arithmetic;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.Recomp;
@@ -100,7 +98,7 @@ public static partial class Funcs
                     ctx.R1 = Word(ctx.R3 + 0x0, 0x69B869B8);
                     ctx.R7 = ctx.R12;
                     ctx.R0 = Word(ctx.R7 + 0x18, 0xD027D027);
-                    ctx.N = (int)Sub(ctx.R1, ctx.R0) < 0; ctx.Z = ctx.R1 == ctx.R0; ctx.C = ctx.R1 >= ctx.R0; ctx.V = ((ctx.R1 ^ ctx.R0) & (ctx.R1 ^ Sub(ctx.R1, ctx.R0))) < 0;
+                    ctx.N = (int)Sub(ctx.R1, ctx.R0) < 0; ctx.Z = ctx.R1 == ctx.R0; ctx.C = ctx.R1 >= ctx.R0; ctx.V = (int)((ctx.R1 ^ ctx.R0) & (ctx.R1 ^ Sub(ctx.R1, ctx.R0))) < 0;
                     if (ctx.Z)
                     {
                         Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -112,7 +110,7 @@ public static partial class Funcs
                 ctx.R2 = Add(ctx.R2, 0x2);
                 ctx.R5 = Add(ctx.R5, 0x1);
                 ctx.N = (int)Sub(ctx.R5, ctx.R6) < 0;
-                ctx.V = ((ctx.R5 ^ ctx.R6) & (ctx.R5 ^ Sub(ctx.R5, ctx.R6))) < 0;
+                ctx.V = (int)((ctx.R5 ^ ctx.R6) & (ctx.R5 ^ Sub(ctx.R5, ctx.R6))) < 0;
                 // N == V means R5 >= R6 as signed values, so only entries 0 and 1 are checked.
                 if (ctx.N == ctx.V)
                     break;
@@ -126,7 +124,7 @@ public static partial class Funcs
             ctx.N = (int)Sub(ctx.R5, ctx.R6) < 0;
             ctx.Z = ctx.R5 == ctx.R6;
             ctx.C = ctx.R5 >= ctx.R6;
-            ctx.V = ((ctx.R5 ^ ctx.R6) & (ctx.R5 ^ Sub(ctx.R5, ctx.R6))) < 0;
+            ctx.V = (int)((ctx.R5 ^ ctx.R6) & (ctx.R5 ^ Sub(ctx.R5, ctx.R6))) < 0;
             if (ctx.N == ctx.V)
             {
                 Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -141,7 +139,7 @@ public static partial class Funcs
                 ctx.N = (int)Sub(ctx.R0, 0x0) < 0;
                 ctx.Z = ctx.R0 == 0;
                 ctx.C = ctx.R0 >= 0;
-                ctx.V = ((ctx.R0 ^ 0x0) & (ctx.R0 ^ Sub(ctx.R0, 0x0))) < 0;
+                ctx.V = (int)((ctx.R0 ^ 0x0) & (ctx.R0 ^ Sub(ctx.R0, 0x0))) < 0;
                 if (!ctx.Z)
                 {
                     Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -162,7 +160,7 @@ public static partial class Funcs
                     ctx.N = (int)Sub(ctx.R5, ctx.R6) < 0;
                     ctx.Z = ctx.R5 == ctx.R6;
                     ctx.C = ctx.R5 >= ctx.R6;
-                    ctx.V = ((ctx.R5 ^ ctx.R6) & (ctx.R5 ^ Sub(ctx.R5, ctx.R6))) < 0;
+                    ctx.V = (int)((ctx.R5 ^ ctx.R6) & (ctx.R5 ^ Sub(ctx.R5, ctx.R6))) < 0;
                     if (ctx.N == ctx.V)
                     {
                         Cycles += ROMFetch(1, 1, 0, 0, 0);

@@ -1,9 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Helpers;
-using LibRecomp.Attributes;
-using static AGBModern.Utility;
+using static LibRecomp.Arithmetic;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.Recomp;

@@ -1,9 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Helpers;
-using LibRecomp.Attributes;
-using static AGBModern.Utility;
+using static LibRecomp.Arithmetic;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.Recomp;
@@ -108,7 +106,7 @@ public static partial class Funcs
                     Cycles += 2 + ROMFetch(1, 0, 1, 1, 1);
                     ctx.R1 = Word(ctx.R3 + 0x0, 0x42814281);
                     ctx.R0 = Word(ctx.R6 + 0x14, 0xD02BD02B);
-                    ctx.N = (int)Sub(ctx.R1, ctx.R0) < 0; ctx.Z = ctx.R1 == ctx.R0; ctx.C = ctx.R1 >= ctx.R0; ctx.V = ((ctx.R1 ^ ctx.R0) & (ctx.R1 ^ Sub(ctx.R1, ctx.R0))) < 0;
+                    ctx.N = (int)Sub(ctx.R1, ctx.R0) < 0; ctx.Z = ctx.R1 == ctx.R0; ctx.C = ctx.R1 >= ctx.R0; ctx.V = (int)((ctx.R1 ^ ctx.R0) & (ctx.R1 ^ Sub(ctx.R1, ctx.R0))) < 0;
                     if (ctx.Z)
                     {
                         Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -120,7 +118,7 @@ public static partial class Funcs
                 ctx.R2 = Add(ctx.R2, 0x2);
                 ctx.R5 = Add(ctx.R5, 0x1);
                 ctx.N = (int)Sub(ctx.R5, ctx.R7) < 0;
-                ctx.V = ((ctx.R5 ^ ctx.R7) & (ctx.R5 ^ Sub(ctx.R5, ctx.R7))) < 0;
+                ctx.V = (int)((ctx.R5 ^ ctx.R7) & (ctx.R5 ^ Sub(ctx.R5, ctx.R7))) < 0;
                 // N == V means R5 >= R7 as signed values, so only entries 0 to 3 are checked.
                 if (ctx.N == ctx.V)
                     break;
@@ -134,7 +132,7 @@ public static partial class Funcs
             ctx.N = (int)Sub(ctx.R5, ctx.R7) < 0;
             ctx.Z = ctx.R5 == ctx.R7;
             ctx.C = ctx.R5 >= ctx.R7;
-            ctx.V = ((ctx.R5 ^ ctx.R7) & (ctx.R5 ^ Sub(ctx.R5, ctx.R7))) < 0;
+            ctx.V = (int)((ctx.R5 ^ ctx.R7) & (ctx.R5 ^ Sub(ctx.R5, ctx.R7))) < 0;
             if (ctx.N == ctx.V)
             {
                 Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -149,7 +147,7 @@ public static partial class Funcs
                 ctx.N = (int)Sub(ctx.R0, 0x0) < 0;
                 ctx.Z = ctx.R0 == 0;
                 ctx.C = ctx.R0 >= 0;
-                ctx.V = ((ctx.R0 ^ 0x0) & (ctx.R0 ^ Sub(ctx.R0, 0x0))) < 0;
+                ctx.V = (int)((ctx.R0 ^ 0x0) & (ctx.R0 ^ Sub(ctx.R0, 0x0))) < 0;
                 if (!ctx.Z)
                 {
                     Cycles += ROMFetch(1, 1, 0, 0, 0);
@@ -170,7 +168,7 @@ public static partial class Funcs
                     ctx.N = (int)Sub(ctx.R5, ctx.R7) < 0;
                     ctx.Z = ctx.R5 == ctx.R7;
                     ctx.C = ctx.R5 >= ctx.R7;
-                    ctx.V = ((ctx.R5 ^ ctx.R7) & (ctx.R5 ^ Sub(ctx.R5, ctx.R7))) < 0;
+                    ctx.V = (int)((ctx.R5 ^ ctx.R7) & (ctx.R5 ^ Sub(ctx.R5, ctx.R7))) < 0;
                     if (ctx.N == ctx.V)
                     {
                         Cycles += ROMFetch(1, 1, 0, 0, 0);

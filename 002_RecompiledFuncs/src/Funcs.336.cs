@@ -3,21 +3,12 @@ namespace RecompiledFuncs;
 using System;
 using System.Runtime.CompilerServices;
 using LibRecomp;
-using LibRecomp.Types;
-using static LibRecomp.Funcs;
+using static LibRecomp.Arithmetic;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
-using static LibRecomp.MemoryUtils;
 using static AGBModern.Memory;
-using static AGBModern.Registers;
 using static AGBModern.Scheduler;
-using static AGBModern.Bios;
-using static AGBModern.DMA;
-using static AGBModern.Sound;
-using static AGBModern.Save;
-using static AGBModern.RomHeader;
-using static AGBModern.Audio.Audio;
 
 public unsafe partial class Funcs {
     public static partial class Original {

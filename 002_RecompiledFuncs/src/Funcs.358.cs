@@ -1,6 +1,6 @@
 using AGBModern;
 using LibRecomp;
-using static LibRecomp.Operations;
+using static LibRecomp.Arithmetic;
 
 namespace RecompiledFuncs;
 

@@ -8,7 +8,7 @@ namespace RecompiledFuncs {
                 uint returnAddress = ctx.R14 & ~1u;
                 // Pending events are handled once, on entry, after the entry cycles are charged.
                 // The copy never checks again.
-                Scheduler.Cycles += 7 + CPUTiming.ROMFetch(true, RomWaitState.Ws2, 1, 11, false);
+                Scheduler.Cycles += 7 + CPUTiming.ROMFetch(1u, 2u, 1, 11, 0u);
                 { if(Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx); }
                 uint r13Base = ctx.R13;
                 uint r13Tmp = r13Base - 8;
@@ -121,7 +121,7 @@ namespace RecompiledFuncs {
 
             public static void WriteTeamBasicInfo(RecompContext ctx) {
                 uint returnAddress = ctx.R14 & ~1u;
-                Scheduler.Cycles += 7 + CPUTiming.ROMFetch(true, RomWaitState.Ws2, 1, 11, false);
+                Scheduler.Cycles += 7 + CPUTiming.ROMFetch(1u, 2u, 1, 11, 0u);
                 { if(Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx); }
                 uint r13Base = ctx.R13;
                 uint r13Tmp = r13Base - 8;

@@ -1,5 +1,6 @@
 using LibRecomp;
 using AGBModern;
+using SetFlags = LibRecomp.Flags;
 namespace RecompiledFuncs
 {
     static public partial class Funcs

@@ -1,24 +1,11 @@
 namespace RecompiledFuncs;
 
-using static LibRecomp.Dispatch;
 using static LibRecomp.Loads;
-using static LibRecomp.Memory;
-using static Helpers.Utils;
 using static LibRecomp.Recomp;
-using static LibRecomp.Exceptions;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static LibRecomp.CPSR;
+using static LibRecomp.Flags;
 using static LibRecomp.CPUTiming;
-using static AGBModern.VersusMode;
-using static LibRecomp.SVC;
-using _static;
-using static Game.Memory.Saving;
-using static GameUpdate;
-using static Game.Battle.BattleMenus;
-using static EReaderStuff;
-using static TextInput;
-using static LibRecomp.FloatHelpers;
 
 public static partial class Funcs
 {

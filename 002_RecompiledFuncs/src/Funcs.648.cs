@@ -4,6 +4,7 @@ using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using AGBModern;
 using static AGBModern.Memory;
+using u32 = System.UInt32;
 
 namespace RecompiledFuncs {
     public static partial class Funcs {

@@ -6,6 +6,8 @@ using static LibRecomp.Loads;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Recomp;
 using System;
+using u32 = System.UInt32;
+using s32 = System.Int32;
 
 namespace RecompiledFuncs;
 

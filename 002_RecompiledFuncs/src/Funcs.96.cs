@@ -1,14 +1,9 @@
 using LibRecomp;
-using LibRecomp.Attributes;
-using LibRecomp.Exports;
-using LibRecomp.Runtime;
 using AGBModern;
 using System.Runtime.CompilerServices;
-using static LibRecomp.Exports.Funcs;
 
 namespace RecompiledFuncs;
 
-[RecompiledFuncFile]
 public static partial class Funcs {
     public static partial class Original {
         public static void __negsf2(RecompContext ctx) {

@@ -1,11 +1,12 @@
 namespace RecompiledFuncs;
 
 using LibRecomp;
-using LibRecomp.Types;
+using u8 = System.Byte;
+using u16 = System.UInt16;
+using u32 = System.UInt32;
 using static LibRecomp.Loads;
 using static LibRecomp.Stores;
 using static AGBModern.Memory;
-using static AGBModern.Cpu;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
 

@@ -1,11 +1,9 @@
 namespace RecompiledFuncs;
 
-using static RecompLib.ContextMacros;
 using Mem = AGBModern.Memory;
 using LibRecomp;
-using static LibRecomp.MemoryAccess;
 using static LibRecomp.CPUTiming;
-using static LibRecomp.TimingMacros;
+using static AGBModern.Scheduler;
 using static LibRecomp.RecompMacros;
 using static System.Math;
 using static System.MathF;
@@ -13,7 +11,7 @@ using static System.MathF;
 public static partial class Funcs {
     public static partial class Original {
         public static void BoostSpeed(RecompContext ctx) {
-            SaveR14();
+            uint savedR14 = SaveR14(ctx);
             Cycles += ROMFetch(9, 2, 2, 0, 0);
             if (Cycles >= NextEvent) HandleEvents(ctx);
             // R4-R7 and the return address are saved first. R8 and R9 are then saved through R6
@@ -232,7 +230,7 @@ public static partial class Funcs {
             ctx.R9 = ctx.R4;
             Pop(ref ctx.R13, out ctx.R4, out ctx.R5, out ctx.R6, out ctx.R7);
             Pop(ref ctx.R13, out ctx.R0);
-            JumpReg(ctx, ctx.R0);
+            JumpReg(ctx, ctx.R0, savedR14);
         }
     }
 }

@@ -1,5 +1,6 @@
 using LibRecomp;
 using AGBModern;
+using static LibRecomp.Flags;
 using System.Runtime.CompilerServices;
 using Scheduler = AGBModern.Scheduler;
 using Memory = AGBModern.Memory;

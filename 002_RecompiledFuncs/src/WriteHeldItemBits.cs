@@ -3,6 +3,7 @@ using static LibRecomp.Recomp;
 using static AGBModern.Memory;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Scheduler;
+using static LibRecomp.Flags;
 
 namespace RecompiledFuncs;
 

@@ -1,8 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using AGBModern;
 using LibRecomp;
-using static LibRecomp.PatchHelpers;
-using static AGBModern.PatchHelpers;
+using u32 = System.UInt32;
 
 namespace RecompiledFuncs;
 

@@ -1,5 +1,6 @@
 using LibRecomp;
 using AGBModern;
+using static LibRecomp.Flags;
 
 namespace RecompiledFuncs;
 

@@ -1,9 +1,7 @@
 using LibRecomp;
 using static AGBModern.Memory;
 using static LibRecomp.Arithmetic;
-using static LibRecomp.CheatEngine;
 using static LibRecomp.Loads;
-using static LibRecomp.Utils;
 using static LibRecomp.Recomp;
 using AGBModern;
 namespace RecompiledFuncs;

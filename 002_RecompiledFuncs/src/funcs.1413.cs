@@ -1,14 +1,11 @@
 using System;
 using LibRecomp;
-using static LibRecomp.Ops;
+using static LibRecomp.Flags;
 using static LibRecomp.Recomp;
 using static LibRecomp.Loads;
 using static LibRecomp.CPUTiming;
 using static AGBModern.Memory;
 using static AGBModern.Scheduler;
-using static AGBModern.Scheduler.Immediate;
-using Registers = LibRecomp.RecompContext.Registers;
-using Flags = LibRecomp.RecompContext.Flags;
 using marshal_addr_t = System.UInt32;
 #pragma warning disable CS8625
 

@@ -3,6 +3,7 @@ namespace RecompiledFuncs;
 using LibRecomp;
 using AGBModern;
 using static LibRecomp.Recomp;
+using static LibRecomp.Flags;
 
 public static partial class Funcs
 {

@@ -3,6 +3,7 @@ using AGBModern;
 using static LibRecomp.CPUTiming;
 using static LibRecomp.Loads;
 using static LibRecomp.Recomp;
+using static LibRecomp.Flags;
 namespace RecompiledFuncs;
 
 public static partial class Funcs {
@@ -11,7 +12,7 @@ public static partial class Funcs {
             // Bit 0 of a return address only flags Thumb state, so it is masked off and the popped
             // target can be compared by address alone.
             uint _savedLR = ctx.R14 & ~1u;
-            Scheduler.Cycles += (ulong)3 + ROMFetch(10, 3, 4, 0, 3);
+            Scheduler.Cycles += 3 + ROMFetch(10, 3, 4, 0, 3);
             // Pending scheduler events are run once on entry, before any emulated work is done.
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
@@ -116,7 +117,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_80AD0C8(RecompContext ctx) {
             uint _savedLR = ctx.R14 & ~1u;
-            Scheduler.Cycles += (ulong)3 + ROMFetch(11, 2, 4, 0, 3);
+            Scheduler.Cycles += 3 + ROMFetch(11, 2, 4, 0, 3);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -198,7 +199,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_80AD10C(RecompContext ctx) {
             uint _savedLR = ctx.R14 & ~1u;
-            Scheduler.Cycles += (ulong)3 + ROMFetch(11, 2, 4, 0, 3);
+            Scheduler.Cycles += 3 + ROMFetch(11, 2, 4, 0, 3);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -283,7 +284,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_80AD158(RecompContext ctx) {
             uint _savedLR = ctx.R14 & ~1u;
-            Scheduler.Cycles += (ulong)3 + ROMFetch(10, 2, 4, 0, 3);
+            Scheduler.Cycles += 3 + ROMFetch(10, 2, 4, 0, 3);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -355,7 +356,7 @@ public static partial class Funcs {
         /// </summary>
         public static void sub_80AD18C(RecompContext ctx) {
             uint _savedLR = ctx.R14 & ~1u;
-            Scheduler.Cycles += (ulong)3 + ROMFetch(13, 2, 4, 0, 3);
+            Scheduler.Cycles += 3 + ROMFetch(13, 2, 4, 0, 3);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
@@ -447,7 +448,7 @@ public static partial class Funcs {
         /// </summary>
         public static void GroundEffect_ExecuteScript(RecompContext ctx) {
             uint _savedLR = ctx.R14 & ~1u;
-            Scheduler.Cycles += (ulong)3 + ROMFetch(13, 3, 4, 0, 3);
+            Scheduler.Cycles += 3 + ROMFetch(13, 3, 4, 0, 3);
             if (Scheduler.Cycles >= Scheduler.NextEvent) {
                 HandleEvents(ctx);
             }
