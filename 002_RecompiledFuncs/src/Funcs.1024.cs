@@ -10,22 +10,6 @@ using static LibRecomp.Loads;
 namespace RecompiledFuncs {
     public static partial class Funcs {
         public static partial class Original {
-            /// <summary>
-            /// Same flags as a processor add. N is the sign bit and Z marks zero. C is the unsigned
-            /// carry out, set when the sum wrapped below left. V is signed overflow, set when both
-            /// operands' signs differ from the result's. Example: 0x7FFFFFFF + 1 gives 0x80000000
-            /// with N and V set and C and Z clear. With right = 0 it acts as a flag-setting move
-            /// and C and V come out false.
-            /// </summary>
-            private static uint AddWithFlags(RecompContext ctx, uint left, uint right) {
-                uint result = left + right;
-                ctx.N = (int)result < 0;
-                ctx.Z = result == 0;
-                ctx.C = result < left;
-                ctx.V = (int)((left ^ result) & (right ^ result)) < 0;
-                return result;
-            }
-
             public static void LongTossStatusTarget(RecompContext ctx) {
                 // Caller's return address without the Thumb bit, compared at the end to decide
                 // whether a plain C# return is enough.

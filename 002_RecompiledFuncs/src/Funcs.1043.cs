@@ -820,21 +820,6 @@ namespace RecompiledFuncs {
                 }
                 return true;
             }
-
-            /// <summary>
-            /// Adds with the flags set the way a flag-setting add does. N and Z come from the sum,
-            /// C is the unsigned carry out, and V is set when both operands share a sign that the
-            /// sum lacks. For example, 0x7FFFFFFF + 1 sets N and V, and 0xFFFFFFFF + 1 sets Z and
-            /// C.
-            /// </summary>
-            private static uint AddWithFlags(RecompContext ctx, uint left, uint right) {
-                uint sum = left + right;
-                ctx.N = (int)sum < 0;
-                ctx.Z = sum == 0;
-                ctx.C = sum < left;
-                ctx.V = (int)((left ^ sum) & (right ^ sum)) < 0;
-                return sum;
-            }
         }
     }
 }

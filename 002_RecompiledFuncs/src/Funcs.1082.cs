@@ -376,45 +376,6 @@ namespace RecompiledFuncs
                     Recomp.IndirectJump(ctx, target);
                 }
             }
-
-            /// <summary>
-            /// This helper computes the Thumb ADDS flags. C is set when the unsigned sum wraps, and
-            /// V when both operands share a sign that the result lacks. Adding 0 acts as a
-            /// flag-setting register move.
-            /// </summary>
-            private static uint AddWithFlags(RecompContext ctx, uint left, uint right)
-            {
-                uint result = left + right;
-                ctx.N = (int)result < 0;
-                ctx.Z = result == 0u;
-                ctx.C = result < left;
-                ctx.V = (int)((left ^ result) & (right ^ result)) < 0;
-                return result;
-            }
-
-            /// <summary>
-            /// This follows the ARM CMP convention: C means no borrow (left &gt;= right), and V is
-            /// signed overflow of left - right.
-            /// </summary>
-            private static void CompareWithFlags(RecompContext ctx, uint left, uint right)
-            {
-                uint result = left - right;
-                ctx.N = (int)result < 0;
-                ctx.Z = result == 0u;
-                ctx.C = left >= right;
-                ctx.V = (int)((left ^ right) & (left ^ result)) < 0;
-            }
-
-            /// <summary>
-            /// Only N and Z are updated. C and V keep their earlier values, as with Thumb MOVS
-            /// immediate.
-            /// </summary>
-            private static uint MoveWithFlags(RecompContext ctx, uint value)
-            {
-                ctx.N = (int)value < 0;
-                ctx.Z = value == 0u;
-                return value;
-            }
         }
     }
 }

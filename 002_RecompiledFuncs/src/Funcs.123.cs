@@ -502,38 +502,5 @@ public static partial class Funcs
                 Recomp.IndirectJump(ctx, target);
             }
         }
-
-        /// <summary>
-        /// C is set when no borrow occurs (left &gt;= right unsigned), and V is set on signed
-        /// overflow of the subtraction.
-        /// </summary>
-        private static void Compare(RecompContext ctx, uint left, uint right)
-        {
-            uint result = left - right;
-            ctx.N = (int)result < 0;
-            ctx.Z = result == 0u;
-            ctx.C = left >= right;
-            ctx.V = (int)((left ^ right) & (left ^ result)) < 0;
-        }
-
-        private static uint AddWithFlags(RecompContext ctx, uint left, uint right)
-        {
-            uint result = left + right;
-            ctx.N = (int)result < 0;
-            ctx.Z = result == 0u;
-            ctx.C = result < left;
-            ctx.V = (int)((left ^ result) & (right ^ result)) < 0;
-            return result;
-        }
-
-        /// <summary>
-        /// As with Thumb movs, only N and Z change, and C and V keep their prior values.
-        /// </summary>
-        private static uint MoveWithFlags(RecompContext ctx, uint value)
-        {
-            ctx.N = (int)value < 0;
-            ctx.Z = value == 0u;
-            return value;
-        }
     }
 }

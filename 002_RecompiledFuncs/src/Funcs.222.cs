@@ -176,7 +176,7 @@ namespace RecompiledFuncs {
                 ctx.R0 = ctx.R1 * ctx.R0;
                 ctx.R0 = ctx.R0 + ctx.R2;
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return ShowMainMenu(ctx);
+                return ShowStoreMainMenu(ctx);
             }
 
             /// <summary>
@@ -197,7 +197,7 @@ namespace RecompiledFuncs {
                 // With index 2 the word is read at 135093960 + 4 + 184.
                 ctx.R1 = ctx.R1 + 4u;
                 ctx.R0 = ctx.R0 + ctx.R1;
-                return ShowMainMenu(ctx);
+                return ShowStoreMainMenu(ctx);
             }
 
             // Recalculates sell prices, builds the main menu and resets the portrait.
@@ -220,7 +220,7 @@ namespace RecompiledFuncs {
             /// <summary>
             /// Expects R0 to hold the message entry address and R4 the store block pointer.
             /// </summary>
-            private static bool ShowMainMenu(RecompContext ctx) {
+            private static bool ShowStoreMainMenu(RecompContext ctx) {
                 Scheduler.Cycles += 3 + CPUTiming.ROMFetch(6, 4, 6, 2, 2);
                 ctx.R0 = Loads.Word(ctx.R0, 472063011u);
                 ctx.R2 = Loads.Word(ctx.R4 + 40u, 859058996u);
@@ -242,7 +242,7 @@ namespace RecompiledFuncs {
                 // R1 ends as 0 for the call, and N and Z are set from it as a MOVS would set them.
                 ctx.R1 = MoveSetFlags(ctx, 0u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                if (!Call(ctx, 134320031u, Funcs.CreateMenuDialogueBoxAndPortrait)) {
+                if (!ThumbOps.Call(ctx, 134320031u, Funcs.CreateMenuDialogueBoxAndPortrait)) {
                     return false;
                 }
                 ChargeBranch();
@@ -276,7 +276,7 @@ namespace RecompiledFuncs {
                 ctx.R0 = MoveSetFlags(ctx, 1u);
                 Memory.Write32(ctx.R1 + 12u, ctx.R0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return Call(ctx, portraitReturn, Funcs.SetKecleonPortraitSpriteId)
+                return ThumbOps.Call(ctx, portraitReturn, Funcs.SetKecleonPortraitSpriteId)
                     && SayStateMessage(ctx, messageOffset, 1590189768u);
             }
 
@@ -315,7 +315,7 @@ namespace RecompiledFuncs {
                 ctx.R3 = 269u;
                 ctx.R1 = MoveSetFlags(ctx, 0u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return Call(ctx, 134321385u, Funcs.CreateDialogueBoxAndPortrait);
+                return ThumbOps.Call(ctx, 134321385u, Funcs.CreateDialogueBoxAndPortrait);
             }
 
             // Picks the message of the current store entry and the item shown with it.
@@ -347,7 +347,7 @@ namespace RecompiledFuncs {
                 Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R1 = MoveSetFlags(ctx, 0u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                if (!Call(ctx, 134321245u, Funcs.CreateDialogueBoxAndPortrait)) {
+                if (!ThumbOps.Call(ctx, 134321245u, Funcs.CreateDialogueBoxAndPortrait)) {
                     return false;
                 }
                 ChargeBranch();
@@ -393,7 +393,7 @@ namespace RecompiledFuncs {
                 ctx.R2 = 0u;
                 ctx.R3 = MoveSetFlags(ctx, 10u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                if (!Call(ctx, 134321009u, Funcs.sub_801A5D8)) {
+                if (!ThumbOps.Call(ctx, 134321009u, Funcs.sub_801A5D8)) {
                     return false;
                 }
                 ChargeBranch();
@@ -483,7 +483,7 @@ namespace RecompiledFuncs {
                 Memory.Write32(ctx.R13 + 4u, ctx.R2);
                 ctx.R2 = MoveSetFlags(ctx, 0u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                if (!Call(ctx, 134321069u, Funcs.sub_8012D60)) {
+                if (!ThumbOps.Call(ctx, 134321069u, Funcs.sub_8012D60)) {
                     return false;
                 }
                 ChargeBranch();
@@ -537,7 +537,7 @@ namespace RecompiledFuncs {
                 ctx.R1 = AddSetCarry(ctx, Loads.Word(ctx.R4, 570434048u), 28u);
                 ctx.R2 = MoveSetFlags(ctx, 0u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return Call(ctx, returnAddress, Funcs.sub_8090E14);
+                return ThumbOps.Call(ctx, returnAddress, Funcs.sub_8090E14);
             }
 
             private static void CopyStoreValue(RecompContext ctx, uint entryOffset) {
@@ -586,7 +586,7 @@ namespace RecompiledFuncs {
                 // word at block + 228, and 12.
                 ctx.R2 = MoveSetFlags(ctx, 5u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                if (!Call(ctx, 134321329u, Funcs.CreateMenuDialogueBoxAndPortrait)) {
+                if (!ThumbOps.Call(ctx, 134321329u, Funcs.CreateMenuDialogueBoxAndPortrait)) {
                     return false;
                 }
                 ChargeBranch();
@@ -760,7 +760,7 @@ namespace RecompiledFuncs {
                 ctx.R0 = Loads.Word(ctx.R4, 4026658817u);
                 ctx.R0 = AddSetFlags(ctx, ctx.R0, 28u);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                if (!Call(ctx, 134321149u, Funcs.InitItemDescriptionWindow)) {
+                if (!ThumbOps.Call(ctx, 134321149u, Funcs.InitItemDescriptionWindow)) {
                     return false;
                 }
                 ChargeBranch();
@@ -770,27 +770,20 @@ namespace RecompiledFuncs {
             private static bool SetPortrait(RecompContext ctx, uint portrait, uint returnAddress) {
                 ctx.R0 = MoveSetFlags(ctx, portrait);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return Call(ctx, returnAddress, Funcs.SetKecleonPortraitSpriteId);
+                return ThumbOps.Call(ctx, returnAddress, Funcs.SetKecleonPortraitSpriteId);
             }
 
             private static bool CallWithArgument(RecompContext ctx, uint argument, uint returnAddress, Action<RecompContext> function) {
                 Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R0 = MoveSetFlags(ctx, argument);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return Call(ctx, returnAddress, function);
+                return ThumbOps.Call(ctx, returnAddress, function);
             }
 
             private static bool BranchAndCall(RecompContext ctx, uint returnAddress, Action<RecompContext> function) {
                 Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                return Call(ctx, returnAddress, function);
-            }
-
-            // Calls a function with the link register set; false means the stack is unwinding.
-            private static bool Call(RecompContext ctx, uint returnAddress, Action<RecompContext> function) {
-                ctx.R14 = returnAddress;
-                function(ctx);
-                return !Recomp.IsUnwinding || Recomp.TryResumeAt(returnAddress - 1u);
+                return ThumbOps.Call(ctx, returnAddress, function);
             }
 
             private static void ChargeBranch() {
@@ -830,13 +823,16 @@ namespace RecompiledFuncs {
                 ctx.V = (int)((left ^ sum) & (right ^ sum)) < 0;
                 return sum;
             }
+        }
+    }
 
-            private static uint AddSetFlags(RecompContext ctx, uint left, uint right) {
-                uint sum = AddSetCarry(ctx, left, right);
-                ctx.N = (int)sum < 0;
-                ctx.Z = sum == 0u;
-                return sum;
-            }
+    // Call helper of this file; other files define their own Call.
+    file static class ThumbOps {
+        // Calls a function with the link register set; false means the stack is unwinding.
+        public static bool Call(RecompContext ctx, uint returnAddress, Action<RecompContext> function) {
+            ctx.R14 = returnAddress;
+            function(ctx);
+            return !Recomp.IsUnwinding || Recomp.TryResumeAt(returnAddress - 1u);
         }
     }
 }

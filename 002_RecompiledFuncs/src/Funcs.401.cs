@@ -2,20 +2,6 @@ namespace RecompiledFuncs {
     public static partial class Funcs {
         public static partial class Original {
             /// <summary>
-            /// Sets N, Z, C and V as an ARM CMP of left against right would. C means no borrow
-            /// (left &gt;= right unsigned), and V means signed overflow of the subtraction. For
-            /// example, left 3 and right 4 give result 0xFFFFFFFF, so N is true and Z, C and V are
-            /// false.
-            /// </summary>
-            private static void SetCompareFlags(LibRecomp.RecompContext ctx, uint left, uint right) {
-                uint result = left - right;
-                ctx.N = (int)result < 0;
-                ctx.Z = result == 0u;
-                ctx.C = left >= right;
-                ctx.V = (int)((left ^ right) & (left ^ result)) < 0;
-            }
-
-            /// <summary>
             /// Runs only when sub_80144A4 returns 0. If the word at offset 68 of the loaded
             /// structure is nonzero, it prints a link error and sets menu state 31. Otherwise the
             /// words at offsets 64 and 1332 choose between a dialogue box with state 13, state 13
@@ -60,7 +46,7 @@ namespace RecompiledFuncs {
                 }
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R6 = ctx.R0;
-                SetCompareFlags(ctx, ctx.R6, 0u);
+                ThumbFlags.SetCompareFlags(ctx, ctx.R6, 0u);
                 // Any nonzero result from sub_80144A4 skips the whole body and goes straight to
                 // the epilogue.
                 if (!ctx.Z) {
@@ -175,7 +161,7 @@ namespace RecompiledFuncs {
                                 if (!ctx.Z && ctx.N == ctx.V) {
                                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                                    SetCompareFlags(ctx, ctx.R0, 6u);
+                                    ThumbFlags.SetCompareFlags(ctx, ctx.R0, 6u);
                                     // Outcome > 6 goes straight to state 13, and outcome 5 or 6
                                     // shows the dialogue first.
                                     if (!ctx.Z && ctx.N == ctx.V) {
@@ -205,7 +191,7 @@ namespace RecompiledFuncs {
                             }
                         } else {
                             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                            SetCompareFlags(ctx, ctx.R1, 7u);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R1, 7u);
                             if (ctx.Z) {
                                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 setState33 = true;
@@ -324,7 +310,7 @@ namespace RecompiledFuncs {
                 }
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                 // Only the Z flag is used here, so this branch is taken exactly when R0 == 1.
-                SetCompareFlags(ctx, ctx.R0, 1u);
+                ThumbFlags.SetCompareFlags(ctx, ctx.R0, 1u);
                 if (ctx.Z) {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
@@ -336,13 +322,13 @@ namespace RecompiledFuncs {
                     }
                 } else {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                    SetCompareFlags(ctx, ctx.R0, 1u);
+                    ThumbFlags.SetCompareFlags(ctx, ctx.R0, 1u);
                     // Unsigned lower than 1, which means R0 == 0 and nothing else happens.
                     if (!ctx.C) {
                         AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     } else {
                         AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R0, 3u);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R0, 3u);
                         // Unsigned higher than 3 skips the work, which leaves only 2 and 3 for the
                         // else branch.
                         if (ctx.C && !ctx.Z) {
@@ -443,7 +429,7 @@ namespace RecompiledFuncs {
                     return;
                 }
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                SetCompareFlags(ctx, ctx.R0, 0u);
+                ThumbFlags.SetCompareFlags(ctx, ctx.R0, 0u);
                 // A nonzero return skips the slot check entirely.
                 if (!ctx.Z) {
                     AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
@@ -481,7 +467,7 @@ namespace RecompiledFuncs {
                         if (!ctx.Z && ctx.N == ctx.V) {
                             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                            SetCompareFlags(ctx, ctx.R0, 8u);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R0, 8u);
                             if (ctx.Z) {
                                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 setState1 = true;
@@ -493,7 +479,7 @@ namespace RecompiledFuncs {
                             AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                             // Values below 7 (signed, including negatives) lead to state 1 only
                             // when they are exactly 0.
-                            SetCompareFlags(ctx, ctx.R0, 0u);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R0, 0u);
                             if (ctx.Z) {
                                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 setState1 = true;
@@ -535,6 +521,23 @@ namespace RecompiledFuncs {
                     LibRecomp.Recomp.IndirectJump(ctx, target);
                 }
             }
+        }
+    }
+
+    // Flag helper of this file; other files define their own SetCompareFlags.
+    file static class ThumbFlags {
+        /// <summary>
+        /// Sets N, Z, C and V as an ARM CMP of left against right would. C means no borrow
+        /// (left &gt;= right unsigned), and V means signed overflow of the subtraction. For
+        /// example, left 3 and right 4 give result 0xFFFFFFFF, so N is true and Z, C and V are
+        /// false.
+        /// </summary>
+        public static void SetCompareFlags(LibRecomp.RecompContext ctx, uint left, uint right) {
+            uint result = left - right;
+            ctx.N = (int)result < 0;
+            ctx.Z = result == 0u;
+            ctx.C = left >= right;
+            ctx.V = (int)((left ^ right) & (left ^ result)) < 0;
         }
     }
 }

@@ -22,13 +22,6 @@ public static partial class Funcs {
             ctx.V = false;
         }
 
-        // Flags after moving an immediate: only N and Z change
-        private static uint MoveWithFlags(RecompContext ctx, uint value) {
-            ctx.N = (int)value < 0;
-            ctx.Z = value == 0u;
-            return value;
-        }
-
         public static void SnoreMoveAction(RecompContext ctx) {
             // Bit 0 of LR carries the Thumb state. It is masked off so the popped return target
             // can be compared with it at the end.

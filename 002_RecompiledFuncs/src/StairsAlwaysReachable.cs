@@ -8,20 +8,6 @@ public static partial class Funcs {
 
 public static partial class Original {
 
-/// <summary>
-/// Sets N, Z and V the way a processor compare of left with right would. C is left untouched, so
-/// callers here test only N, Z and V, which gives a signed comparison. For example, left 32 and
-/// right 31 give result 1, so N, Z and V are all false and the test reads "greater than".
-/// </summary>
-private static void SetCompareFlags(RecompContext ctx, uint left, uint right) {
-    uint result = left - right;
-    ctx.N = (int)result < 0;
-    ctx.Z = result == 0;
-    // Signed overflow happens only when the operands differ in sign and the result's sign differs
-    // from left. Without this, comparisons near the signed limits would pick the wrong branch.
-    ctx.V = (int)((left ^ right) & (left ^ result)) < 0;
-}
-
 // 0x08050C32
 public static void StairsAlwaysReachable(RecompContext ctx) {
     // R0 and R1 give the start cell: R0 is the outer grid index (32 cells each) and R1 the inner
@@ -180,7 +166,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
             Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
             ctx.R4 += 1;
             ctx.R6 += 1;
-            SetCompareFlags(ctx, ctx.R6, 31);
+            ThumbFlags.SetCompareFlags(ctx, ctx.R6, 31);
             // The loop ends once the column passes 31, giving 32 columns. The row loop below ends
             // once the row passes 55, giving 56 rows.
             if (!ctx.Z && ctx.N == ctx.V) break;
@@ -189,7 +175,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
         Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
         // The next row index was kept in R10 across the GetTileMut call.
         ctx.R7 = ctx.R10;
-        SetCompareFlags(ctx, ctx.R7, 55);
+        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 55);
         if (!ctx.Z && ctx.N == ctx.V) break;
         Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
     }
@@ -359,7 +345,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
                         Memory.Write8(ctx.R5 + 1, (byte)ctx.R0);
 
                         // Up
-                        SetCompareFlags(ctx, ctx.R7, 0);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 0);
                         // The signed test skips this neighbour on row 0. R3 still holds 0x40 from
                         // the spread test.
                         if (ctx.Z || ctx.N != ctx.V) {
@@ -386,7 +372,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Left
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R6, 0);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R6, 0);
                         if (ctx.Z || ctx.N != ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
@@ -407,7 +393,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Down
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R7, 54);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 54);
                         // Down is skipped on row 55, the last row.
                         if (!ctx.Z && ctx.N == ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
@@ -430,7 +416,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Right
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R6, 30);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R6, 30);
                         // Right is skipped on column 31, the last column.
                         if (!ctx.Z && ctx.N == ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
@@ -452,12 +438,12 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Up-left
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R7, 0);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 0);
                         if (ctx.Z || ctx.N != ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
                             Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                            SetCompareFlags(ctx, ctx.R6, 0);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R6, 0);
                             if (ctx.Z || ctx.N != ctx.V) {
                                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
@@ -513,12 +499,12 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Down-left
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R7, 54);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 54);
                         if (!ctx.Z && ctx.N == ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
                             Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                            SetCompareFlags(ctx, ctx.R6, 0);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R6, 0);
                             if (ctx.Z || ctx.N != ctx.V) {
                                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
@@ -571,12 +557,12 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Up-right
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R7, 0);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 0);
                         if (ctx.Z || ctx.N != ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
                             Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                            SetCompareFlags(ctx, ctx.R6, 30);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R6, 30);
                             if (!ctx.Z && ctx.N == ctx.V) {
                                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
@@ -630,12 +616,12 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 
                         // Down-right
                         Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                        SetCompareFlags(ctx, ctx.R7, 54);
+                        ThumbFlags.SetCompareFlags(ctx, ctx.R7, 54);
                         if (!ctx.Z && ctx.N == ctx.V) {
                             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         } else {
                             Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                            SetCompareFlags(ctx, ctx.R6, 30);
+                            ThumbFlags.SetCompareFlags(ctx, ctx.R6, 30);
                             if (!ctx.Z && ctx.N == ctx.V) {
                                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             } else {
@@ -695,7 +681,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
                     ctx.R8 += ctx.R3;
                     ctx.R12 += ctx.R3;
                     ctx.R6 += 1;
-                    SetCompareFlags(ctx, ctx.R6, 31);
+                    ThumbFlags.SetCompareFlags(ctx, ctx.R6, 31);
                     if (!ctx.Z && ctx.N == ctx.V) {
                         Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                         break;
@@ -705,7 +691,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
                 }
                 Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                 ctx.R7 = ctx.R10;
-                SetCompareFlags(ctx, ctx.R7, 55);
+                ThumbFlags.SetCompareFlags(ctx, ctx.R7, 55);
                 if (!ctx.Z && ctx.N == ctx.V) {
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     break;
@@ -803,7 +789,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
                 Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 ctx.R4 += 1;
                 ctx.R6 += 1;
-                SetCompareFlags(ctx, ctx.R6, 31);
+                ThumbFlags.SetCompareFlags(ctx, ctx.R6, 31);
                 if (ctx.Z || ctx.N != ctx.V) {
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     continue;
@@ -813,7 +799,7 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
             if (!reachable) break;
             Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
             ctx.R7 += 1;
-            SetCompareFlags(ctx, ctx.R7, 55);
+            ThumbFlags.SetCompareFlags(ctx, ctx.R7, 55);
             // C is set here as an unsigned compare would leave it. The branch below reads only Z,
             // N and V.
             ctx.C = ctx.R7 >= 55;
@@ -880,3 +866,20 @@ public static void StairsAlwaysReachable(RecompContext ctx) {
 }
 } // class Original
 } // partial class Funcs
+
+// Flag helper of this file; other files define their own SetCompareFlags.
+file static class ThumbFlags {
+    /// <summary>
+    /// Sets N, Z and V the way a processor compare of left with right would. C is left untouched, so
+    /// callers here test only N, Z and V, which gives a signed comparison. For example, left 32 and
+    /// right 31 give result 1, so N, Z and V are all false and the test reads "greater than".
+    /// </summary>
+    public static void SetCompareFlags(RecompContext ctx, uint left, uint right) {
+        uint result = left - right;
+        ctx.N = (int)result < 0;
+        ctx.Z = result == 0;
+        // Signed overflow happens only when the operands differ in sign and the result's sign differs
+        // from left. Without this, comparisons near the signed limits would pick the wrong branch.
+        ctx.V = (int)((left ^ right) & (left ^ result)) < 0;
+    }
+}

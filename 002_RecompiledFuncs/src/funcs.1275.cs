@@ -333,29 +333,6 @@ public static partial class Funcs {
         }
 
         /// <summary>
-        /// This sets N, Z, C and V as an add with flags would. With right = 0, as every caller here
-        /// passes, C and V are always false.
-        /// </summary>
-        private static uint AddWithFlags(RecompContext ctx, uint left, uint right) {
-            uint result = left + right;
-            ctx.N = (int)result < 0;
-            ctx.Z = result == 0;
-            // An unsigned wrap leaves the sum below left, and that marks the carry.
-            ctx.C = result < left;
-            ctx.V = (int)((left ^ result) & (right ^ result)) < 0;
-            return result;
-        }
-
-        private static void CompareWithFlags(RecompContext ctx, uint left, uint right) {
-            uint difference = left - right;
-            ctx.N = (int)difference < 0;
-            ctx.Z = difference == 0;
-            // C means no borrow: it is set when left ≥ right unsigned.
-            ctx.C = left >= right;
-            ctx.V = (int)((left ^ right) & (left ^ difference)) < 0;
-        }
-
-        /// <summary>
         /// R0 points at the entry and R1 holds the move. The layout is +0 = 5, +1 = 0, +2 = move
         /// halfword, +4 = base PP byte, +5 = 0.
         /// </summary>

@@ -510,17 +510,6 @@ public static partial class Funcs
             ReturnTo(ctx, ctx.R14, returnAddress, nameof(GetScriptMode), 134844310u, 10u, 134844312u);
         }
 
-        private static void SetCompareFlags(RecompContext ctx, uint value, uint operand)
-        {
-            uint difference = value - operand;
-            ctx.Z = difference == 0u;
-            ctx.C = value >= operand;
-            // V is set when the operands differ in sign and the result's sign differs from value.
-            // For example, 0x80000000 - 1 gives 0x7FFFFFFF with V set. N is left untouched, so
-            // nothing after this may read N.
-            ctx.V = (int)((value ^ operand) & (value ^ difference)) < 0;
-        }
-
         private static void SetSignedCompareFlags(RecompContext ctx, uint value, uint operand)
         {
             uint difference = value - operand;

@@ -31,8 +31,8 @@ namespace RecompiledFuncs
 
                 // R4 keeps the target entity through every call below, since r4-r7 are saved and
                 // restored around this body.
-                ctx.R4 = MoveWithFlags(ctx, ctx.R0);
-                if (!CallAndResume(ctx, Funcs.EntityIsValid, 134569444u))
+                ctx.R4 = ThumbOps.MoveWithFlags(ctx, ctx.R0);
+                if (!ThumbOps.CallAndResume(ctx, Funcs.EntityIsValid, 134569444u))
                 {
                     // An unwind that did not resume here leaves without restoring r4-r7 or popping
                     // the stack.
@@ -160,8 +160,8 @@ namespace RecompiledFuncs
                     Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 1, 1, 0, 1);
                     ctx.R1 = 135220852u;
                     ctx.R0 = ctx.R4;
-                    ctx.R2 = MoveWithFlags(ctx, 1u);
-                    if (!CallAndResume(ctx, Funcs.CalculateStatusTurns, 134569694u)) return false;
+                    ctx.R2 = ThumbOps.MoveWithFlags(ctx, 1u);
+                    if (!ThumbOps.CallAndResume(ctx, Funcs.CalculateStatusTurns, 134569694u)) return false;
 
                     Scheduler.Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                     // The turn count returned by CalculateStatusTurns is passed to
@@ -169,8 +169,8 @@ namespace RecompiledFuncs
                     ctx.R2 = ctx.R0;
                     ctx.R0 = ctx.R4;
                     ctx.R1 = ctx.R4;
-                    ctx.R3 = MoveWithFlags(ctx, 1u);
-                    if (!CallAndResume(ctx, Funcs.SleepStatusTarget, 134569706u)) return false;
+                    ctx.R3 = ThumbOps.MoveWithFlags(ctx, 1u);
+                    if (!ThumbOps.CallAndResume(ctx, Funcs.SleepStatusTarget, 134569706u)) return false;
                 }
 
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
@@ -182,8 +182,8 @@ namespace RecompiledFuncs
                     ctx.R0 = ctx.R4;
                     ctx.R1 = ctx.R4;
                     ctx.R2 = 1u;
-                    ctx.R3 = MoveWithFlags(ctx, 1u);
-                    if (!CallAndResume(ctx, Funcs.BurnedStatusTarget, 134569740u)) return false;
+                    ctx.R3 = ThumbOps.MoveWithFlags(ctx, 1u);
+                    if (!ThumbOps.CallAndResume(ctx, Funcs.BurnedStatusTarget, 134569740u)) return false;
                 }
 
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 0, 1, 0, 1);
@@ -205,14 +205,14 @@ namespace RecompiledFuncs
                     Scheduler.Cycles += 1 + CPUTiming.ROMFetch(4, 1, 1, 0, 1);
                     ctx.R0 = 33742744u;
                     ctx.R1 = ctx.R4;
-                    ctx.R2 = MoveWithFlags(ctx, 0u);
-                    if (!CallAndResume(ctx, Funcs.SubstitutePlaceholderStringTags, 134569796u)) return false;
+                    ctx.R2 = ThumbOps.MoveWithFlags(ctx, 0u);
+                    if (!ThumbOps.CallAndResume(ctx, Funcs.SubstitutePlaceholderStringTags, 134569796u)) return false;
 
                     if (!LogTargetMessage(ctx, 135262160u, 134569806u)) return false;
 
                     Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
-                    ctx.R0 = MoveWithFlags(ctx, ctx.R4);
-                    if (!CallAndResume(ctx, Funcs.sub_80428A0, 134569812u)) return false;
+                    ctx.R0 = ThumbOps.MoveWithFlags(ctx, ctx.R4);
+                    if (!ThumbOps.CallAndResume(ctx, Funcs.sub_80428A0, 134569812u)) return false;
 
                     Scheduler.Cycles += 2 + CPUTiming.ROMFetch(2, 2, 1, 1, 1);
                     ctx.R0 = 135221252u;
@@ -258,16 +258,16 @@ namespace RecompiledFuncs
                 ctx.R0 = messageAddress;
                 // R1 receives the word stored at messageAddress, not the address itself.
                 ctx.R1 = Loads.Word(ctx.R0, 4160550908u);
-                ctx.R0 = MoveWithFlags(ctx, ctx.R4);
-                return CallAndResume(ctx, Funcs.LogMessageByIdWithPopupCheckUser_Async, resumeAddress);
+                ctx.R0 = ThumbOps.MoveWithFlags(ctx, ctx.R4);
+                return ThumbOps.CallAndResume(ctx, Funcs.LogMessageByIdWithPopupCheckUser_Async, resumeAddress);
             }
 
             private static bool ApplyImmobilized(RecompContext ctx, uint resumeAddress)
             {
                 Scheduler.Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
                 ctx.R0 = ctx.R4;
-                ctx.R1 = MoveWithFlags(ctx, ctx.R4);
-                return CallAndResume(ctx, Funcs.ImmobilizedStatusTarget, resumeAddress);
+                ctx.R1 = ThumbOps.MoveWithFlags(ctx, ctx.R4);
+                return ThumbOps.CallAndResume(ctx, Funcs.ImmobilizedStatusTarget, resumeAddress);
             }
 
             private static bool InflictOnTarget(RecompContext ctx, System.Action<RecompContext> statusFunction, uint resumeAddress)
@@ -275,32 +275,36 @@ namespace RecompiledFuncs
                 Scheduler.Cycles += CPUTiming.ROMFetch(5, 0, 0, 0, 0);
                 ctx.R0 = ctx.R4;
                 ctx.R1 = ctx.R4;
-                ctx.R2 = MoveWithFlags(ctx, 1u);
-                return CallAndResume(ctx, statusFunction, resumeAddress);
+                ctx.R2 = ThumbOps.MoveWithFlags(ctx, 1u);
+                return ThumbOps.CallAndResume(ctx, statusFunction, resumeAddress);
             }
+        }
+    }
 
-            /// <summary>
-            /// Sets N and Z from the value and clears C and V. The value is returned unchanged.
-            /// </summary>
-            private static uint MoveWithFlags(RecompContext ctx, uint value)
-            {
-                ctx.N = (int)value < 0;
-                ctx.Z = value == 0u;
-                ctx.C = false;
-                ctx.V = false;
-                return value;
-            }
+    // Helpers of this file; other files define their own MoveWithFlags and CallAndResume.
+    file static class ThumbOps
+    {
+        /// <summary>
+        /// Sets N and Z from the value and clears C and V. The value is returned unchanged.
+        /// </summary>
+        public static uint MoveWithFlags(RecompContext ctx, uint value)
+        {
+            ctx.N = (int)value < 0;
+            ctx.Z = value == 0u;
+            ctx.C = false;
+            ctx.V = false;
+            return value;
+        }
 
-            private static bool CallAndResume(RecompContext ctx, System.Action<RecompContext> target, uint resumeAddress)
-            {
-                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                // The +1 marks the return address as Thumb code.
-                ctx.R14 = resumeAddress + 1u;
-                target(ctx);
-                // When a callee is unwinding, execution continues here only if TryResumeAt accepts
-                // this resume address. False tells every caller up the chain to return at once.
-                return !Recomp.IsUnwinding || Recomp.TryResumeAt(resumeAddress);
-            }
+        public static bool CallAndResume(RecompContext ctx, System.Action<RecompContext> target, uint resumeAddress)
+        {
+            Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+            // The +1 marks the return address as Thumb code.
+            ctx.R14 = resumeAddress + 1u;
+            target(ctx);
+            // When a callee is unwinding, execution continues here only if TryResumeAt accepts
+            // this resume address. False tells every caller up the chain to return at once.
+            return !Recomp.IsUnwinding || Recomp.TryResumeAt(resumeAddress);
         }
     }
 }
