@@ -19,4 +19,72 @@ public class MissingRoutineTests
         Assert.Contains("AbilityIsActive", error.Message);
         Assert.Contains("0x08012344", error.Message);
     }
+
+    static uint Bits(float value) => BitConverter.SingleToUInt32Bits(value);
+
+    static RecompContext Doubles(double a, double b = 0)
+    {
+        ulong x = BitConverter.DoubleToUInt64Bits(a), y = BitConverter.DoubleToUInt64Bits(b);
+        var ctx = NewContext();
+        (ctx.R0, ctx.R1, ctx.R2, ctx.R3) = ((uint)(x >> 32), (uint)x, (uint)(y >> 32), (uint)y);
+        return ctx;
+    }
+
+    static double Double(RecompContext ctx) => BitConverter.UInt64BitsToDouble((ulong)ctx.R0 << 32 | ctx.R1);
+
+    static uint Call(Action<RecompContext> routine, uint r0, uint r1 = 0)
+    {
+        var ctx = NewContext();
+        (ctx.R0, ctx.R1) = (r0, r1);
+        routine(ctx);
+        return ctx.R0;
+    }
+
+    [Fact]
+    public void IntegerHelpersDivideTowardZero()
+    {
+        Assert.Equal(unchecked((uint)-3), Call(Funcs.__divsi3, 7, unchecked((uint)-2)));
+        Assert.Equal(unchecked((uint)-3), Call(Funcs.__divsi3, unchecked((uint)-7), 2));
+        Assert.Equal(0x80000000u, Call(Funcs.__divsi3, 0x80000000, uint.MaxValue));
+        Assert.Equal(0u, Call(Funcs.__divsi3, 5, 0));
+        Assert.Equal(0xFFFFFFFEu, Call(Funcs.umul3232H32, uint.MaxValue, uint.MaxValue));
+    }
+
+    [Fact]
+    public void FloatHelpersRoundTheQuotientAndTruncateTheConversion()
+    {
+        Assert.Equal(0x3EAAAAABu, Call(Funcs.__divsf3, Bits(1f), Bits(3f)));
+        Assert.Equal(0x7FC00000u, Call(Funcs.__divsf3, Bits(0f), Bits(0f)));
+        Assert.Equal(2u, Call(Funcs.__fixunssfsi, Bits(2.75f)));
+        Assert.Equal(3000000000u, Call(Funcs.__fixunssfsi, Bits(3e9f)));
+        Assert.Equal(uint.MaxValue, Call(Funcs.__fixunssfsi, Bits(-1.5f)));
+        // __addsf3 and __subsf3 add through _fpadd_parts.
+        Assert.Equal(Bits(3.75f), Call(Funcs.__addsf3, Bits(1.5f), Bits(2.25f)));
+        Assert.Equal(Bits(0.25f), Call(Funcs.__addsf3, Bits(1f), Bits(-0.75f)));
+        Assert.Equal(Bits(-1.25f), Call(Funcs.__subsf3, Bits(1f), Bits(2.25f)));
+    }
+
+    [Fact]
+    public void DoubleHelpersKeepTheHighWordInR0AndRoundToEven()
+    {
+        var ctx = Doubles(1.5, -2);
+        Funcs.__muldf3(ctx);
+        Assert.Equal((0xC0080000u, 0u), (ctx.R0, ctx.R1));
+        ctx = Doubles(1, 3);
+        Funcs.__divdf3(ctx);
+        Assert.Equal(1.0 / 3, Double(ctx));
+        // __adddf3 unpacks both, adds the parts and packs the sum, rounding its guard bits.
+        ctx = Doubles(0.1, 0.2);
+        Funcs.__adddf3(ctx);
+        Assert.Equal(0.1 + 0.2, Double(ctx));
+        ctx = Doubles(1 + Math.Pow(2, -52), Math.Pow(2, -53));
+        Funcs.__adddf3(ctx);
+        Assert.Equal(1 + Math.Pow(2, -51), Double(ctx));
+        ctx = Doubles(double.Epsilon * 3, -double.Epsilon);
+        Funcs.__adddf3(ctx);
+        Assert.Equal(double.Epsilon * 2, Double(ctx));
+        ctx = Doubles(-2.5);
+        Funcs.__fixdfsi(ctx);
+        Assert.Equal(unchecked((uint)-2), ctx.R0);
+    }
 }
