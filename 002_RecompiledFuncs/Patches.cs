@@ -2214,11 +2214,11 @@ public static partial class Funcs
         public static Action<RecompContext> strncpy = Original.strncpy;
         public static Action<RecompContext> __sprint = Original.__sprint;
         public static Action<RecompContext> __sbprintf = Missing(nameof(__sbprintf));
-        public static Action<RecompContext> vfprintf = Missing(nameof(vfprintf));
-        public static Action<RecompContext> _vfprintf_r = Missing(nameof(_vfprintf_r));
+        public static Action<RecompContext> vfprintf = Original.vfprintf;
+        public static Action<RecompContext> _vfprintf_r = Original._vfprintf_r;
         public static Action<RecompContext> cvt = Missing(nameof(cvt));
         public static Action<RecompContext> exponent = Missing(nameof(exponent));
-        public static Action<RecompContext> vsprintf = Missing(nameof(vsprintf));
+        public static Action<RecompContext> vsprintf = Original.vsprintf;
         public static Action<RecompContext> __swsetup = Missing(nameof(__swsetup));
         public static Action<RecompContext> quorem = Original.quorem;
         public static Action<RecompContext> _dtoa_r = Missing(nameof(_dtoa_r));
@@ -3528,8 +3528,8 @@ public static partial class Funcs
         public static Action<RecompContext> _d2b = Original._d2b;
         public static Action<RecompContext> _ratio = Missing(nameof(_ratio));
         public static Action<RecompContext> _mprec_log10 = Missing(nameof(_mprec_log10));
-        public static Action<RecompContext> isinf = Missing(nameof(isinf));
-        public static Action<RecompContext> isnan = Missing(nameof(isnan));
+        public static Action<RecompContext> isinf = Original.isinf;
+        public static Action<RecompContext> isnan = Original.isnan;
         public static Action<RecompContext> _sbrk_r = Missing(nameof(_sbrk_r));
         public static Action<RecompContext> __sread = Missing(nameof(__sread));
         public static Action<RecompContext> __swrite = Missing(nameof(__swrite));

@@ -87,4 +87,58 @@ public class MissingRoutineTests
         Funcs.__fixdfsi(ctx);
         Assert.Equal(unchecked((uint)-2), ctx.R0);
     }
+
+    static uint Put(uint address, string text)
+    {
+        for (int i = 0; i <= text.Length; i++) Memory.Write8(address + (uint)i, i < text.Length ? (byte)text[i] : (byte)0);
+        return address;
+    }
+
+    static string Text(uint address)
+    {
+        var text = new System.Text.StringBuilder();
+        for (byte b; (b = Memory.Read8(address)) != 0; address++) text.Append((char)b);
+        return text.ToString();
+    }
+
+    [Fact]
+    public void TheGamesSprintfWrapperFormatsThroughVsprintf()
+    {
+        var ctx = NewContext();
+        (ctx.R0, ctx.R1, ctx.R2, ctx.R3) = (0x02001000, Put(0x02000F00, "%d %5s|%-3c|%04x %#X %u %%"), unchecked((uint)-42), Put(0x02000F80, "ab"));
+        uint[] stacked = ['z', 0xBEE, 0xBEEF, 7];
+        for (int i = 0; i < stacked.Length; i++) Memory.Write32(ctx.R13 + (uint)i * 4, stacked[i]);
+        Funcs.sprintfStatic(ctx);
+        Assert.Equal("-42    ab|z  |0bee 0XBEEF 7 %", Text(0x02001000));
+        Assert.Equal(29u, ctx.R0);
+        Assert.Equal(0x03007F00u, ctx.R13);
+    }
+
+    [Fact]
+    public void VsprintfWritesDoublesRoundedToEven()
+    {
+        double[] values = [0.125, 1234.5, 0.0001, 1e-5, double.NegativeInfinity];
+        for (int i = 0; i < values.Length; i++)
+        {
+            ulong bits = BitConverter.DoubleToUInt64Bits(values[i]);
+            Memory.Write32(0x02000E00 + (uint)i * 8, (uint)(bits >> 32));
+            Memory.Write32(0x02000E04 + (uint)i * 8, (uint)bits);
+        }
+        Memory.Write32(0x02000E28, 0);
+        var ctx = NewContext();
+        (ctx.R0, ctx.R1, ctx.R2) = (0x02001000, Put(0x02000F00, "%.2f %e %g %g %5.1f|%s"), 0x02000E00);
+        Funcs.vsprintf(ctx);
+        Assert.Equal("0.12 1.234500e+03 0.0001 1e-05  -Inf|(null)", Text(0x02001000));
+    }
+
+    [Fact]
+    public void SprintfFormatsThroughVfprintfOnAStringFile()
+    {
+        var ctx = NewContext();
+        Memory.Write32(0x02001000, 0xFFFFFFFF);
+        (ctx.R0, ctx.R1, ctx.R2, ctx.R3) = (0x02001000, Put(0x02000F00, "%s=%d"), Put(0x02000F80, "hp"), 7);
+        Funcs.sprintf(ctx);
+        Assert.Equal("hp=7", Text(0x02001000));
+        Assert.Equal(4u, ctx.R0);
+    }
 }
