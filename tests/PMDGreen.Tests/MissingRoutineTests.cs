@@ -86,6 +86,18 @@ public class MissingRoutineTests
         ctx = Doubles(-2.5);
         Funcs.__fixdfsi(ctx);
         Assert.Equal(unchecked((uint)-2), ctx.R0);
+        ctx = Doubles(double.NaN);
+        Funcs.isnan(ctx);
+        Assert.Equal(1u, ctx.R0);
+        ctx = Doubles(double.NegativeInfinity);
+        Funcs.isnan(ctx);
+        Assert.Equal(0u, ctx.R0);
+        ctx = Doubles(double.NegativeInfinity);
+        Funcs.isinf(ctx);
+        Assert.Equal(1u, ctx.R0);
+        ctx = Doubles(double.MaxValue);
+        Funcs.isinf(ctx);
+        Assert.Equal(0u, ctx.R0);
     }
 
     static uint Put(uint address, string text)
@@ -140,5 +152,22 @@ public class MissingRoutineTests
         Funcs.sprintf(ctx);
         Assert.Equal("hp=7", Text(0x02001000));
         Assert.Equal(4u, ctx.R0);
+    }
+
+    [Fact]
+    public void AStringFileTakesWhatFitsInItsSpaceAndTheCountIsOfAll()
+    {
+        const uint file = 0x02000D00;
+        Memory.Write32(file, 0x02001000);
+        Memory.Write32(file + 8, 3);
+        Memory.Write16(file + 12, 0x208);
+        Memory.Write32(0x02001000, 0);
+        Memory.Write32(0x02000E00, 12345);
+        var ctx = NewContext();
+        (ctx.R1, ctx.R2, ctx.R3) = (file, Put(0x02000F00, "n=%d"), 0x02000E00);
+        Funcs._vfprintf_r(ctx);
+        Assert.Equal(7u, ctx.R0);
+        Assert.Equal("n=1", Text(0x02001000));
+        Assert.Equal((0x02001003u, 0u), (Memory.Read32(file), Memory.Read32(file + 8)));
     }
 }
