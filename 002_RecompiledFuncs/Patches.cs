@@ -4519,11 +4519,11 @@ public static partial class Funcs
         public static Action<RecompContext> sub_8034D54 = Original.sub_8034D54;
         public static Action<RecompContext> sub_8034D74 = Original.sub_8034D74;
         public static Action<RecompContext> sub_8034EC8 = Original.sub_8034EC8;
-        public static Action<RecompContext> sub_8034EF0;
-        public static Action<RecompContext> sub_8034F18;
-        public static Action<RecompContext> sub_8034F38;
-        public static Action<RecompContext> sub_8034F58;
-        public static Action<RecompContext> sub_8034F88;
+        public static Action<RecompContext> sub_8034EF0 = Original.sub_8034EF0;
+        public static Action<RecompContext> sub_8034F18 = Original.sub_8034F18;
+        public static Action<RecompContext> sub_8034F38 = Original.sub_8034F38;
+        public static Action<RecompContext> sub_8034F58 = Original.sub_8034F58;
+        public static Action<RecompContext> sub_8034F88 = Original.sub_8034F88;
         public static Action<RecompContext> sub_8035018 = Original.sub_8035018;
         public static Action<RecompContext> sub_8035038 = Original.sub_8035038;
         public static Action<RecompContext> sub_8035094 = Original.sub_8035094;
@@ -4748,12 +4748,12 @@ public static partial class Funcs
         public static Action<RecompContext> sub_82729A4 = Original.sub_82729A4;
         public static Action<RecompContext> sub_82729B8 = Original.sub_82729B8;
         public static Action<RecompContext> sub_8272A78 = Original.sub_8272A78;
-        public static Action<RecompContext> sub_8272A8C;
-        public static Action<RecompContext> Init;
-        public static Action<RecompContext> IntrMain;
-        public static Action<RecompContext> sub_80001DC;
-        public static Action<RecompContext> sub_80001E0;
-        public static Action<RecompContext> sub_80001E8;
+        public static Action<RecompContext> sub_8272A8C = Original.sub_8272A8C;
+        public static Action<RecompContext> Init = Original.Init;
+        public static Action<RecompContext> IntrMain = Original.IntrMain;
+        public static Action<RecompContext> sub_80001DC = Original.sub_80001DC;
+        public static Action<RecompContext> sub_80001E0 = Original.sub_80001E0;
+        public static Action<RecompContext> sub_80001E8 = Original.sub_80001E8;
         public static Action<RecompContext> sub_8000228 = Original.sub_8000228;
         public static Action<RecompContext> GameLoop_Async = Missing(nameof(GameLoop_Async));
         public static Action<RecompContext> MainLoops_RunFrameActions = Original.MainLoops_RunFrameActions;
@@ -5353,6 +5353,6 @@ public static partial class Funcs
         public static Action<RecompContext> CreateMailboxMenu = Original.CreateMailboxMenu;
         public static Action<RecompContext> CreateMailActionMenu = Original.CreateMailActionMenu;
         public static Action<RecompContext> HandleMailboxMenu = Original.HandleMailboxMenu;
-        public static Action<RecompContext> sub_802E578;
+        public static Action<RecompContext> sub_802E578 = Original.sub_802E578;
     }
 }

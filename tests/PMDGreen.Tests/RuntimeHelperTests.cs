@@ -69,4 +69,19 @@ public class RuntimeHelperTests
         Assert.True(Recomp.IsUnwinding);
         Assert.True(Recomp.TryResumeAt(0x08001240));
     }
+
+    [Fact]
+    public void AModeSwitchSwapsInTheModesOwnStackPointerAndSPSR()
+    {
+        var ctx = new RecompContext { R13 = 0x03007F00 };
+        ctx.WriteCPSR(0x12, 9); // IRQ mode
+        ctx.R13 = 0x03007FA0;
+        ctx.WriteSPSR(0x8000001F, 9);
+        ctx.WriteCPSR(0x1F, 9); // System mode
+        Assert.Equal(0x03007F00u, ctx.R13);
+        ctx.WriteCPSR(0x92, 9);
+        Assert.Equal(0x03007FA0u, ctx.R13);
+        Assert.Equal(0x8000001Fu, ctx.SPSR);
+        Assert.Equal(0x92u, ctx.CPSR);
+    }
 }
