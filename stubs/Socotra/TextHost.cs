@@ -150,11 +150,12 @@ public sealed class TextHost
         panel.Box.Rect = new Rect(depth * 2, top, 80 - depth * 2, lines.Count + 1 - top);
     }
 
-    /// <summary>The panel on a line, or the first whose text is the one given.</summary>
+    /// <summary>The panel on a line, or the first whose text is the one given (one not disabled, if any).</summary>
     Panel Find(string target)
     {
+        var named = lines.Select(l => l.Panel).Where(p => p.Text.Trim().Equals(target, StringComparison.OrdinalIgnoreCase)).ToList();
         var found = int.TryParse(target, out var line) && line >= 1 && line <= lines.Count ? lines[line - 1].Panel
-            : lines.Select(l => l.Panel).FirstOrDefault(p => p.Text.Trim().Equals(target, StringComparison.OrdinalIgnoreCase));
+            : named.FirstOrDefault(p => !p.IsDisabled) ?? named.FirstOrDefault();
         if (found == null)
             Say($"no panel {target}");
         return found;
