@@ -56,6 +56,7 @@ public sealed class ModsPageTests : IDisposable
 
     static string[] Installed => [.. Directory.GetFiles(DataFolder.Mods).Select(Path.GetFileName).Order()];
 
+    // Each of these writes its mod file, so a test reads it once.
     string Faster => Zip("faster.zip", new
     {
         id = "faster", displayName = "Faster Text", shortDescription = "Text at once.", description = "Fills text boxes at once.",
