@@ -10,7 +10,8 @@ public sealed partial class Memory
     public static readonly byte[] Palette = new byte[0x400];
     public static readonly byte[] VRAM = new byte[0x18000];
     public static readonly byte[] OAM = new byte[0x400];
-    public static readonly byte[] SaveData = new byte[0x10000];
+    /// <summary>The flash save memory: two banks of 64 KiB, of which one shows at 0x0E000000.</summary>
+    public static readonly byte[] SaveData = new byte[0x20000];
 
     /// <summary>The cartridge ROM, up to 32 MiB; empty until a game is loaded.</summary>
     public static byte[] ROM = [];
