@@ -16,6 +16,7 @@ public sealed class TextHost
     readonly TextWriter output;
     List<(Panel Panel, int Depth)> lines = [];
     (bool Multiple, Action<IReadOnlyList<string>> Chosen)? chooser;
+    readonly HashSet<(InputDevice, string)> held = [];
 
     public TextHost(TextReader input, TextWriter output)
     {
@@ -33,6 +34,19 @@ public sealed class TextHost
     }
 
     public void Quit() => Running = false;
+
+    /// <summary>A line printed below the tree, such as the game's frame count; set from any thread.</summary>
+    public string Status { get; set; }
+
+    /// <summary>Whether a key or button is held down (commands hold and release); asked from any thread.</summary>
+    public bool IsHeld(InputDevice device, string name)
+    {
+        lock (held)
+            return held.Contains((device, name));
+    }
+
+    /// <summary>Returns at the host's next frame: with no frame clock here, a sixtieth of a second on.</summary>
+    public void NextFrame() => Thread.Sleep(1000 / 60);
 
     /// <summary>Opens a file chooser; the command choose answers it.</summary>
     public void ChooseFiles(bool multiple, Action<IReadOnlyList<string>> chosen) => chooser = (multiple, chosen);
@@ -78,6 +92,12 @@ public sealed class TextHost
             case "pad":
                 foreach (var button in words)
                     Press(Input.Gamepad, button);
+                break;
+            case "hold" or "release" when words is ["keys" or "pad", _, ..]:
+                var device = words[0] == "pad" ? Input.Gamepad : Input.Keyboard;
+                lock (held)
+                    foreach (var name in words[1..])
+                        _ = parts[0] == "hold" ? held.Add((device, device.Canonical(name))) : held.Remove((device, device.Canonical(name)));
                 break;
             case "type":
                 Type(rest);
@@ -131,6 +151,8 @@ public sealed class TextHost
         }
         if (chooser is { } open)
             text.AppendLine(open.Multiple ? "(a file chooser is open: choose FILE...)" : "(a file chooser is open: choose FILE)");
+        if (Status is { } status)
+            text.AppendLine($"({status})");
         return text.AppendLine().ToString();
     }
 
