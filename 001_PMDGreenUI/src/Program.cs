@@ -1,6 +1,9 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using AGBModern;
+using LibRecomp;
 using LibRecomp.Mods;
+using RecompiledFuncs;
 using Socotra;
 
 namespace PMDGreen.UI;
@@ -47,14 +50,18 @@ public static class Program
         {
             HasROM = File.Exists(DataFolder.Rom),
             Settings = settings,
-            SettingsChanged = () => SaveSettings(settings),
+            SettingsChanged = () =>
+            {
+                SaveSettings(settings);
+                SetVolumes(settings);
+            },
             SelectROM = () => host.ChooseFiles(false, files =>
             {
                 Directory.CreateDirectory(DataFolder.Path);
                 File.Copy(files[0], DataFolder.Rom, true);
                 launcher.HasROM = true;
             }),
-            StartGame = StartGame,
+            StartGame = () => StartGame(host, settings),
             Exit = host.Quit,
             ChooseFiles = chosen => host.ChooseFiles(true, chosen),
             Version = typeof(Program).Assembly.GetName().Version?.ToString() ?? "",
@@ -64,9 +71,37 @@ public static class Program
     }
 
     /// <summary>
-    /// Play. The game is joined here; until then the launcher stays open (false).
+    /// Play: runs the game in the data folder's ROM with the enabled mods' patches, and gives true so the
+    /// launcher closes; false while a game runs. Each frame the held keys and buttons reach the keypad
+    /// through their bindings, and the host shows the frame count, then why the game stopped.
     /// </summary>
-    public static bool StartGame() => false;
+    public static bool StartGame(TextHost host, Settings settings)
+    {
+        if (Recomp.CurrentGame != null)
+            return false;
+        SetVolumes(settings);
+        host.Status = "game running: frame 0";
+        Video.WaitForHost = () =>
+        {
+            Keypad.SetPressed(Pressed(settings.Keyboard, Input.Keyboard, host).Concat(Pressed(settings.Controller, Input.Gamepad, host)));
+            host.Status = $"game running: frame {Video.Frame}";
+            host.NextFrame();
+        };
+        Action<string> stopped = null;
+        Game.Stopped += stopped = reason =>
+        {
+            Game.Stopped -= stopped;
+            host.Status = $"the game stopped: {reason}";
+        };
+        Game.Start(File.ReadAllBytes(DataFolder.Rom), DataFolder.Save, () => ModManager.ApplyPatches(typeof(Funcs.Patches)));
+        return true;
+    }
+
+    // The console buttons whose bound keys (or controller buttons) the host holds down.
+    static IEnumerable<Buttons> Pressed(Dictionary<Buttons, string[]> bindings, InputDevice device, TextHost host) =>
+        bindings.Where(binding => binding.Value.Any(name => host.IsHeld(device, name))).Select(binding => binding.Key);
+
+    static void SetVolumes(Settings settings) => (Sound.Volume, Sound.MusicVolume) = (settings.Volume, settings.MusicVolume);
 
     /// <summary>The settings from the data folder, or the defaults when there are none.</summary>
     public static Settings LoadSettings() => File.Exists(DataFolder.Settings)

@@ -57,8 +57,6 @@ public sealed class UiTests : IDisposable
         File.WriteAllBytes(rom, [1, 2, 3]);
         Assert.Contains("label \"Play\"", Run("click Choose a ROM", "choose " + rom));
         Assert.Equal([1, 2, 3], File.ReadAllBytes(DataFolder.Rom));
-        // Until the game is joined, Play leaves the launcher open.
-        Assert.Contains("label \"Play\"", Run("click Play"));
         Assert.Contains($"label.version \"Version {typeof(Program).Assembly.GetName().Version}\"", tree);
         Assert.Contains("label \"Play\"", Start().Print());
     }
