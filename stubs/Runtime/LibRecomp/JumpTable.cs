@@ -10,5 +10,8 @@ public sealed class JumpTable
 
     public bool TryGet(uint address, out Action<RecompContext> routine) => routines.TryGetValue(address & ~1u, out routine);
 
+    /// <summary>The addresses that have a routine.</summary>
+    public IEnumerable<uint> Addresses => routines.Keys;
+
     public void Clear() => routines.Clear();
 }

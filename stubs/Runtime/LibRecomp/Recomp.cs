@@ -46,15 +46,61 @@ public static partial class Recomp
     /// </summary>
     public static void IndirectJump(RecompContext ctx, uint target)
     {
-        if (JumpTable.TryGet(target, out var routine)) { routine(ctx); return; }
+        if (TryFind(target, out var routine)) { routine(ctx); return; }
         unwindTarget = target & ~1u;
         IsUnwinding = true;
     }
 
-    /// <summary>The routine registered for an address.</summary>
+    /// <summary>The routine at an address: registered there, or the one whose code was copied there.</summary>
     public static Action<RecompContext> LookupFunc(uint target) =>
-        JumpTable.TryGet(target, out var routine) ? routine
+        TryFind(target, out var routine) ? routine
             : throw new RecompError("", target, target, $"No routine at 0x{target:X8}");
+
+    // Code copied into work RAM: the copy's address, the ROM address of the routine copied there and how many bytes match.
+    static readonly Dictionary<uint, (uint Rom, int Length)> copies = [];
+
+    /// <summary>
+    /// The routine at an address: the one registered there, or in work RAM the copy of a registered
+    /// ROM routine (the one whose bytes match the most, at least 4 and no tie; kept while they
+    /// still match), run with CopyOffset and IsCopyInEWRAM set.
+    /// </summary>
+    internal static bool TryFind(uint target, out Action<RecompContext> routine)
+    {
+        if (JumpTable.TryGet(target, out routine) || (target >> 24) is not (2 or 3)) return routine != null;
+        uint at = target & ~1u;
+        if (!copies.TryGetValue(at, out var copy) || Matching(at, copy.Rom) < copy.Length || !JumpTable.TryGet(copy.Rom, out _))
+        {
+            copy = default;
+            bool tie = false;
+            foreach (uint rom in JumpTable.Addresses)
+            {
+                int length = Matching(at, rom);
+                if (length > copy.Length) (copy, tie) = ((rom, length), false);
+                else if (length == copy.Length) tie = true;
+            }
+            if (copy.Length < 4 || tie) return false;
+            copies[at] = copy;
+        }
+        JumpTable.TryGet(copy.Rom, out var original);
+        (uint offset, bool ewram) = (at - copy.Rom, at >> 24 == 2);
+        routine = ctx =>
+        {
+            var outer = (CopyOffset, IsCopyInEWRAM);
+            (CopyOffset, IsCopyInEWRAM) = (offset, ewram);
+            try { original(ctx); }
+            finally { (CopyOffset, IsCopyInEWRAM) = outer; }
+        };
+        return true;
+    }
+
+    /// <summary>How many bytes (up to 256) at an address in work RAM equal those at a ROM address.</summary>
+    static int Matching(uint at, uint rom)
+    {
+        var ram = at >> 24 == 2 ? Memory.EWRAM.AsSpan((int)(at & 0x3FFFF)) : Memory.IWRAM.AsSpan((int)(at & 0x7FFF));
+        uint offset = rom - 0x08000000;
+        if (offset >= Memory.ROM.Length) return 0;
+        return ram[..Math.Min(ram.Length, 256)].CommonPrefixLength(Memory.ROM.AsSpan((int)offset));
+    }
 
     /// <summary>Runs a routine from outside the game's code; a jump that no routine took is an error naming its address.</summary>
     public static void Run(RecompContext ctx, Action<RecompContext> routine)
