@@ -40,8 +40,9 @@ public static class Interrupts
     }
 
     /// <summary>
-    /// The BIOS's IRQ entry: pushes R0-R3, R12 and LR on the IRQ-mode stack, calls the routine whose
-    /// address is at 0x03007FFC with LR at the BIOS, and on return has every register back as it was.
+    /// The BIOS's IRQ entry: in IRQ mode (its own R13 and R14, and SPSR holding the interrupted CPSR),
+    /// pushes R0-R3, R12 and LR on the IRQ-mode stack, calls the routine whose address is at 0x03007FFC
+    /// with LR at the BIOS, and on return has CPSR (from SPSR) and every register back as they were.
     /// </summary>
     static void Dispatch(RecompContext ctx)
     {
@@ -50,14 +51,18 @@ public static class Interrupts
         uint[] pushed = [ctx.R0, ctx.R1, ctx.R2, ctx.R3, ctx.R12, ctx.R14];
         for (int i = 0; i < pushed.Length; i++) Memory.Write32(stack + 4 * (uint)i, pushed[i]);
         uint handler = Memory.Read32(HandlerAddress);
-        if (!Recomp.JumpTable.TryGet(handler, out _))
+        if (!Recomp.TryFind(handler, out _))
             throw new RecompError("IRQ", HandlerAddress, handler, $"The interrupt handler at 0x{handler:X8} (stored at 0x{HandlerAddress:X8}) has no routine");
+        uint cpsr = ctx.CPSR;
+        ctx.WriteCPSR(0x92, 1); // IRQ mode, IRQs off
+        ctx.WriteSPSR(cpsr, 9);
         ctx.R0 = 0x04000000;
         ctx.R13 = stack;
         ctx.R14 = BiosReturn;
         handling = true;
         try { Recomp.IndirectJump(ctx, handler); }
         finally { handling = false; }
+        ctx.WriteCPSR(ctx.SPSR, 9);
         for (int i = 0; i < registers.Length; i++) registers[i].SetValue(ctx, saved[i]);
     }
 
