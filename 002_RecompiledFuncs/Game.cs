@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Reflection;
 using AGBModern;
 using LibRecomp;
+using LibRecomp.Attributes;
 
 namespace RecompiledFuncs;
 
@@ -31,7 +32,6 @@ public static class Game
         Recomp.JumpTable.Clear();
         Cache.Original.RegisterFunctions(new Memory(), Recomp.JumpTable);
         RegisterFunctions();
-        StandInForMissing();
         applyMods?.Invoke();
         var ctx = new RecompContext { R13 = StackPointer, R15 = 0x08000000 };
         var thread = new Thread(() => Run(ctx), 64 << 20) { IsBackground = true, Name = "Game" };
@@ -40,7 +40,20 @@ public static class Game
         return thread;
     }
 
-    /// <summary>Registers each routine whose name carries its address (sub_XXXXXXX) under that address.</summary>
+    /// <summary>Routines whose address the code states, as the start of the code it copies to RAM and runs there.</summary>
+    static readonly (uint Address, Action<RecompContext> Routine)[] StatedAddresses =
+    [
+        (0x08000104, Funcs.IntrMain), // Init's interrupt handler; InitIntrTable copies it to EWRAM
+        (0x080AE2F8, Funcs.SoundMainRAM), // m4aSoundInit copies it to IWRAM
+        (0x080B0644, Funcs.ReadFlash1), // SetReadFlash1 copies it
+        (0x080B0688, Funcs.ReadFlash_Core), // ReadFlash copies it onto the stack
+        (0x080B0748, Funcs.VerifyFlashSector_Core), // VerifyFlashSector copies it onto the stack
+    ];
+
+    /// <summary>
+    /// Registers each routine whose name carries its address (sub_XXXXXXX) under that address, and
+    /// those whose address a [RecompiledFunction] attribute or the code states.
+    /// </summary>
     static void RegisterFunctions()
     {
         foreach (var method in typeof(Funcs).GetMethods(BindingFlags.Public | BindingFlags.Static))
@@ -48,18 +61,12 @@ public static class Game
             if (method.Name.StartsWith("sub_") && uint.TryParse(method.Name[4..], NumberStyles.HexNumber, null, out var address))
                 Recomp.JumpTable.Register(address, method.CreateDelegate<Action<RecompContext>>());
         }
-    }
-
-    /// <summary>A routine with no body in the build (its field empty) stops the game, naming it and where it was called from.</summary>
-    static void StandInForMissing()
-    {
-        foreach (var field in typeof(Funcs.Patches).GetFields(BindingFlags.Public | BindingFlags.Static))
+        foreach (var method in typeof(Funcs.Original).GetMethods(BindingFlags.Public | BindingFlags.Static))
         {
-            if (field.GetValue(null) != null) continue;
-            string name = field.Name;
-            field.SetValue(null, (Action<RecompContext>)(ctx => throw new RecompError(name, ctx.R14 & ~1u, 0,
-                $"{name}, called from 0x{ctx.R14 & ~1u:X8}, has no routine in the build")));
+            if (method.GetCustomAttribute<RecompiledFunctionAttribute>() is { } stated)
+                Recomp.JumpTable.Register(stated.Address, typeof(Funcs).GetMethod(method.Name).CreateDelegate<Action<RecompContext>>());
         }
+        foreach (var (address, routine) in StatedAddresses) Recomp.JumpTable.Register(address, routine);
     }
 
     static void Run(RecompContext ctx)
