@@ -60,23 +60,22 @@ public class PlayTests : IDisposable
     }
 
     [Fact]
-    public void AVBlankInterruptReachesTheHandlerTheGameStored()
+    public void AVBlankInterruptRunsTheCopyOfIntrMainToTheHandlerInItsTable()
     {
-        Memory.LoadROM(new byte[0x400]);
+        var rom = new byte[0x400];
+        for (int i = 0; i < 288; i++) rom[0x104 + i] = (byte)(i * 13 + 5); // IntrMain's code, as InitIntrTable copies it
+        BitConverter.TryWriteBytes(rom.AsSpan(0x1D8), 0x0202D5D8u); // the word in it that gives the handler table
+        BitConverter.TryWriteBytes(rom.AsSpan(0x304), 0x08000381u); // the table's VBlank entry
+        StartAndStop(rom); // registers the routines, IntrMain where Init states it
         Memory.Reset();
-        var ctx = new RecompContext { R0 = 0x08000200, R4 = 0x4444, R13 = 0x03007F00, R14 = 0x08000001 };
+        var ctx = new RecompContext { R0 = 0x08000300, R4 = 0x4444, R13 = 0x03007F00, R14 = 0x08000001 };
         Funcs.InitIntrTable(ctx);
-        uint handler = Memory.Read32(Interrupts.HandlerAddress);
-        ushort seen = 0;
-        uint handlerStack = 0, handlerReturn = 0;
-        Recomp.JumpTable.Register(handler, irq =>
+        (ushort Requested, uint CopyOffset, bool InEWRAM) seen = default;
+        Recomp.JumpTable.Register(0x08000380, handler =>
         {
-            // As the game's handler does: acknowledge IF and mark the flags IntrWait looks at.
-            seen = Memory.Read16(0x04000202);
-            (handlerStack, handlerReturn) = (irq.R13, irq.R14);
-            Memory.Write16(0x04000202, seen);
-            Memory.Write16(0x03007FF8, (ushort)(Memory.Read16(0x03007FF8) | seen));
-            irq.R4 = 0;
+            seen = (Memory.Read16(0x04000202), Recomp.CopyOffset, Recomp.IsCopyInEWRAM);
+            Memory.Write16(0x03007FF8, (ushort)(Memory.Read16(0x03007FF8) | 1)); // as the game's handler marks VBlank
+            handler.R4 = 0;
         });
         Memory.Write16(0x04000004, 8); // DISPSTAT: VBlank interrupt on
         Memory.Write16(0x04000200, 1); // IE: VBlank
@@ -84,12 +83,28 @@ public class PlayTests : IDisposable
         Video.WaitForHost = () => Assert.True(++frames < 3, "no interrupt in two frames");
         ctx.R14 = 0x08000001;
         Funcs.VBlankIntrWait(ctx);
-        Assert.Equal(1, seen);
-        Assert.Equal(Video.VBlankLine, Memory.Read16(0x04000006));
-        Assert.Equal(Interrupts.IrqStack - 24, handlerStack);
-        Assert.Equal(Interrupts.BiosReturn, handlerReturn);
+        Assert.Equal((0, unchecked(0x0202D4B8u - 0x08000104u), true), seen); // IF acknowledged by IntrMain, which runs from its copy
+        Assert.Equal((0u, false), (Recomp.CopyOffset, Recomp.IsCopyInEWRAM));
         Assert.Equal((0x4444u, 0x03007F00u), (ctx.R4, ctx.R13));
-        Assert.Equal(0, Memory.Read16(0x04000202));
+        Assert.Equal((1, 0), (Memory.Read16(0x04000200), Memory.Read16(0x04000202)));
+    }
+
+    [Fact]
+    public void ReadFlashRunsTheHelperItCopiedOntoTheStack()
+    {
+        var rom = new byte[0xB06AC];
+        for (int i = 0; i < 36; i++) rom[0xB0688 + i] = (byte)(i * 13 + 5); // ReadFlash_Core's code, as ReadFlash copies it
+        StartAndStop(rom); // registers the routines, ReadFlash_Core where ReadFlash states it
+        Memory.Reset();
+        Memory.LoadSave(savePath);
+        Memory.SaveData[0x3010] = 0x11; Memory.SaveData[0x3012] = 0x33;
+        Memory.Write32(0x0203B020, 0x02000300); // the chip's record: 64 KiB, sectors of 1 << 12 bytes
+        Memory.Write32(0x02000300, 0x10000);
+        Memory.Write8(0x02000308, 12);
+        var ctx = new RecompContext { R0 = 3, R1 = 0x10, R2 = 0x02000200, R3 = 3, R13 = 0x03007F00, R14 = 0x08000001 };
+        Funcs.ReadFlash(ctx);
+        Assert.Equal([0x11, 0xFF, 0x33, 0], Memory.EWRAM[0x200..0x204]);
+        Assert.Equal((0x03007F00u, 0u, false), (ctx.R13, Recomp.CopyOffset, Recomp.IsUnwinding));
     }
 
     [Fact]
