@@ -8,34 +8,14 @@ using Socotra;
 
 namespace PMDGreen.Tests;
 
-// The Mods tab from the program's start on the text host, with the data folder in a folder of the test's own.
+// The Mods tab from the program's start on the text host.
 [Collection("Runtime")]
-public sealed class ModsPageTests : IDisposable
+public sealed class ModsPageTests : ProgramOnHost
 {
-    readonly string data = Directory.CreateTempSubdirectory().FullName;
-    readonly string oldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-    readonly TextHost host;
-    string tree;
-
-    public ModsPageTests()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-        host = new TextHost(TextReader.Null, TextWriter.Null);
-        Program.Start(host);
-    }
-
-    public void Dispose()
+    public override void Dispose()
     {
         Recomp.CurrentGame = null;
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
-        Directory.Delete(data, true);
-    }
-
-    string Run(params string[] commands)
-    {
-        foreach (var command in commands)
-            host.Execute(command);
-        return tree = host.Print();
+        base.Dispose();
     }
 
     // The numbers of the lines holding the text.
@@ -146,8 +126,7 @@ public sealed class ModsPageTests : IDisposable
         Install(Faster);
         Run("click Options", "click Fast", "focus Volume", "type 80");
         Run($"focus {Lines("TextEntry")[0]}", "type Hi");
-        var next = new TextHost(TextReader.Null, TextWriter.Null);
-        Program.Start(next);
+        var (next, _) = Start();
         foreach (var command in new[] { "click Settings", "click Mods", "click Options" })
             next.Execute(command);
         Assert.Contains("button.choice [active] \"Fast\"", next.Print());

@@ -12,29 +12,20 @@ namespace PMDGreen.Tests;
 
 // Play from the program's start on the text host, with an empty ROM chosen: its start-up stops the game quickly.
 [Collection("Runtime")]
-public sealed class PlayJoinTests : IDisposable
+public sealed class PlayJoinTests : ProgramOnHost
 {
-    readonly string data = Directory.CreateTempSubdirectory().FullName;
-    readonly string oldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-    readonly TextHost host = new(TextReader.Null, TextWriter.Null);
-    readonly Launcher launcher;
-
     public PlayJoinTests()
     {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-        launcher = Program.Start(host);
         var rom = Path.Combine(data, "empty.gba");
         File.WriteAllBytes(rom, new byte[0x400]);
-        host.Execute("click Choose a ROM");
-        host.Execute("choose " + rom);
+        Run("click Choose a ROM", "choose " + rom);
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
         Video.WaitForHost = null;
         Scheduler.Reset();
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
-        Directory.Delete(data, true);
+        base.Dispose();
     }
 
     // Clicks Play, waits until the game's thread has ended, and gives the host's printout.

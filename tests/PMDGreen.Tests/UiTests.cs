@@ -4,42 +4,10 @@ using Socotra;
 
 namespace PMDGreen.Tests;
 
-// The launcher and the settings screens, from the program's start on the text host, with the data
-// folder in a folder of the test's own. Input and the data folder's variable are static, hence the collection.
+// The launcher and the settings screens, from the program's start on the text host.
 [Collection("Runtime")]
-public sealed class UiTests : IDisposable
+public sealed class UiTests : ProgramOnHost
 {
-    readonly string data = Directory.CreateTempSubdirectory().FullName;
-    readonly string oldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-    readonly TextHost host;
-    string tree;
-
-    public UiTests()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-        host = Start();
-    }
-
-    public void Dispose()
-    {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldData);
-        Directory.Delete(data, true);
-    }
-
-    static TextHost Start()
-    {
-        var host = new TextHost(TextReader.Null, TextWriter.Null);
-        Program.Start(host);
-        return host;
-    }
-
-    string Run(params string[] commands)
-    {
-        foreach (var command in commands)
-            host.Execute(command);
-        return tree = host.Print();
-    }
-
     // The number of the line holding the last of the texts, each looked for after the one before.
     int At(params string[] texts)
     {
@@ -58,7 +26,7 @@ public sealed class UiTests : IDisposable
         Assert.Contains("label \"Play\"", Run("click Choose a ROM", "choose " + rom));
         Assert.Equal([1, 2, 3], File.ReadAllBytes(DataFolder.Rom));
         Assert.Contains($"label.version \"Version {typeof(Program).Assembly.GetName().Version}\"", tree);
-        Assert.Contains("label \"Play\"", Start().Print());
+        Assert.Contains("label \"Play\"", Start().Item1.Print());
     }
 
     [Fact]
@@ -82,7 +50,7 @@ public sealed class UiTests : IDisposable
         Run("click Settings", "focus Stick Dead Zone", "keys right");
         Run($"click {At("Background Input", "\"On\"")}");
         Assert.Equal((21, true), (Program.LoadSettings().StickDeadzone, Program.LoadSettings().BackgroundInput));
-        var next = Start();
+        var (next, _) = Start();
         next.Execute("click Settings");
         Assert.Contains("label.value \"21%\"", next.Print());
         Assert.Contains("button.choice [active] \"On\"", next.Print());
