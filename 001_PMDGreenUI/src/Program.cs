@@ -45,16 +45,40 @@ public static class Program
     {
         ModManager.Folder = DataFolder.Mods;
         var settings = LoadSettings();
+        Action changed = () =>
+        {
+            SaveSettings(settings);
+            SetVolumes(settings);
+        };
+        Action<Action<IReadOnlyList<string>>> chooseFiles = chosen => host.ChooseFiles(true, chosen);
+        // In the menus a controller button bound to Accept (Menu) acts as Return, one bound to Toggle Menu as Escape.
+        host.MenuKey = button =>
+            settings.ControllerMenu.GetValueOrDefault(MenuInput.Accept, []).Contains(button) ? "Return"
+            : settings.ControllerMenu.GetValueOrDefault(MenuInput.Toggle, []).Contains(button) ? "Escape"
+            : null;
+        // Once Play has closed the launcher, Escape opens the settings over the game.
+        host.Unhandled = (device, key) =>
+        {
+            if (device != Input.Keyboard || key != "Escape")
+                return;
+            ConfigMenu menu = null;
+            menu = new ConfigMenu
+            {
+                Settings = settings,
+                StartTab = ConfigTab.General,
+                Changed = changed,
+                Closed = () => menu.Delete(false),
+                Quit = host.Quit,
+                ChooseFiles = chooseFiles,
+            };
+            host.Show(menu);
+        };
         Launcher launcher = null;
         launcher = new Launcher
         {
             HasROM = File.Exists(DataFolder.Rom),
             Settings = settings,
-            SettingsChanged = () =>
-            {
-                SaveSettings(settings);
-                SetVolumes(settings);
-            },
+            SettingsChanged = changed,
             SelectROM = () => host.ChooseFiles(false, files =>
             {
                 Directory.CreateDirectory(DataFolder.Path);
@@ -63,7 +87,7 @@ public static class Program
             }),
             StartGame = () => StartGame(host, settings),
             Exit = host.Quit,
-            ChooseFiles = chosen => host.ChooseFiles(true, chosen),
+            ChooseFiles = chooseFiles,
             Version = typeof(Program).Assembly.GetName().Version?.ToString() ?? "",
         };
         host.Show(launcher);

@@ -45,6 +45,12 @@ public sealed class TextHost
             return held.Contains((device, name));
     }
 
+    /// <summary>The key a controller button stands for in the menus, such as "Return" or "Escape", or null; asked at each press.</summary>
+    public Func<string, string> MenuKey { get; set; }
+
+    /// <summary>Takes a key or button pressed while no panel is shown to take it.</summary>
+    public Action<InputDevice, string> Unhandled { get; set; }
+
     /// <summary>Returns at the host's next frame: with no frame clock here, a sixtieth of a second on.</summary>
     public void NextFrame() => Thread.Sleep(1000 / 60);
 
@@ -229,14 +235,19 @@ public sealed class TextHost
         panel?.Dispatch(new PanelEvent("onmouseover"));
     }
 
-    // A key or button goes to a listener, else Escape to OnEscape, Return clicks, and others are typed.
+    // A key or button goes to a listener, else a menu button acts as its key, Escape goes to OnEscape,
+    // Return clicks, others are typed, and with no panel shown the program takes it.
     void Press(InputDevice device, string name)
     {
         name = device.Canonical(name);
         if (Input.Press(device, name))
             return;
+        if (device == Input.Gamepad && MenuKey?.Invoke(name) is { } key)
+            (device, name) = (Input.Keyboard, key);
         var target = Root.Focused ?? Root.Children.LastOrDefault();
-        if (device == Input.Keyboard && name == "Escape")
+        if (target == null)
+            Unhandled?.Invoke(device, name);
+        else if (device == Input.Keyboard && name == "Escape")
             target?.Dispatch(new PanelEvent("onescape"));
         else if (device == Input.Keyboard && name == "Return" && Root.Focused != null)
             Click(Root.Focused);

@@ -53,7 +53,8 @@ public static class Video
             if ((status & 8) != 0) Interrupts.Request(1 << 0);
             Dma.Trigger(1);
             Keypad.Check();
-            FrameEnded?.Invoke(++Frame);
+            Frame++;
+            FrameEnded?.Invoke(Frame);
             WaitForHost?.Invoke();
         }
         Scheduler.Schedule(lineStart + HBlankStart, HBlank);
