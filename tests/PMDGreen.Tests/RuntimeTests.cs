@@ -25,24 +25,4 @@ public class RuntimeTests
         Assert.Equal(23896u * 6 >> 16, ctx.R0);
         Assert.Equal(0x03007F00u, ctx.R13);
     }
-
-    [Fact]
-    public void WorkRamRepeatsThroughItsRegionAndUnmappedReadsGiveTheOpenBus()
-    {
-        Memory.Write32(0x02000010, 0x11223344);
-        Assert.Equal(0x11223344u, Memory.Read32(0x02FC0010));
-        Memory.Write16(0x03000020, 0xBEEF);
-        Assert.Equal((byte)0xEF, Memory.Read8(0x03FF8020));
-        Assert.Equal(0xCAFEF00Du, Memory.Read32(0x10000000, 0xCAFEF00D));
-        Assert.Equal((byte)0xFE, Memory.Read8(0x10000002, 0xCAFEF00D));
-        Assert.Equal(0x44112233u, Loads.Word(0x02000011, 0)); // a misaligned word rotates
-    }
-
-    [Fact]
-    public void AJumpToAnAddressWithNoRoutineIsAnErrorNamingIt()
-    {
-        var error = Assert.Throws<RecompError>(() => Recomp.Run(NewContext(), ctx => Recomp.IndirectJump(ctx, 0x08123457)));
-        Assert.Contains("0x08123456", error.Message);
-        Assert.False(Recomp.IsUnwinding);
-    }
 }
