@@ -45,6 +45,15 @@ public sealed class UiTests : ProgramOnHost
     }
 
     [Fact]
+    public void AControllersAcceptClicksTheFocusedPanelAndToggleMenuClosesTheSettings()
+    {
+        Assert.Contains("SoundPage", Run("click Settings", "focus Sound", "pad a"));
+        launcher.Settings.ControllerMenu[MenuInput.Accept] = ["X"];
+        Assert.Contains("DisplayPage", Run("focus Display", "pad x"));
+        Assert.DoesNotContain("ConfigMenu", Run("pad guide"));
+    }
+
+    [Fact]
     public void GeneralPageChangesAreSavedAndBackAtTheNextStart()
     {
         Run("click Settings", "focus Stick Dead Zone", "keys right");
