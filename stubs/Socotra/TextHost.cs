@@ -248,11 +248,11 @@ public sealed class TextHost
         if (target == null)
             Unhandled?.Invoke(device, name);
         else if (device == Input.Keyboard && name == "Escape")
-            target?.Dispatch(new PanelEvent("onescape"));
+            target.Dispatch(new PanelEvent("onescape"));
         else if (device == Input.Keyboard && name == "Return" && Root.Focused != null)
             Click(Root.Focused);
         else
-            target?.Dispatch(new ButtonEvent(name.ToLowerInvariant()));
+            target.Dispatch(new ButtonEvent(name.ToLowerInvariant()));
         Frames();
     }
 
