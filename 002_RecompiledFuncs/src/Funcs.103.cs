@@ -197,9 +197,9 @@ public static partial class Funcs {
                         Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     }
                     Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
-                    // R10 holds the top dividend word as loaded before the division, not the value
-                    // after the subtraction.
-                    ctx.R2 = ctx.R10;
+                    // R5 still points at the top dividend word, so the value after the subtraction
+                    // is read from it.
+                    ctx.R2 = Loads.Word(ctx.R5, 0u);
                     {
                         uint __a = ctx.R2;
                         uint __b = 0u;
