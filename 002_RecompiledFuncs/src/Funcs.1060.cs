@@ -266,20 +266,18 @@ public static unsafe partial class Funcs {
                             ctx.R0 &= ctx.R1;
                             _temp1 = ctx.R0 - 2;
                             ctx.Z = _temp1 == 0;
-                            if (ctx.Z) {
-                                Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                            }
-                            else {
+                            if (!ctx.Z) {
                                 Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                                 _temp1 = ctx.R0 - 3;
                                 ctx.Z = _temp1 == 0;
-                                if (ctx.Z) {
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                                }
-                                else {
-                                    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                                    _temp1 = ctx.R5 - 1;
-                                    ctx.Z = _temp1 == 0;
+                            }
+                            {
+                                {
+                                    if (!ctx.Z) {
+                                        Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+                                        _temp1 = ctx.R5 - 1;
+                                        ctx.Z = _temp1 == 0;
+                                    }
                                     if (ctx.Z) {
                                         Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                     }
