@@ -52,7 +52,7 @@ public static partial class Funcs
             // 40-byte buffers used only by the single-entry branch.
             ctx.R13 = ctx.R13 - 432u;                    //  sub sp, #0x1B0
             ctx.R7 = ctx.R0;                             //  mov r7, r0
-            ctx.R0 = Loads.Halfword(ctx.R7, 3514028403u); //  ldrh r0, r7, #0x38
+            ctx.R0 = Loads.Halfword(ctx.R7 + 56u, 3514028403u); //  ldrh r0, r7, #0x38
             Compare(ctx, ctx.R0, 82u);                   //  cmp r0, #0x52
 
             // The halfword at offset 0x38 of the object in r0 selects the branch. Any value other
