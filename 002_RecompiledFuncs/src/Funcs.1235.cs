@@ -139,7 +139,7 @@ public static partial class Funcs {
             ctx.R0 = 0x04000132;
             ctx.R10 = ctx.R0;
             // KEYCNT value selecting the key combination that can end the sleep.
-            ctx.R1 = 0x00008304;
+            ctx.R1 = 0x0000C304;
             lhs = ctx.R1;
             rhs = 0;
             result = lhs + rhs;
