@@ -386,7 +386,7 @@ namespace RecompiledFuncs {
         // adds_r0_r0_r1
         ctx.R0 = ctx.R0 + ctx.R1;
         // ldrh_r6__r0_2
-        ctx.R6 = Loads.Word(ctx.R0, 536944641);
+        ctx.R6 = Loads.Halfword(ctx.R0 + 2, 536944641);
         // mov_r5_r1
         ctx.R5 = ctx.R1;
         // movs_r0_1
@@ -401,7 +401,7 @@ namespace RecompiledFuncs {
           Scheduler.Cycles += 1 + CPUTiming.ROMFetch(1, 0, 1, 0, 1);
           if (Scheduler.Cycles >= Scheduler.NextEvent) Recomp.HandleEvents(ctx);
           // ldrh_r0__r5_2
-          ctx.R0 = Loads.Word(ctx.R5, 3507278092);
+          ctx.R0 = Loads.Halfword(ctx.R5 + 2, 3507278092);
           {
             // cmp_r6_r0
             uint val1 = ctx.R6;
