@@ -516,7 +516,7 @@ public static partial class Funcs
         /// <summary>
         /// Builds the 3-byte item at R0 from the bulk item at R1, whose byte 0 is the id and byte 1
         /// the count. A zero id clears the item. Otherwise byte 0 gets 1, byte 2 gets the id, and
-        /// byte 1 gets either the stored count or the IsThrownItem result byte.
+        /// byte 1 gets the stored count for thrown items, category 6 and id 124, else 0.
         /// </summary>
         public static void BulkItemToItem(RecompContext ctx)
         {
@@ -647,12 +647,17 @@ public static partial class Funcs
                         else
                         {
                             Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
-                            goto label1;
+                            // Thrown items keep the stored count.
+                            Scheduler.Cycles += 1 + ROMFetch(0, 0, 1, 1, 1);
+                            ctx.R0 = Memory.Read8(ctx.R5 + 1, 3758415876U);
+                            Memory.Write8(ctx.R4 + 1, (byte)ctx.R0);
+                            Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
+                            goto label2;
                         }
                     label1:
                         Scheduler.Cycles += ROMFetch(0, 1, 1, 0, 0);
                         // R6 is the IsThrownItem result byte. It is 0 when arriving from the id
-                        // check and nonzero for thrown items.
+                        // check.
                         Memory.Write8(ctx.R4 + 1, (byte)ctx.R6);
                         Scheduler.Cycles += ROMFetch(1, 1, 0, 0, 0);
                         goto label2;
