@@ -260,16 +260,15 @@ public static partial class Funcs {
                 ctx.R0 = Memory.Read8(ctx.R6, 906049025U);
                 Memory.Write8(ctx.R5 + 5U, (byte)(ctx.R0));
                 ctx.R6 = ctx.R6 + 1U;
-                // Each of these reads a single byte and widens it into a halfword slot at R9+1102,
-                // +1104, +1106, while the source steps 2 per slot. After this R6 is 12 bytes past
-                // the third file's data.
-                ctx.R0 = Memory.Read8(ctx.R6, 906114562U);
+                // Each of these copies a halfword into the slots at R9+1102, +1104, +1106, while the
+                // source steps 2 per slot. After this R6 is 12 bytes past the third file's data.
+                ctx.R0 = Loads.Halfword(ctx.R6, 906114562U);
                 Memory.Write16(ctx.R5 + 6U, (ushort)(ctx.R0));
                 ctx.R6 = ctx.R6 + 2U;
-                ctx.R0 = Memory.Read8(ctx.R6, 906114562U);
+                ctx.R0 = Loads.Halfword(ctx.R6, 906114562U);
                 Memory.Write16(ctx.R5 + 8U, (ushort)(ctx.R0));
                 ctx.R6 = ctx.R6 + 2U;
-                ctx.R0 = Memory.Read8(ctx.R6, 906114562U);
+                ctx.R0 = Loads.Halfword(ctx.R6, 906114562U);
                 Memory.Write16(ctx.R5 + 10U, (ushort)(ctx.R0));
                 ctx.R6 = ctx.R6 + 2U;
                 ctx.R7 = Loads.Word(ctx.R13 + 24U, 1145586760U);

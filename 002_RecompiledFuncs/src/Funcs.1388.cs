@@ -260,13 +260,13 @@ public static partial class Funcs
     ctx.R0 = Read8(ctx.R7, 922826497u);
     Write8(ctx.R1 + 5, (byte)ctx.R0);
     ctx.R7 = ctx.R7 + 1u;
-    ctx.R0 = Read8(ctx.R7, 922892034u);
+    ctx.R0 = LibRecomp.Loads.Halfword(ctx.R7, 922892034u);
     Write16(ctx.R1 + 6, (ushort)ctx.R0);
     ctx.R7 = ctx.R7 + 2u;
-    ctx.R0 = Read8(ctx.R7, 922892034u);
+    ctx.R0 = LibRecomp.Loads.Halfword(ctx.R7, 922892034u);
     Write16(ctx.R1 + 8, (ushort)ctx.R0);
     ctx.R7 = ctx.R7 + 2u;
-    ctx.R0 = Read8(ctx.R7, 922892034u);
+    ctx.R0 = LibRecomp.Loads.Halfword(ctx.R7, 922892034u);
     Write16(ctx.R1 + 10, (ushort)ctx.R0);
     ctx.R7 = ctx.R7 + 2u;
     ctx.R4 = 1348u;
