@@ -389,7 +389,7 @@ public static partial class Funcs {
                                     Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                 } else {
                                     Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
-                                    ctx.R5 = ctx.R8;
+                                    ctx.R5 = ctx.R8 - ctx.R1;
                                     ctx.R3 = ctx.R0;
                                 }
                                 Cycles += CPUTiming.ROMFetch(4, 0, 0, 0, 0);
