@@ -66,7 +66,7 @@ public static partial class Funcs
             {
                 LibRecomp.Recomp.HandleEvents(ctx);
             }
-            // ldr     r2, [r3, 12]
+            // ldr     r2, [r3, 0]
             ctx.R2 = LibRecomp.Loads.Word(ctx.R3, 0x40304030u);
             ctx.R0 = ctx.R2;
             // and     r0, r6
@@ -78,7 +78,7 @@ public static partial class Funcs
             if (ctx.Z)
             {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                goto L08004d34;
+                goto L08004d2c;
             }
             // L08004d62
 
