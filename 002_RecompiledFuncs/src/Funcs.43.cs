@@ -74,9 +74,9 @@ public static partial class Funcs {
             Scheduler.Cycles += 2 + CPUTiming.ROMFetch(4, 0, 1, 1, 1);
             /* LDR R0, [SP] */
             ctx.R0 = Loads.Word(ctx.R13, 939603969u);
-            /* LDRH R0, [R0, #0x8] */
+            /* LDRH R0, [R0] */
             ctx.R0 = Loads.Halfword(ctx.R0, 67109888u);
-            // The halfword at offset 8 becomes a zero-based selector. Values 1..8 give table
+            // The type halfword at offset 0 becomes a zero-based selector. Values 1..8 give table
             // indexes 0..7. A value of 0 gives -1, which sign-extends to 0xFFFFFFFF, is unsigned
             // above 7, and so stores nothing.
             ctx.R0 = ctx.R0 - 1;
