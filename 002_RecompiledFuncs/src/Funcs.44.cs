@@ -79,13 +79,12 @@ public static partial class Funcs
                     break;
                 }
                 Scheduler.Cycles += 1 + CPUTiming.ROMFetch(2,0,1,0,1);
-                // LDRB r0, [r1, #0]
-                ctx.R0 = Memory.Read8(ctx.R1, 671098880u);
-                ctx.R1 = ctx.R1 + 1;
+                // LDRB r0, [r1, #1]
+                ctx.R0 = Memory.Read8(ctx.R1 + 1, 671098880u);
                 // CMP r0, #0
                 ctx.Z = ctx.R0 == 0;
-                // On a zero byte r1 is already past it and r2 is not counted, so zero filling
-                // starts right after the terminator.
+                // On a zero byte r1 points just past the shifted characters and r2 is not counted,
+                // so zero filling starts at the new end of the string.
                 if (ctx.Z) break;
                 Scheduler.Cycles += CPUTiming.ROMFetch(1,1,0,0,0);
 
