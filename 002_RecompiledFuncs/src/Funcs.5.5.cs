@@ -21,9 +21,9 @@ public static partial class Funcs {
             Write32(tmp1 - 4, ctx.R14);
             ctx.R13 = tmp1 - 4;
             Cycles += ROMFetch(1, 1, 0, 0, 0);
-            ctx.R14 = 0x08021877;
+            ctx.R14 = 0x0802187F;
             Funcs.ResetUnusedInputStruct(ctx);
-            if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x08021876)) return;
+            if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x0802187E)) return;
             Cycles += 2 + ROMFetch(5, 1, 1, 1, 1);
             ctx.R0 = 0x0203B28C;
             // The pointer is loaded only after the reset call, because that call may change R0 to
@@ -45,9 +45,9 @@ public static partial class Funcs {
                 ctx.R2 = tmp5;
             }
             Cycles += ROMFetch(1, 1, 0, 0, 0);
-            ctx.R14 = 0x08021885;
+            ctx.R14 = 0x0802188D;
             Funcs.ShowWindows(ctx);
-            if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x08021884)) return;
+            if (LibRecomp.Recomp.IsUnwinding && !LibRecomp.Recomp.TryResumeAt(0x0802188C)) return;
             Cycles += 1 + ROMFetch(0, 0, 1, 0, 1);
             uint tmp6 = ctx.R13;
             // The return address is popped into R0, so the ShowWindows result is not passed back.
