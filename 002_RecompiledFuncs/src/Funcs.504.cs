@@ -584,7 +584,6 @@ namespace RecompiledFuncs {
                         ctx.R13 = sp + 4u;
                     }
                 }
-                ctx.R13 += 4u;
                 {
                     uint sp = ctx.R13;
                     {
