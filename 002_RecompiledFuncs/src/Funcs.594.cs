@@ -184,7 +184,7 @@ public static void sub_803F7BC(LibRecomp.RecompContext ctx)
         }
         else
         {
-            // A tile byte of 255 selects area 1 when the byte at base+0x18209 equals 2 and area 2
+            // A tile byte of 255 selects area 2 when the byte at base+0x18209 equals 2 and area 1
             // otherwise. It is passed with R0 = 0.
             Scheduler.Cycles += 2 + CPUTiming.ROMFetch(3, 1, 2, 0, 2);
             // 803F808: LDR R1, [PC, #48]
@@ -205,7 +205,7 @@ public static void sub_803F7BC(LibRecomp.RecompContext ctx)
                 ctx.V = (int)((ra_6 ^ rb_9) & (ra_6 ^ result_6)) < 0;
             }
             // 803F812: BEQ loc_803F818
-            if (!ctx.Z)
+            if (ctx.Z)
             {
                 Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
