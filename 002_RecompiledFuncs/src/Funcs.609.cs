@@ -246,7 +246,7 @@ public static partial class Funcs
                     ctx.R5 = _t60_2;
                     // Both paths reach L300 with R4 = x, R1 = y and R5 = y minus the word at
                     // R8+372.
-                    ctx.R1 = ctx.R2;
+                    ctx.R1 = ctx.R0;
                     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                     goto L300;
                 }
