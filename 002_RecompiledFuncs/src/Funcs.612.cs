@@ -511,9 +511,9 @@ namespace RecompiledFuncs
                         if (setFlag)
                         {
                             AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
-                            // 0x80 << 20 = 0x04000000.
+                            // 0x80 << 19 = 0x04000000.
                             ctx.R0 = (uint)0x00000080;
-                            ctx.R0 = ctx.R0 << 20;
+                            ctx.R0 = ctx.R0 << 19;
                             ctx.R3 = (uint)ctx.R3 | ctx.R0;
                         }
                         AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(3, 1, 0, 0, 0);
