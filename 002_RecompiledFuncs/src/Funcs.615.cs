@@ -13,9 +13,8 @@ public static partial class Funcs
     public static partial class Original
     {
         /// <summary>
-        /// Calls sub_804151C twice on the same incoming R0, first with R1 = 47 and then with R1 =
-        /// 48, both times with R2 = 1. R4 is pushed so it can hold that argument across the first
-        /// call.
+        /// Calls sub_804151C on the incoming R1 with R1 = 47, then on the incoming R0 with R1 = 48,
+        /// both times with R2 = 1. R4 is pushed so it can hold R0 across the first call.
         /// </summary>
         public static void sub_8041D00 (RecompContext ctx)
         {
