@@ -9,8 +9,8 @@ public static partial class Funcs {
     public static partial class Original {
         /// <summary>
         /// Reserves a run of free palette slots sized by GetBodySize for the creature id in R0,
-        /// then fills the first of three entity slots that EntityIsValid reports as zero. Returns
-        /// that entity in R0, or 0 when no run fits or all three slots are taken.
+        /// then fills the first of four entity slots that EntityIsValid reports as zero. Returns
+        /// that entity in R0, or 0 when no run fits or all four slots are taken.
         /// </summary>
         public static void sub_80453AC(RecompContext ctx) {
             // Captured before any call overwrites R14; the final pop is compared against it to
@@ -214,7 +214,7 @@ public static partial class Funcs {
                         Write32(ctx.R4, ctx.R0);
                         ctx.R0 = ctx.R4;
                         ctx.R0 = ctx.R0 + 36u;
-                        // Byte 36 records which of the three slots this entity occupies.
+                        // Byte 36 records which of the four slots this entity occupies.
                         Write8(ctx.R0, (byte)ctx.R5);
                         ctx.R1 = 33797144u;
                         ctx.R0 = Loads.Word(ctx.R1, 1730176800u);
@@ -384,7 +384,7 @@ public static partial class Funcs {
                     Cycles += CPUTiming.ROMFetch(6, 0, 0, 0, 0);
                     ctx.R0 = 130u;
                     ctx.R0 = ctx.R0 << 2;
-                    // Each slot's info record is 520 bytes apart: offsets 1692, 2212 and 2732.
+                    // Slot info records are 520 bytes apart: offsets 1692, 2212, 2732 and 3252.
                     ctx.R7 = ctx.R7 + ctx.R0;
                     ctx.R5 = ctx.R5 + 1u;
                     uint slotIndex = ctx.R5;
@@ -393,7 +393,7 @@ public static partial class Funcs {
                     ctx.Z = slotDiff == 0u;
                     ctx.C = slotIndex >= 3u;
                     ctx.V = (int)((slotIndex ^ 3u) & (slotIndex ^ slotDiff)) < 0;
-                    // Stops after slot index 2, so only three entity slots are ever checked.
+                    // Stops after slot index 3, so four entity slots are checked.
                     if (!ctx.Z && ctx.N == ctx.V) {
                         break;
                     }
@@ -401,7 +401,7 @@ public static partial class Funcs {
                 }
             }
 
-            // Reached when no palette run fits or all three slots are taken; returns 0.
+            // Reached when no palette run fits or all four slots are taken; returns 0.
             if (!spawned) {
                 Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 ctx.N = false;
