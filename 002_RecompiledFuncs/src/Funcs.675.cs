@@ -418,7 +418,7 @@ namespace RecompiledFuncs
             ctx.R0 = ctx.R0 + ctx.R1;
             ctx.R0 = Word(ctx.R0, 0U); // ldr r0,[r0,#0]
                 Cycles += ROMFetch(1, 1, 0, 0, 0);
-                // Styles whose entry is 0x08006B68 draw nothing.
+                // Styles whose entry is 0x08006B64 draw nothing.
                 switch ((ctx.R0 & ~1u))
                 {
                     case 0x08006B08:
@@ -427,6 +427,8 @@ namespace RecompiledFuncs
                         goto L1;
                     case 0x08006B54:
                         goto L3;
+                    case 0x08006B64:
+                        goto L4;
                 // An entry that matches none of these targets throws.
                 default: throw SwitchError("PutWindowFillTilemap", 0x08006AE0U, ctx.R0);
                 }
