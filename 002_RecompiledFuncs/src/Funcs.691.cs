@@ -845,10 +845,11 @@ public static partial class Funcs
             uint recomp_next865 = 0u;
             uint recomp_next866 = recomp_next864 - recomp_next865;
             ctx.N = (int)recomp_next866 < 0;
+            ctx.Z = recomp_next866 == 0u;
             ctx.C = recomp_next864 >= recomp_next865;
             ctx.V = (int)((recomp_next864 ^ recomp_next865) & (recomp_next864 ^ recomp_next866)) < 0;
             // bgt 0x2e6
-            if (ctx.N == ctx.V)
+            if (!ctx.Z && ctx.N == ctx.V)
             {
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 0, 0, 0, 0);
                 AGBModern.Scheduler.Cycles += LibRecomp.CPUTiming.ROMFetch(1, 1, 0, 0, 0);
