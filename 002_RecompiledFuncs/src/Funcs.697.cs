@@ -256,7 +256,7 @@ public static partial class Funcs
                                     }
                                     Scheduler.Cycles += CPUTiming.ROMFetch(3, 0, 0, 0, 0);
                                     ctx.R6 = ctx.R4 + 1u;
-                                    t32 = ctx.R5; t33 = 29u; t34 = t32 - t33; ctx.N = ((int)t34) < 0; ctx.Z = t34 == 0; ctx.V = ((int)((t32 ^ t33) & (t32 ^ t34))) < 0;
+                                    t32 = ctx.R4; t33 = 29u; t34 = t32 - t33; ctx.N = ((int)t34) < 0; ctx.Z = t34 == 0; ctx.V = ((int)((t32 ^ t33) & (t32 ^ t34))) < 0;
                                     if (!ctx.Z && (ctx.N == ctx.V))
                                     {
                                         Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
