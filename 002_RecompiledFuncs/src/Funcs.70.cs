@@ -272,7 +272,7 @@ public static partial class Funcs
             // asr r5,r1,#0x18
             ctx.R5 = (uint)((int)(ctx.R1) >> (int)0x18);
             // ldr r1,=0x08118800
-            ctx.R1 = 135366668U;
+            ctx.R1 = 135366656U;
             // mov r0,#0x0
             ctx.R0 = 0U;
             // mov r2,r7
