@@ -791,7 +791,7 @@ public static partial class Funcs
                             // stack gets 0, outer entry i and inner entry j.
                             ctx.R1 = 0u;
                             ctx.R0 = Loads.SignedHalfword(ctx.R5 + ctx.R1, 1585077882u);
-                            ctx.R1 = 0u;
+                            ctx.R1 = 4u;
                             ctx.R2 = Loads.SignedHalfword(ctx.R7 + ctx.R1, 1183925905u);
                             ctx.R2 = ctx.R2 - 1;
                             ctx.R9 = ctx.R2;
@@ -1003,7 +1003,7 @@ public static partial class Funcs
             ctx.Z = temp_r4_300 == 0u;
             ctx.C = temp_r4_27 >= 0u;
             ctx.V = (((temp_r4_27 ^ 0u) & (temp_r4_27 ^ temp_r4_300)) & 2147483648u) != 0u;
-            if (ctx.Z)
+            if (!ctx.Z)
             {
                 AGBModern.Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             }
