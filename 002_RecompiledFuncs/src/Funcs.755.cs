@@ -101,6 +101,7 @@ public static partial class Funcs {
                 // Sizes 0 to 3 give -1.
                 if (!ctx.C || ctx.Z) {
                     Cycles += ROMFetch(1, 1, 0, 0, 0);
+                    failed = true;
                 }
                 else {
                     Cycles += ROMFetch(2, 0, 0, 0, 0);
