@@ -281,9 +281,9 @@ public static partial class Funcs
 							ctx.R8 = ctx.R8 + ctx.R3;
 							// mov r0, r8
 							ctx.R0 = ctx.R8;
-							// cmp r0, #0x0
+							// cmp r0, #0x1
 							var ____lhs6 = ctx.R0;
-							var ____rhs6 = 0u;
+							var ____rhs6 = 1u;
 							var ____res6 = ____lhs6 - ____rhs6;
 							ctx.N = (int)____res6 < 0;
 							ctx.Z = ____res6 == 0;
