@@ -118,16 +118,16 @@ public static partial class Funcs {
                 Scheduler.Cycles -= CPUTiming.SequentialSaving(sp, 2);
                 ctx.R13 = sp;
             }
-            // LDR R1, =PM_SCR_DEMO_GETA_2
-            ctx.R1 = 33797144u; // 0x202f1b8
+            // LDR R1, =0x203b418
+            ctx.R1 = 33797144u; // 0x203b418
             // LDR R1, [R1]
-            ctx.R1 = LibRecomp.Loads.Word(ctx.R1, 8388736u); // [0x202f1b8]
+            ctx.R1 = LibRecomp.Loads.Word(ctx.R1, 8388736u); // [0x203b418]
             // LDRB R0, [R0, 0x4]
             ctx.R0 = AGBModern.Memory.Read8(ctx.R0 + 4u, 1241991687u); // [R0+0x4]
             // LSL R0, R0, 2
             ctx.R0 = ctx.R0 << 2;
-            // LDR R2, =0x135c
-            ctx.R2 = 79228u; // 0x135c
+            // LDR R2, =0x1357c
+            ctx.R2 = 79228u; // 0x1357c
             // ADD R1, R1, R2
             ctx.R1 = ctx.R1 + ctx.R2;
             // ADD R1, R1, R0
