@@ -162,19 +162,19 @@ public static partial class Funcs {
                 uint sp = ctx.R13;
                 // The saved LR lies 100 bytes above the lowest SP: 84 bytes of buffer, 4 for R8
                 // and 12 for R4-R6.
-                ctx.R0 = Memory.Read32(sp, 0x89a4_89a4);
+                ctx.R1 = Memory.Read32(sp, 0x89a4_89a4);
                 ctx.R13 = sp += 4;
             }
             // bx r1
-            AGBModern.Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R0, (ctx.R0 & 1) != 0);
+            AGBModern.Scheduler.Cycles += CPUTiming.JumpCycles(ctx.R1, (ctx.R1 & 1) != 0);
             // A target inside this routine's 78 bytes from 0x08090dc6 throws rather than jumping
             // back into it.
-            if ((ctx.R0 & ~1u) != lr) {
-                if (((ctx.R0 & ~1u) - 0x08090dc6u) < 78u) {
+            if ((ctx.R1 & ~1u) != lr) {
+                if (((ctx.R1 & ~1u) - 0x08090dc6u) < 78u) {
                     // recomp: intra-function jump out of range, won't recompile
-                    throw Recomp.JumpError("BufferItemName", 0x08090e0e, ctx.R0);
+                    throw Recomp.JumpError("BufferItemName", 0x08090e0e, ctx.R1);
                 } else {
-                    Recomp.IndirectJump(ctx, ctx.R0); // return
+                    Recomp.IndirectJump(ctx, ctx.R1); // return
                 }
             }
         }
