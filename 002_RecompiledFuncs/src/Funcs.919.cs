@@ -93,7 +93,12 @@ namespace RecompiledFuncs {
                             ctx.Z = (marker_diff == 0);
                             if (ctx.Z) {
                                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                                goto RecordMember;
+                                Cycles += CPUTiming.ROMFetch(4, 1, 1, 0, 0);
+                                ctx.R0 = ctx.R5 << 2;
+                                ctx.R0 += ctx.R13;
+                                ctx.R0 = ctx.R0 + 0xCu;
+                                Write32(ctx.R0, ctx.R3);
+                                ctx.R5 = ctx.R5 + 1;
                             }
                         }
                     }
