@@ -114,7 +114,7 @@ public static partial class Funcs
             // ldrsh r1, [r0, r4]
             ctx.R1 = Loads.SignedHalfword(ctx.R0 + ctx.R4, 8388736);
             // ldrh r0, [r2]
-            ctx.R0 = Loads.Word(ctx.R2, 436804105);
+            ctx.R0 = Loads.Halfword(ctx.R2, 436804105);
             // lsls r0, r0, #2
             ctx.R0 = (uint)(ctx.R0 << 2);
             // subs r1, r1, r0
@@ -140,7 +140,7 @@ public static partial class Funcs
             // ldrsh r1, [r0, r6]
             ctx.R1 = Loads.SignedHalfword(ctx.R0 + ctx.R6, 8388736);
             // ldrh r0, [r2, #4]
-            ctx.R0 = Loads.Word(ctx.R2 + 4, 436804105);
+            ctx.R0 = Loads.Halfword(ctx.R2 + 4, 436804105);
             // lsls r0, r0, #2
             ctx.R0 = (uint)(ctx.R0 << 2);
             // subs r1, r1, r0
