@@ -493,6 +493,9 @@ public static partial class Funcs {
                         ctx.R1 = r1Val + 12;
                     }
 
+                    // add r4, 24
+                    ctx.R4 += 24;
+
                     // add r3, 24
                     ctx.R3 += 24;
 
