@@ -9,7 +9,7 @@ public static partial class Funcs
     {
         /// <summary>
         /// Runs the move at the index loaded from a fixed word. Each table entry is 8 bytes, and
-        /// the halfword and the word at entry offset 4 are both read from it. The result is the low
+        /// the halfword at entry offset 0 and the word at offset 4 are both read from it. The result is the low
         /// byte of that routine's return value, given back in R0.
         /// </summary>
         public static void MetronomeMoveAction(RecompContext ctx)
@@ -68,7 +68,7 @@ public static partial class Funcs
             ctx.C = value22 < value19;
             ctx.V = (int)((value19 ^ value22) & (value20 ^ value22)) < 0;
             ctx.R0 = value22;
-            ctx.R1 = Loads.Halfword(ctx.R0 + 4u, 4030197815u);
+            ctx.R1 = Loads.Halfword(ctx.R0 + 0u, 4030197815u);
             ctx.R0 = ctx.R13;
             Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
             // Bit 0 of the link value marks a Thumb return. The resume address checked after the
