@@ -160,7 +160,8 @@ namespace RecompiledFuncs
                                         Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                                         goto L_gas_1;
                                     }
-                                    // Terrain above 3 returns 1. Terrain 2 or 3 returns 0 unless
+                                    // Terrain above 3 returns 0, the same switch default a
+                                    // negative terrain takes. Terrain 2 or 3 returns 0 unless
                                     // the tile's low bits are 0.
                                     Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
                                     { uint lv1 = ctx.R3, lv2 = 3, res = (uint)(lv1 - lv2); ctx.N = (int)res < 0; ctx.Z = res == 0; ctx.C = lv1 >= lv2; ctx.V = (int)((lv1 ^ lv2) & (lv1 ^ res)) < 0; }
