@@ -22,4 +22,139 @@ public class MendedRoutineTests
         Assert.Equal(0x08001235u, ctx.R0);
         Assert.Equal(0x03007F00u, ctx.R13);
     }
+
+    [Fact]
+    public void TheSleepEndsWhenTheWakeKeysArePressed()
+    {
+        // sub_800BB44 (Funcs.1235.cs): KEYCNT gets 0xC304, Select+R+L with bit 14 (IRQ) and bit 15
+        // (all keys). The BIOS Stop (SWI 3) ends only on a key interrupt, so without bit 14 the
+        // console sleeps for ever. The host presses the keys at its first frame wait; a second wait
+        // means the sleep did not end. The IRQ handler releases them for the closing key wait.
+        Scheduler.Reset();
+        Keypad.SetPressed([]);
+        Memory.IO[6] = 160; // VCOUNT: in VBlank
+        Memory.Write16(0x04000200, 0);
+        Memory.Write16(0x04000202, 0xFFFF);
+        Memory.Write8(0x0203B098, 0); // DisableInterrupts' gate: off
+        int waits = 0, interrupts = 0;
+        Recomp.JumpTable.Register(0x08F00100, handler =>
+        {
+            interrupts++;
+            Memory.Write16(0x04000202, 1 << 12);
+            Keypad.SetPressed([]);
+        });
+        Memory.Write32(0x03007FFC, 0x08F00101);
+        Video.WaitForHost = () =>
+        {
+            Assert.True(++waits < 2, "the sleep did not end on the wake keys");
+            Keypad.SetPressed([Buttons.Select, Buttons.R, Buttons.L]);
+        };
+        try
+        {
+            var ctx = new RecompContext { R13 = 0x03007F00, R14 = 0x08001235 };
+            Funcs.sub_800BB44(ctx);
+            Assert.Equal(1, interrupts);
+            Assert.Equal(0, Memory.Read16(0x04000132));
+            Assert.Equal(0x03007F00u, ctx.R13);
+        }
+        finally
+        {
+            Video.WaitForHost = null;
+            Keypad.SetPressed([]);
+            Scheduler.Reset();
+        }
+    }
+
+    [Fact]
+    public void ABulkThrownItemKeepsItsCount()
+    {
+        // BulkItemToItem (Funcs.1259.cs): item 5 has category 0 in the table whose address is at
+        // 0x020389A4 (entry 5 * 32, category at +0xC), so IsThrownItem gives 1. A thrown item keeps
+        // the stored count 9, as ItemToBulkItem stores it; byte 0 becomes 1 and byte 2 the id.
+        Memory.Write32(0x020389A4, 0x02010000);
+        Memory.Write8(0x02010000 + 5 * 32 + 0xC, 0);
+        Memory.Write8(0x02001100, 5);
+        Memory.Write8(0x02001101, 9);
+        var ctx = new RecompContext { R0 = 0x02001000, R1 = 0x02001100, R13 = 0x03007F00, R14 = 0x08001235 };
+        Funcs.BulkItemToItem(ctx);
+        Assert.Equal(1, Memory.Read8(0x02001000));
+        Assert.Equal(9, Memory.Read8(0x02001001));
+        Assert.Equal(5, Memory.Read8(0x02001002));
+    }
+
+    [Fact]
+    public void ARecordWithBitThirtyOneClearStillStepsToTheNextRecord()
+    {
+        // sub_8004D40 (Funcs.417.cs): two 24-byte records. Record 0's flag word (offset 0) has
+        // bit 31 clear, so it is passed over; record 1's has bit 31 set and bit 29 clear, so the
+        // scan must stop there and return 0. Only a pointer that steps 24 past record 0 reaches it.
+        var ctx = new RecompContext { R0 = 0x02002000, R1 = 2, R13 = 0x03007F00, R14 = 0x08001235 };
+        Memory.Write32(0x02002000, 0x00000000);
+        Memory.Write32(0x02002018, 0x80000000);
+        Funcs.sub_8004D40(ctx);
+        Assert.Equal(0u, ctx.R0);
+        Assert.Equal(0x03007F00u, ctx.R13);
+    }
+
+    [Fact]
+    public void QueueNextFriendRescueStatePopsTheFrameItPushed()
+    {
+        // QueueNextFriendRescueState (Funcs.504.cs): PUSH {R4,LR} and SUB SP,#4 make a 12-byte
+        // frame, so ADD SP,#4, POP {R4} and POP {PC} must end at the entry SP with the pushed R14.
+        // A nonzero word at 0x0202E744 (33744708) makes sub_80144A4 return nonzero, so no state is
+        // set. The word just above the frame also holds the return address, so a pop from one word
+        // too high still returns and shows as an SP 4 bytes too high.
+        var ctx = new RecompContext { R0 = 6, R4 = 0x1234, R13 = 0x03007F00, R14 = 0x08001235 };
+        Memory.Write32(0x0202E744, 1);
+        Memory.Write32(0x03007F00, 0x08001235);
+        Funcs.QueueNextFriendRescueState(ctx);
+        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(0x08001235u, ctx.R0);
+        Assert.Equal(0x1234u, ctx.R4);
+    }
+
+    [Fact]
+    public void TheNeighbourBelowIsCountedForATileRightOfColumnTwentyNine()
+    {
+        // sub_804B534 (Funcs.697.cs): the (x, y + 1) neighbour is read when y <= 29, like the
+        // (x + 1, y) one when x <= 53. Tile (40, 5) has byte 9 = 0xFF and low bits 1; three of its
+        // four neighbours (left, right, below) have low bits 1, so the count is 3 and 8 is ORed in
+        // after bit 2 (4) is cleared: 0x0005 becomes 0x0009. Tiles come from the pointer table at
+        // [0x0203B418] + 0xE8C0 + y * 224 + x * 4, as GetTile reads it.
+        const uint dungeon = 0x02000000, tiles = 0x02020000;
+        Memory.Write32(0x0203B418, dungeon);
+        (uint x, uint y, ushort flags)[] cells = [(40, 5, 0x0005), (39, 5, 1), (41, 5, 1), (40, 6, 1), (40, 4, 0)];
+        for (uint i = 0; i < cells.Length; i++)
+        {
+            uint tile = tiles + i * 0x20;
+            Memory.Write32(dungeon + 0xE8C0 + cells[i].y * 224 + cells[i].x * 4, tile);
+            Memory.Write16(tile, cells[i].flags);
+            Memory.Write8(tile + 9, i == 0 ? (byte)0xFF : (byte)0);
+        }
+        var ctx = new RecompContext { R0 = 40, R1 = 5, R2 = 41, R3 = 6, R13 = 0x03007F00, R14 = 0x08001235 };
+        Funcs.sub_804B534(ctx);
+        Assert.Equal((ushort)0x0009, Memory.Read16(tiles));
+        Assert.Equal(0x03007F00u, ctx.R13);
+    }
+
+    [Fact]
+    public void ABodySizeOfThreeOrLessMakesSub8056564ReturnMinusOne()
+    {
+        // sub_8056564 (Funcs.755.cs): the status byte at [0x0203B418] + 0x1820A is 0, so the body
+        // size is read: GetBodySize takes the halfword at [R0 + 0x70] + 4 (species 1) and returns
+        // byte 9 of entry 1 (72 bytes each) of the table at [0x0202F3E0], here 2. "cmp r0,#0x3;
+        // bls" sends sizes 0..3 to the shared exit that sets R0 = -1 and restores R8, R9 and SP.
+        var ctx = new RecompContext { R0 = 0x02001000, R1 = 0x02001200, R2 = 0x02001300, R3 = 0, R8 = 0x11, R9 = 0x22, R13 = 0x03007F00, R14 = 0x08001235 };
+        Memory.Write32(0x02001070, 0x02001100);
+        Memory.Write16(0x02001104, 1);
+        Memory.Write32(0x0203B418, 0x02010000);
+        Memory.Write8(0x0202820A, 0);
+        Memory.Write32(0x0202F3E0, 0x02020000);
+        Memory.Write8(0x02020051, 2);
+        Funcs.sub_8056564(ctx);
+        Assert.Equal(0xFFFFFFFFu, ctx.R0);
+        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(0x11u, ctx.R8);
+        Assert.Equal(0x22u, ctx.R9);
+    }
 }
