@@ -1,9 +1,0 @@
-using AGBModern;
-using LibRecomp;
-namespace RecompiledFuncs;
-public static partial class Funcs
-{
-    public static partial class Original
-    {
-    }
-}

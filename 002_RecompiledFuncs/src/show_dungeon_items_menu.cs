@@ -1,4 +1,0 @@
-using System.Runtime.CompilerServices;
-using System.Runtime.Intrinsics;
-using static AGBModern.Memory;
-using static LibRecomp.Recomp;
