@@ -10,7 +10,7 @@ using static AGBModern.Memory;
 using static AGBModern.Scheduler;
 using static LibRecomp.CPUTiming;
 
-public static partial class Funcs // funcs.c
+public static partial class Funcs
 {
   public static partial class Original
   {
