@@ -32,7 +32,7 @@ public class Launcher : Panel
     [Parameter]
     public string Version { get; set; } = "";
 
-    private SettingsRequest? _settings;
+    private SettingsRequest? _settingsRequest;
     private Panel? _first, _settingsButton, _pendingFocus;
 
     private sealed record SettingsRequest(ConfigTab Tab, IReadOnlyList<string>? Dropped);
@@ -45,7 +45,7 @@ public class Launcher : Panel
         builder.OpenElement(2, "div", null);
         builder.AddAttribute(3, "class", "menu");
         // The menu is disabled while the settings overlay is open.
-        builder.AddAttribute(4, "disabled", _settings is not null);
+        builder.AddAttribute(4, "disabled", _settingsRequest is not null);
 
         if (HasROM)
         {
@@ -99,7 +99,7 @@ public class Launcher : Panel
 
         builder.CloseElement();
 
-        if (_settings is { } request)
+        if (_settingsRequest is { } request)
         {
             builder.OpenElement<ConfigMenu>(36, null);
 
@@ -134,9 +134,9 @@ public class Launcher : Panel
 
     protected override int BuildHash()
     {
-        // _settings is a record, so opening settings again with the same tab and the same file
+        // _settingsRequest is a record, so opening settings again with the same tab and the same file
         // list object leaves the hash unchanged. Settings and the callbacks are not hashed.
-        return HashCode.Combine(HasROM, Version, _settings);
+        return HashCode.Combine(HasROM, Version, _settingsRequest);
     }
 
     protected override void OnAfterTreeRender(bool firstTime)
@@ -174,12 +174,12 @@ public class Launcher : Panel
 
     private void OpenSettings(ConfigTab tab, IReadOnlyList<string>? dropped)
     {
-        _settings = new(tab, dropped);
+        _settingsRequest = new(tab, dropped);
     }
 
     private void CloseSettings()
     {
-        _settings = null;
+        _settingsRequest = null;
         // Closing settings sends focus back to the Settings button.
         _pendingFocus = _settingsButton;
     }
@@ -187,7 +187,7 @@ public class Launcher : Panel
     protected override void OnDrop(PanelEvent e)
     {
         // Only drops carrying at least one file are handled, and only while settings are closed.
-        if (e is DropEvent {Files: [_, ..]} drop && _settings is null)
+        if (e is DropEvent {Files: [_, ..]} drop && _settingsRequest is null)
         {
             // The Copy action is set even when IsDrop is false, which marks the drag as accepted
             // before the files are actually dropped.
