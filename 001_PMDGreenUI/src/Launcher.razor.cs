@@ -33,7 +33,7 @@ public class Launcher : Panel
     public string Version { get; set; } = "";
 
     private SettingsRequest? _settingsRequest;
-    private Panel? _first, _settingsButton, _pendingFocus;
+    private Panel? _firstButton, _settingsButton, _pendingFocus;
 
     private sealed record SettingsRequest(ConfigTab Tab, IReadOnlyList<string>? Dropped);
 
@@ -51,9 +51,9 @@ public class Launcher : Panel
         {
             builder.OpenElement(5, "button", null);
             builder.AddAttribute(6, "class", "item");
-            // Both first-button branches capture into _first, so the initial focus works whether
+            // Both first-button branches capture into _firstButton, so the initial focus works whether
             // or not a ROM is present.
-            builder.AddReferenceCapture<Panel>(7, _first, panel => _first = panel);
+            builder.AddReferenceCapture<Panel>(7, _firstButton, panel => _firstButton = panel);
             builder.AddAttribute(8, "onclick", new Action(Start));
             builder.AddAttribute(9, "autofocus", true);
             builder.AddMarkupContent(10, "<div class=\"marker\"></div>\r\n                ");
@@ -64,7 +64,7 @@ public class Launcher : Panel
         {
             builder.OpenElement(12, "button", null);
             builder.AddAttribute(13, "class", "item");
-            builder.AddReferenceCapture<Panel>(14, _first, panel => _first = panel);
+            builder.AddReferenceCapture<Panel>(14, _firstButton, panel => _firstButton = panel);
             builder.AddAttribute(15, "onclick", new Action(() => SelectROM?.Invoke()));
             builder.AddAttribute(16, "autofocus", true);
             builder.AddMarkupContent(17, "<div class=\"marker\"></div>\r\n                ");
@@ -144,7 +144,7 @@ public class Launcher : Panel
         // Focus is only queued here; Tick applies it.
         if (firstTime)
         {
-            _pendingFocus = _first;
+            _pendingFocus = _firstButton;
         }
     }
 
