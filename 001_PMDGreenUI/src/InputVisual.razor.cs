@@ -30,17 +30,17 @@ public class InputVisual : Panel
 
         // Sequence numbers belong to source positions, so every loop pass reuses the same numbers;
         // keep them fixed when editing.
-        foreach (var c in Callouts)
+        foreach (var callout in Callouts)
         {
             builder.OpenElement(4, "div", null);
             // A callout is marked focused when any of its rows holds the focused button; a null
             // Focused matches no row.
-            builder.AddAttribute(5, "class", "callout " + c.Name + " " + (c.Rows.Any(row => row.Button == Focused) ? "focused" : ""));
+            builder.AddAttribute(5, "class", "callout " + callout.Name + " " + (callout.Rows.Any(row => row.Button == Focused) ? "focused" : ""));
 
             builder.OpenElement<SvgPanel>(6, null);
             builder.AddAttribute(7, "class", "lines");
             // Each callout name must have a matching SVG under assets/ui/callouts.
-            var src = "assets/ui/callouts/" + c.Name + ".svg";
+            var src = "assets/ui/callouts/" + callout.Name + ".svg";
             builder.AddAttribute<SvgPanel>(8, src, panel => panel.Src = src);
             builder.CloseElement();
 
@@ -48,17 +48,17 @@ public class InputVisual : Panel
 
             builder.OpenElement(10, "div", null);
             // Right places the caption on the right side; only the R, A and B callouts set it.
-            builder.AddAttribute(11, "class", "caption " + (c.Right ? "right" : "left"));
+            builder.AddAttribute(11, "class", "caption " + (callout.Right ? "right" : "left"));
 
-            foreach (var w in c.Rows)
+            foreach (var row in callout.Rows)
             {
                 builder.OpenElement(12, "div", null);
-                builder.AddAttribute(13, "class", "row " + (w.Button == Focused ? "focused" : ""));
+                builder.AddAttribute(13, "class", "row " + (row.Button == Focused ? "focused" : ""));
 
                 builder.OpenElement(14, "div", null);
                 builder.AddAttribute(15, "class", "glyphs");
 
-                foreach (var glyph in Glyphs(w.Button))
+                foreach (var glyph in Glyphs(row.Button))
                 {
                     builder.OpenElement<Image>(16, null);
                     builder.AddAttribute(17, "class", "glyph");
@@ -72,7 +72,7 @@ public class InputVisual : Panel
 
                 builder.OpenElement(20, "label", null);
                 builder.AddAttribute(21, "class", "name");
-                builder.AddContent(22, w.Name);
+                builder.AddContent(22, row.Name);
                 builder.CloseElement();
 
                 builder.CloseElement();
