@@ -101,14 +101,12 @@ public class InputVisual : Panel
     /// </summary>
     private IReadOnlyList<Texture> Glyphs(Buttons button)
     {
-        var glyphs = new List<Texture>();
-        glyphs.AddRange(Bindings.GetValueOrDefault(button, [])
+        return Bindings.GetValueOrDefault(button, [])
             .Select(name => Keyboard
                 ? Input.Keyboard.GetGlyph(name, InputGlyphSize.Medium, false)
                 : Input.Gamepad.GetGlyph(name, InputGlyphSize.Medium, false))
-            .OfType<Texture>());
-
-        return glyphs;
+            .OfType<Texture>()
+            .ToList();
     }
 
     private sealed record Row(Buttons Button, string Name);
