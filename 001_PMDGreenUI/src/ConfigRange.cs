@@ -112,7 +112,7 @@ public class ConfigRange : Socotra.Panel {
         RazorExtensions.AddAttribute<Socotra.SliderControl>(__builder, 21, showValueTooltip, slider => slider.ShowValueTooltip = showValueTooltip);
         // The slider reports a float, which is widened back to double here. Set's snap then
         // removes most of the float error.
-        Action<float> onValueChanged = new Action<float>(value => Set(value));
+        Action<float> onValueChanged = value => Set(value);
         RazorExtensions.AddAttribute<Socotra.SliderControl>(__builder, 22, onValueChanged, slider => slider.OnValueChanged = onValueChanged);
         __builder.CloseElement();
         __builder.CloseElement();
