@@ -27,7 +27,7 @@ public static class DataFolder
 
 public static class Program
 {
-    private static readonly JsonSerializerOptions Json = new()
+    private static readonly JsonSerializerOptions JsonOptions = new()
     {
         WriteIndented = true,
         Converters = { new JsonStringEnumConverter() },
@@ -129,12 +129,12 @@ public static class Program
 
     /// <summary>The settings from the data folder, or the defaults when there are none.</summary>
     public static Settings LoadSettings() => File.Exists(DataFolder.Settings)
-        ? JsonSerializer.Deserialize<Settings>(File.ReadAllText(DataFolder.Settings), Json)
+        ? JsonSerializer.Deserialize<Settings>(File.ReadAllText(DataFolder.Settings), JsonOptions)
         : new Settings();
 
     public static void SaveSettings(Settings settings)
     {
         Directory.CreateDirectory(DataFolder.Path);
-        File.WriteAllText(DataFolder.Settings, JsonSerializer.Serialize(settings, Json));
+        File.WriteAllText(DataFolder.Settings, JsonSerializer.Serialize(settings, JsonOptions));
     }
 }
