@@ -175,8 +175,8 @@ public partial class ControlsPage : Panel
     // The names bound to a row's action, or none.
     private string[] Names(Row row) => row?.Button is { } button
         ? (_keyboard ? Settings.Keyboard : Settings.Controller).GetValueOrDefault(button, [])
-        : row?.Menu is { } item
-            ? Settings.ControllerMenu.GetValueOrDefault(item, [])
+        : row?.Menu is { } menu
+            ? Settings.ControllerMenu.GetValueOrDefault(menu, [])
             : [];
 
     private void SetNames(Row row, string[] names)
@@ -185,9 +185,9 @@ public partial class ControlsPage : Panel
         {
             (_keyboard ? Settings.Keyboard : Settings.Controller)[button] = names;
         }
-        else if (row.Menu is { } item)
+        else if (row.Menu is { } menu)
         {
-            Settings.ControllerMenu[item] = names;
+            Settings.ControllerMenu[menu] = names;
         }
     }
 
