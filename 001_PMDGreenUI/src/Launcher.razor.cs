@@ -32,8 +32,8 @@ public class Launcher : Panel
     [Parameter]
     public string Version { get; set; } = "";
 
-    private SettingsRequest? _settings;
-    private Panel? _first, _settingsButton, _pendingFocus;
+    private SettingsRequest? _settingsRequest;
+    private Panel? _firstButton, _settingsButton, _pendingFocus;
 
     private sealed record SettingsRequest(ConfigTab Tab, IReadOnlyList<string>? Dropped);
 
@@ -45,15 +45,15 @@ public class Launcher : Panel
         builder.OpenElement(2, "div", null);
         builder.AddAttribute(3, "class", "menu");
         // The menu is disabled while the settings overlay is open.
-        builder.AddAttribute(4, "disabled", _settings is not null);
+        builder.AddAttribute(4, "disabled", _settingsRequest is not null);
 
         if (HasROM)
         {
             builder.OpenElement(5, "button", null);
             builder.AddAttribute(6, "class", "item");
-            // Both first-button branches capture into _first, so the initial focus works whether
+            // Both first-button branches capture into _firstButton, so the initial focus works whether
             // or not a ROM is present.
-            builder.AddReferenceCapture<Panel>(7, _first, panel => _first = panel);
+            builder.AddReferenceCapture<Panel>(7, _firstButton, panel => _firstButton = panel);
             builder.AddAttribute(8, "onclick", new Action(Start));
             builder.AddAttribute(9, "autofocus", true);
             builder.AddMarkupContent(10, "<div class=\"marker\"></div>\r\n                ");
@@ -64,7 +64,7 @@ public class Launcher : Panel
         {
             builder.OpenElement(12, "button", null);
             builder.AddAttribute(13, "class", "item");
-            builder.AddReferenceCapture<Panel>(14, _first, panel => _first = panel);
+            builder.AddReferenceCapture<Panel>(14, _firstButton, panel => _firstButton = panel);
             builder.AddAttribute(15, "onclick", new Action(() => SelectROM?.Invoke()));
             builder.AddAttribute(16, "autofocus", true);
             builder.AddMarkupContent(17, "<div class=\"marker\"></div>\r\n                ");
@@ -99,7 +99,7 @@ public class Launcher : Panel
 
         builder.CloseElement();
 
-        if (_settings is { } request)
+        if (_settingsRequest is { } request)
         {
             builder.OpenElement<ConfigMenu>(36, null);
 
@@ -134,9 +134,9 @@ public class Launcher : Panel
 
     protected override int BuildHash()
     {
-        // _settings is a record, so opening settings again with the same tab and the same file
+        // _settingsRequest is a record, so opening settings again with the same tab and the same file
         // list object leaves the hash unchanged. Settings and the callbacks are not hashed.
-        return HashCode.Combine(HasROM, Version, _settings);
+        return HashCode.Combine(HasROM, Version, _settingsRequest);
     }
 
     protected override void OnAfterTreeRender(bool firstTime)
@@ -144,7 +144,7 @@ public class Launcher : Panel
         // Focus is only queued here; Tick applies it.
         if (firstTime)
         {
-            _pendingFocus = _first;
+            _pendingFocus = _firstButton;
         }
     }
 
@@ -174,12 +174,12 @@ public class Launcher : Panel
 
     private void OpenSettings(ConfigTab tab, IReadOnlyList<string>? dropped)
     {
-        _settings = new(tab, dropped);
+        _settingsRequest = new(tab, dropped);
     }
 
     private void CloseSettings()
     {
-        _settings = null;
+        _settingsRequest = null;
         // Closing settings sends focus back to the Settings button.
         _pendingFocus = _settingsButton;
     }
@@ -187,7 +187,7 @@ public class Launcher : Panel
     protected override void OnDrop(PanelEvent e)
     {
         // Only drops carrying at least one file are handled, and only while settings are closed.
-        if (e is DropEvent {Files: [_, ..]} drop && _settings is null)
+        if (e is DropEvent {Files: [_, ..]} drop && _settingsRequest is null)
         {
             // The Copy action is set even when IsDrop is false, which marks the drag as accepted
             // before the files are actually dropped.
