@@ -37,7 +37,7 @@ public class MendedRoutineTests
         Memory.Write16(0x04000202, 0xFFFF);
         Memory.Write8(0x0203B098, 0); // DisableInterrupts' gate: off
         int waits = 0, interrupts = 0;
-        Recomp.JumpTable.Register(0x08F00100, handler =>
+        Recomp.JumpTable.Register(0x08F00100, _ =>
         {
             interrupts++;
             Memory.Write16(0x04000202, 1 << 12);

@@ -71,11 +71,11 @@ public class PlayTests : IDisposable
         var ctx = new RecompContext { R0 = 0x08000300, R4 = 0x4444, R13 = 0x03007F00, R14 = 0x08000001 };
         Funcs.InitIntrTable(ctx);
         (ushort Requested, uint CopyOffset, bool InEWRAM) seen = default;
-        Recomp.JumpTable.Register(0x08000380, handler =>
+        Recomp.JumpTable.Register(0x08000380, handlerCtx =>
         {
             seen = (Memory.Read16(0x04000202), Recomp.CopyOffset, Recomp.IsCopyInEWRAM);
             Memory.Write16(0x03007FF8, (ushort)(Memory.Read16(0x03007FF8) | 1)); // as the game's handler marks VBlank
-            handler.R4 = 0;
+            handlerCtx.R4 = 0;
         });
         Memory.Write16(0x04000004, 8); // DISPSTAT: VBlank interrupt on
         Memory.Write16(0x04000200, 1); // IE: VBlank
