@@ -12,7 +12,7 @@ public class MendedRoutineTests
     {
         // sub_809985C (Funcs.1348.cs): R1 - 0 gives N != V for R1 < 0, so R1 becomes 30 and the
         // state word 2; both are stored at R0 + 0, +4 and +6, then the pushed R14 is popped into R0.
-        var ctx = new RecompContext { R0 = 0x02001000, R1 = unchecked((uint)-5), R13 = 0x03007F00, R14 = 0x08001235 };
+        var ctx = new RecompContext { R0 = 0x02001000, R1 = unchecked((uint)-5), R13 = Game.StackPointer, R14 = 0x08001235 };
         Memory.Write16(0x02001004, 0xAAAA);
         Memory.Write16(0x02001006, 0xAAAA);
         Funcs.sub_809985C(ctx);
@@ -20,7 +20,7 @@ public class MendedRoutineTests
         Assert.Equal((ushort)30, Memory.Read16(0x02001004));
         Assert.Equal((ushort)30, Memory.Read16(0x02001006));
         Assert.Equal(0x08001235u, ctx.R0);
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
     }
 
     [Fact]
@@ -51,11 +51,11 @@ public class MendedRoutineTests
         };
         try
         {
-            var ctx = new RecompContext { R13 = 0x03007F00, R14 = 0x08001235 };
+            var ctx = new RecompContext { R13 = Game.StackPointer, R14 = 0x08001235 };
             Funcs.sub_800BB44(ctx);
             Assert.Equal(1, interrupts);
             Assert.Equal(0, Memory.Read16(0x04000132));
-            Assert.Equal(0x03007F00u, ctx.R13);
+            Assert.Equal(Game.StackPointer, ctx.R13);
         }
         finally
         {
@@ -75,7 +75,7 @@ public class MendedRoutineTests
         Memory.Write8(0x02010000 + 5 * 32 + 0xC, 0);
         Memory.Write8(0x02001100, 5);
         Memory.Write8(0x02001101, 9);
-        var ctx = new RecompContext { R0 = 0x02001000, R1 = 0x02001100, R13 = 0x03007F00, R14 = 0x08001235 };
+        var ctx = new RecompContext { R0 = 0x02001000, R1 = 0x02001100, R13 = Game.StackPointer, R14 = 0x08001235 };
         Funcs.BulkItemToItem(ctx);
         Assert.Equal(1, Memory.Read8(0x02001000));
         Assert.Equal(9, Memory.Read8(0x02001001));
@@ -88,12 +88,12 @@ public class MendedRoutineTests
         // sub_8004D40 (Funcs.417.cs): two 24-byte records. Record 0's flag word (offset 0) has
         // bit 31 clear, so it is passed over; record 1's has bit 31 set and bit 29 clear, so the
         // scan must stop there and return 0. Only a pointer that steps 24 past record 0 reaches it.
-        var ctx = new RecompContext { R0 = 0x02002000, R1 = 2, R13 = 0x03007F00, R14 = 0x08001235 };
+        var ctx = new RecompContext { R0 = 0x02002000, R1 = 2, R13 = Game.StackPointer, R14 = 0x08001235 };
         Memory.Write32(0x02002000, 0x00000000);
         Memory.Write32(0x02002018, 0x80000000);
         Funcs.sub_8004D40(ctx);
         Assert.Equal(0u, ctx.R0);
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
     }
 
     [Fact]
@@ -104,11 +104,11 @@ public class MendedRoutineTests
         // A nonzero word at 0x0202E744 (33744708) makes sub_80144A4 return nonzero, so no state is
         // set. The word just above the frame also holds the return address, so a pop from one word
         // too high still returns and shows as an SP 4 bytes too high.
-        var ctx = new RecompContext { R0 = 6, R4 = 0x1234, R13 = 0x03007F00, R14 = 0x08001235 };
+        var ctx = new RecompContext { R0 = 6, R4 = 0x1234, R13 = Game.StackPointer, R14 = 0x08001235 };
         Memory.Write32(0x0202E744, 1);
-        Memory.Write32(0x03007F00, 0x08001235);
+        Memory.Write32(Game.StackPointer, 0x08001235);
         Funcs.QueueNextFriendRescueState(ctx);
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
         Assert.Equal(0x08001235u, ctx.R0);
         Assert.Equal(0x1234u, ctx.R4);
     }
@@ -131,10 +131,10 @@ public class MendedRoutineTests
             Memory.Write16(tile, cells[i].flags);
             Memory.Write8(tile + 9, i == 0 ? (byte)0xFF : (byte)0);
         }
-        var ctx = new RecompContext { R0 = 40, R1 = 5, R2 = 41, R3 = 6, R13 = 0x03007F00, R14 = 0x08001235 };
+        var ctx = new RecompContext { R0 = 40, R1 = 5, R2 = 41, R3 = 6, R13 = Game.StackPointer, R14 = 0x08001235 };
         Funcs.sub_804B534(ctx);
         Assert.Equal((ushort)0x0009, Memory.Read16(tiles));
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
     }
 
     [Fact]
@@ -144,7 +144,7 @@ public class MendedRoutineTests
         // size is read: GetBodySize takes the halfword at [R0 + 0x70] + 4 (species 1) and returns
         // byte 9 of entry 1 (72 bytes each) of the table at [0x0202F3E0], here 2. "cmp r0,#0x3;
         // bls" sends sizes 0..3 to the shared exit that sets R0 = -1 and restores R8, R9 and SP.
-        var ctx = new RecompContext { R0 = 0x02001000, R1 = 0x02001200, R2 = 0x02001300, R3 = 0, R8 = 0x11, R9 = 0x22, R13 = 0x03007F00, R14 = 0x08001235 };
+        var ctx = new RecompContext { R0 = 0x02001000, R1 = 0x02001200, R2 = 0x02001300, R3 = 0, R8 = 0x11, R9 = 0x22, R13 = Game.StackPointer, R14 = 0x08001235 };
         Memory.Write32(0x02001070, 0x02001100);
         Memory.Write16(0x02001104, 1);
         Memory.Write32(0x0203B418, 0x02010000);
@@ -153,7 +153,7 @@ public class MendedRoutineTests
         Memory.Write8(0x02020051, 2);
         Funcs.sub_8056564(ctx);
         Assert.Equal(0xFFFFFFFFu, ctx.R0);
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
         Assert.Equal(0x11u, ctx.R8);
         Assert.Equal(0x22u, ctx.R9);
     }

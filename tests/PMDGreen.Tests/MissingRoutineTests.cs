@@ -7,7 +7,7 @@ namespace PMDGreen.Tests;
 [Collection("Runtime")]
 public class MissingRoutineTests
 {
-    static RecompContext NewContext() => new() { R13 = 0x03007F00, R14 = 0x08000001 };
+    static RecompContext NewContext() => new() { R13 = Game.StackPointer, R14 = 0x08000001 };
 
     [Fact]
     public void ACallOfAMissingRoutineStopsTheGameNamingIt()
@@ -123,7 +123,7 @@ public class MissingRoutineTests
         Funcs.sprintfStatic(ctx);
         Assert.Equal("-42    ab|z  |0bee 0XBEEF 7 %", Text(0x02001000));
         Assert.Equal(29u, ctx.R0);
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
     }
 
     [Fact]

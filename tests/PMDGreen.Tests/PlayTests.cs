@@ -68,7 +68,7 @@ public class PlayTests : IDisposable
         BitConverter.TryWriteBytes(rom.AsSpan(0x304), 0x08000381u); // the table's VBlank entry
         StartAndStop(rom); // registers the routines, IntrMain where Init states it
         Memory.Reset();
-        var ctx = new RecompContext { R0 = 0x08000300, R4 = 0x4444, R13 = 0x03007F00, R14 = 0x08000001 };
+        var ctx = new RecompContext { R0 = 0x08000300, R4 = 0x4444, R13 = Game.StackPointer, R14 = 0x08000001 };
         Funcs.InitIntrTable(ctx);
         (ushort Requested, uint CopyOffset, bool InEWRAM) seen = default;
         Recomp.JumpTable.Register(0x08000380, handlerCtx =>
@@ -85,7 +85,7 @@ public class PlayTests : IDisposable
         Funcs.VBlankIntrWait(ctx);
         Assert.Equal((0, unchecked(0x0202D4B8u - 0x08000104u), true), seen); // IF acknowledged by IntrMain, which runs from its copy
         Assert.Equal((0u, false), (Recomp.CopyOffset, Recomp.IsCopyInEWRAM));
-        Assert.Equal((0x4444u, 0x03007F00u), (ctx.R4, ctx.R13));
+        Assert.Equal((0x4444u, Game.StackPointer), (ctx.R4, ctx.R13));
         Assert.Equal((1, 0), (Memory.Read16(0x04000200), Memory.Read16(0x04000202)));
     }
 
@@ -101,17 +101,17 @@ public class PlayTests : IDisposable
         Memory.Write32(0x0203B020, 0x02000300); // the chip's record: 64 KiB, sectors of 1 << 12 bytes
         Memory.Write32(0x02000300, 0x10000);
         Memory.Write8(0x02000308, 12);
-        var ctx = new RecompContext { R0 = 3, R1 = 0x10, R2 = 0x02000200, R3 = 3, R13 = 0x03007F00, R14 = 0x08000001 };
+        var ctx = new RecompContext { R0 = 3, R1 = 0x10, R2 = 0x02000200, R3 = 3, R13 = Game.StackPointer, R14 = 0x08000001 };
         Funcs.ReadFlash(ctx);
         Assert.Equal([0x11, 0xFF, 0x33, 0], Memory.EWRAM[0x200..0x204]);
-        Assert.Equal((0x03007F00u, 0u, false), (ctx.R13, Recomp.CopyOffset, Recomp.IsUnwinding));
+        Assert.Equal((Game.StackPointer, 0u, false), (ctx.R13, Recomp.CopyOffset, Recomp.IsUnwinding));
     }
 
     [Fact]
     public void AKeySetAsPressedReachesTheGame()
     {
         Keypad.SetPressed([Buttons.A, Buttons.Start]);
-        var ctx = new RecompContext { R0 = 0x02000100, R13 = 0x03007F00, R14 = 0x08000001 };
+        var ctx = new RecompContext { R0 = 0x02000100, R13 = Game.StackPointer, R14 = 0x08000001 };
         Funcs.ReadKeyInput(ctx);
         Assert.Equal(0x3F6, Memory.Read16(0x04000130));
         Assert.Equal(0b1001, Memory.Read16(0x02000100));
@@ -124,7 +124,7 @@ public class PlayTests : IDisposable
         Memory.Write8(0x02000200, 0x5A);
         Recomp.JumpTable.Register(0x08F00000, ctx => ctx.R0 = 0); // the wait for the chip, found by IdentifyFlash
         Memory.Write32(0x0203B018, 0x08F00001);
-        var ctx = new RecompContext { R0 = 0x02000200, R1 = 0x0E001234, R13 = 0x03007F00, R14 = 0x08000001 };
+        var ctx = new RecompContext { R0 = 0x02000200, R1 = 0x0E001234, R13 = Game.StackPointer, R14 = 0x08000001 };
         Funcs.ProgramByte(ctx);
         var file = File.ReadAllBytes(savePath);
         Assert.Equal(0x20000, file.Length);

@@ -11,7 +11,7 @@ public class RuntimeCollection;
 [Collection("Runtime")]
 public class RuntimeTests
 {
-    static RecompContext NewContext() => new() { R13 = 0x03007F00, R14 = 0x08000001 };
+    static RecompContext NewContext() => new() { R13 = Game.StackPointer, R14 = 0x08000001 };
 
     [Fact]
     public void DungeonRandIntScalesTheNextRandomNumberToTheBound()
@@ -23,6 +23,6 @@ public class RuntimeTests
         // One step of state * 0x5D588B65 + 1: 1 becomes 0x5D588B66, whose top half is 23896.
         Assert.Equal(0x5D588B66u, Memory.Read32(0x0203B454));
         Assert.Equal(23896u * 6 >> 16, ctx.R0);
-        Assert.Equal(0x03007F00u, ctx.R13);
+        Assert.Equal(Game.StackPointer, ctx.R13);
     }
 }
