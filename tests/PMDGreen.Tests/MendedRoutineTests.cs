@@ -32,7 +32,7 @@ public class MendedRoutineTests
         // means the sleep did not end. The IRQ handler releases them for the closing key wait.
         Scheduler.Reset();
         Keypad.SetPressed([]);
-        Memory.IO[6] = 160; // VCOUNT: in VBlank
+        Memory.IO[6] = Video.VBlankLine; // VCOUNT: in VBlank
         Memory.Write16(0x04000200, 0);
         Memory.Write16(0x04000202, 0xFFFF);
         Memory.Write8(0x0203B098, 0); // DisableInterrupts' gate: off
@@ -43,7 +43,7 @@ public class MendedRoutineTests
             Memory.Write16(0x04000202, 1 << 12);
             Keypad.SetPressed([]);
         });
-        Memory.Write32(0x03007FFC, 0x08F00101);
+        Memory.Write32(Interrupts.HandlerAddress, 0x08F00101);
         Video.WaitForHost = () =>
         {
             Assert.True(++waits < 2, "the sleep did not end on the wake keys");
