@@ -10,7 +10,7 @@ public class MendedRoutineTests
     [Fact]
     public void ANegativeDurationConfiguresTheRecordWithThirtyFramesInStateTwo()
     {
-        // sub_809985C (Funcs.1348.cs): R1 - 0 gives N != V for R1 < 0, so R1 becomes 30 and the
+        // sub_809985C (sub_809977C.cs): R1 - 0 gives N != V for R1 < 0, so R1 becomes 30 and the
         // state word 2; both are stored at R0 + 0, +4 and +6, then the pushed R14 is popped into R0.
         var ctx = new RecompContext { R0 = 0x02001000, R1 = unchecked((uint)-5), R13 = Game.StackPointer, R14 = 0x08001235 };
         Memory.Write16(0x02001004, 0xAAAA);
@@ -26,7 +26,7 @@ public class MendedRoutineTests
     [Fact]
     public void TheSleepEndsWhenTheWakeKeysArePressed()
     {
-        // sub_800BB44 (Funcs.1235.cs): KEYCNT gets 0xC304, Select+R+L with bit 14 (IRQ) and bit 15
+        // sub_800BB44 (sub_800BB44.cs): KEYCNT gets 0xC304, Select+R+L with bit 14 (IRQ) and bit 15
         // (all keys). The BIOS Stop (SWI 3) ends only on a key interrupt, so without bit 14 the
         // console sleeps for ever. The host presses the keys at its first frame wait; a second wait
         // means the sleep did not end. The IRQ handler releases them for the closing key wait.
@@ -68,7 +68,7 @@ public class MendedRoutineTests
     [Fact]
     public void ABulkThrownItemKeepsItsCount()
     {
-        // BulkItemToItem (Funcs.1259.cs): item 5 has category 0 in the table whose address is at
+        // BulkItemToItem (ItemIdToItem.cs): item 5 has category 0 in the table whose address is at
         // 0x020389A4 (entry 5 * 32, category at +0xC), so IsThrownItem gives 1. A thrown item keeps
         // the stored count 9, as ItemToBulkItem stores it; byte 0 becomes 1 and byte 2 the id.
         Memory.Write32(0x020389A4, 0x02010000);
@@ -85,7 +85,7 @@ public class MendedRoutineTests
     [Fact]
     public void ARecordWithBitThirtyOneClearStillStepsToTheNextRecord()
     {
-        // sub_8004D40 (Funcs.417.cs): two 24-byte records. Record 0's flag word (offset 0) has
+        // sub_8004D40 (sub_8004D40.cs): two 24-byte records. Record 0's flag word (offset 0) has
         // bit 31 clear, so it is passed over; record 1's has bit 31 set and bit 29 clear, so the
         // scan must stop there and return 0. Only a pointer that steps 24 past record 0 reaches it.
         var ctx = new RecompContext { R0 = 0x02002000, R1 = 2, R13 = Game.StackPointer, R14 = 0x08001235 };
@@ -99,7 +99,7 @@ public class MendedRoutineTests
     [Fact]
     public void QueueNextFriendRescueStatePopsTheFrameItPushed()
     {
-        // QueueNextFriendRescueState (Funcs.504.cs): PUSH {R4,LR} and SUB SP,#4 make a 12-byte
+        // QueueNextFriendRescueState (sub_8035300.cs): PUSH {R4,LR} and SUB SP,#4 make a 12-byte
         // frame, so ADD SP,#4, POP {R4} and POP {PC} must end at the entry SP with the pushed R14.
         // A nonzero word at 0x0202E744 (33744708) makes sub_80144A4 return nonzero, so no state is
         // set. The word just above the frame also holds the return address, so a pop from one word
@@ -116,7 +116,7 @@ public class MendedRoutineTests
     [Fact]
     public void TheNeighbourBelowIsCountedForATileRightOfColumnTwentyNine()
     {
-        // sub_804B534 (Funcs.697.cs): the (x, y + 1) neighbour is read when y <= 29, like the
+        // sub_804B534 (sub_804B534.cs): the (x, y + 1) neighbour is read when y <= 29, like the
         // (x + 1, y) one when x <= 53. Tile (40, 5) has byte 9 = 0xFF and low bits 1; three of its
         // four neighbours (left, right, below) have low bits 1, so the count is 3 and 8 is ORed in
         // after bit 2 (4) is cleared: 0x0005 becomes 0x0009. Tiles come from the pointer table at
@@ -140,7 +140,7 @@ public class MendedRoutineTests
     [Fact]
     public void ABodySizeOfThreeOrLessMakesSub8056564ReturnMinusOne()
     {
-        // sub_8056564 (Funcs.755.cs): the status byte at [0x0203B418] + 0x1820A is 0, so the body
+        // sub_8056564 (sub_8056564.cs): the status byte at [0x0203B418] + 0x1820A is 0, so the body
         // size is read: GetBodySize takes the halfword at [R0 + 0x70] + 4 (species 1) and returns
         // byte 9 of entry 1 (72 bytes each) of the table at [0x0202F3E0], here 2. "cmp r0,#0x3;
         // bls" sends sizes 0..3 to the shared exit that sets R0 = -1 and restores R8, R9 and SP.
