@@ -93,12 +93,15 @@ namespace RecompiledFuncs {
                             ctx.Z = (marker_diff == 0);
                             if (ctx.Z) {
                                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+                                // The slot address is sp + 0xC + 4 * R5, the same layout used by the
+                                // clear loop and the spawn loop.
                                 Cycles += CPUTiming.ROMFetch(4, 1, 1, 0, 0);
                                 ctx.R0 = ctx.R5 << 2;
                                 ctx.R0 += ctx.R13;
                                 ctx.R0 = ctx.R0 + 0xCu;
                                 Write32(ctx.R0, ctx.R3);
                                 ctx.R5 = ctx.R5 + 1;
+                                Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                             }
                         }
                     }
@@ -188,17 +191,6 @@ namespace RecompiledFuncs {
                 ctx.R4 = Halfword(ctx.R5 + 4u, 0u);
                 Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
                 goto HaveLeaderPosition;
-                // The slot address is sp + 0xC + 4 * R5, the same layout used by the clear loop
-                // and the spawn loop.
-                RecordMember:
-                Cycles += CPUTiming.ROMFetch(4, 1, 1, 0, 0);
-                ctx.R0 = ctx.R5 << 2;
-                ctx.R0 += ctx.R13;
-                ctx.R0 = ctx.R0 + 0xCu;
-                Write32(ctx.R0, ctx.R3);
-                ctx.R5 = ctx.R5 + 1;
-                Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
-                goto ClearSlots;
                 LoadLeaderFromGlobal:
                 Cycles += 6 + CPUTiming.ROMFetch(3, 3, 3, 2, 4);
                 // The fallback uses the same packing as the entity path: the +0xE21A halfword on
