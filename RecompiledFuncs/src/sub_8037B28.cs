@@ -434,8 +434,23 @@ L1:
     Scheduler.Cycles += CPUTiming.ROMFetch(1, 0, 0, 0, 0);
     Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
     goto L7;
-// Unlike every other exit, this path returns 0 without calling sub_800D520 and sub_800D510.
 L9:
+    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+    // bl sub_800D520
+    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+    ctx.R14 = 134446021;
+    Funcs.sub_800D520(ctx);
+    if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134446020)) {
+        return;
+    }
+    // bl sub_800D510
+    Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
+    Scheduler.Cycles += CPUTiming.ROMFetch(1, 1, 0, 0, 0);
+    ctx.R14 = 134446025;
+    Funcs.sub_800D510(ctx);
+    if (Recomp.IsUnwinding && !Recomp.TryResumeAt(134446024)) {
+        return;
+    }
     Scheduler.Cycles += CPUTiming.ROMFetch(2, 0, 0, 0, 0);
     // movs r4 #0
     ctx.R4 = 0u;

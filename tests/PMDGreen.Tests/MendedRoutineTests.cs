@@ -157,4 +157,35 @@ public class MendedRoutineTests
         Assert.Equal(0x11u, ctx.R8);
         Assert.Equal(0x22u, ctx.R9);
     }
+
+    [Fact]
+    public void AConfirmedMenuThatSub8037A48TurnsDownStillCleansUp()
+    {
+        // sub_8037B28 (sub_8037B28.cs): sub_800D33C gives 2, sub_800D600 a nonzero byte and
+        // sub_8037A48 one too, so the routine returns 0. Like every other exit it first calls
+        // sub_800D520 and sub_800D510 once each.
+        Action<RecompContext>[] saved = [Funcs.Patches.sub_800D414, Funcs.Patches.strcpy, Funcs.Patches.sub_800D59C, Funcs.Patches.sub_80373C4, Funcs.Patches.GetMenuInput,
+            Funcs.Patches.sub_800D33C, Funcs.Patches.sub_800D570, Funcs.Patches.sub_800D600, Funcs.Patches.sub_8037A48, Funcs.Patches.sub_800D520, Funcs.Patches.sub_800D510];
+        int cleanups = 0;
+        Action<RecompContext> returns(uint r0) => c => c.R0 = r0;
+        Funcs.Patches.sub_800D414 = Funcs.Patches.strcpy = Funcs.Patches.sub_800D59C = Funcs.Patches.sub_80373C4 = Funcs.Patches.sub_800D570 =
+            Funcs.Patches.GetMenuInput = returns(0);
+        Funcs.Patches.sub_800D33C = returns(2);
+        Funcs.Patches.sub_800D600 = Funcs.Patches.sub_8037A48 = returns(1);
+        Funcs.Patches.sub_800D520 = Funcs.Patches.sub_800D510 = _ => cleanups++;
+        try
+        {
+            var ctx = new RecompContext { R0 = 7, R13 = Game.StackPointer, R14 = 0x08001235 };
+            Funcs.sub_8037B28(ctx);
+            Assert.Equal(0u, ctx.R0);
+            Assert.Equal(2, cleanups);
+            Assert.Equal(Game.StackPointer, ctx.R13);
+        }
+        finally
+        {
+            (Funcs.Patches.sub_800D414, Funcs.Patches.strcpy, Funcs.Patches.sub_800D59C, Funcs.Patches.sub_80373C4, Funcs.Patches.GetMenuInput, Funcs.Patches.sub_800D33C,
+                Funcs.Patches.sub_800D570, Funcs.Patches.sub_800D600, Funcs.Patches.sub_8037A48, Funcs.Patches.sub_800D520, Funcs.Patches.sub_800D510) =
+                (saved[0], saved[1], saved[2], saved[3], saved[4], saved[5], saved[6], saved[7], saved[8], saved[9], saved[10]);
+        }
+    }
 }
