@@ -1,5 +1,6 @@
 using AGBModern;
 using LibRecomp;
+using LibRecomp.Mods;
 using RecompiledFuncs;
 
 namespace PMDGreen.Tests;
@@ -164,8 +165,8 @@ public class MendedRoutineTests
         // sub_8037B28 (sub_8037B28.cs): sub_800D33C gives 2, sub_800D600 a nonzero byte and
         // sub_8037A48 one too, so the routine returns 0. Like every other exit it first calls
         // sub_800D520 and sub_800D510 once each.
-        Action<RecompContext>[] saved = [Funcs.Patches.sub_800D414, Funcs.Patches.strcpy, Funcs.Patches.sub_800D59C, Funcs.Patches.sub_80373C4, Funcs.Patches.GetMenuInput,
-            Funcs.Patches.sub_800D33C, Funcs.Patches.sub_800D570, Funcs.Patches.sub_800D600, Funcs.Patches.sub_8037A48, Funcs.Patches.sub_800D520, Funcs.Patches.sub_800D510];
+        // Recorded as the hooks' first values, so that the end sets them back.
+        ModManager.ApplyPatches(typeof(Funcs.Patches));
         int cleanups = 0;
         Action<RecompContext> returns(uint r0) => c => c.R0 = r0;
         Funcs.Patches.sub_800D414 = Funcs.Patches.strcpy = Funcs.Patches.sub_800D59C = Funcs.Patches.sub_80373C4 = Funcs.Patches.sub_800D570 =
@@ -183,9 +184,7 @@ public class MendedRoutineTests
         }
         finally
         {
-            (Funcs.Patches.sub_800D414, Funcs.Patches.strcpy, Funcs.Patches.sub_800D59C, Funcs.Patches.sub_80373C4, Funcs.Patches.GetMenuInput, Funcs.Patches.sub_800D33C,
-                Funcs.Patches.sub_800D570, Funcs.Patches.sub_800D600, Funcs.Patches.sub_8037A48, Funcs.Patches.sub_800D520, Funcs.Patches.sub_800D510) =
-                (saved[0], saved[1], saved[2], saved[3], saved[4], saved[5], saved[6], saved[7], saved[8], saved[9], saved[10]);
+            ModManager.ApplyPatches(typeof(Funcs.Patches));
         }
     }
 }
